@@ -1,0 +1,50 @@
+namespace Assets.Scripts.View.Menu {
+    using System;
+    using Assets.Scripts.Controllers.Game;
+    using Assets.Scripts.Core;
+    using Assets.Scripts.Core.Localization;
+	using App.Core.ButtonsManager;
+	using App.View;
+	using App.View.Interface;
+
+    /// <summary>
+    /// Splash screen whose single button exists only to take the forward input and skip.
+    /// </summary>
+    public class SplashScreenMenu : MenuContext {
+        
+        public SplashScreenMenu() : 
+                base() {
+        }
+        
+        public override void PreInit() {
+            this.SetBundlPrefab("menu", "SplashScreenMenu");
+        }
+        
+        protected override void OnShow() {
+            if (!this.buttonsCreated) {
+                this.buttonsCreated = true;
+                this.CreateButtons();
+            }
+            this.UpdateMenu(false);
+            MenuInputManager.Instance.SetMenuContext(this);
+            this.SelectFirstActive(null);
+        }
+        
+        private void CreateButtons() {
+            GestureButton newButton = new GestureButton(_menuButtonsGO[0], delegate {
+                this.OnClickBack();
+            }, null, null, null, null);
+            newButton.SetLabel(Lang.Transl(string.Empty).ToUpper());
+            newButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(newButton);
+            // The button is hidden but kept as the forward button, so the forward input still
+            // skips the splash.
+            newButton.SetVisible(false);
+            _forvardButton = newButton;
+        }
+        
+        private void OnClickBack() {
+            Gui.SplashScrn.SkipSplashScreen();
+        }
+    }
+}

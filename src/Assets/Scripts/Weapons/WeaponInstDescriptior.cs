@@ -1,0 +1,62 @@
+using Assets.Scripts.Core.GameObjectManager;
+using Assets.Scripts.Npc;
+using UnityEngine;
+using Assets.Scripts.Controllers.Npc;
+
+namespace Assets.Scripts.Weapons
+{
+  /// <summary>
+  /// Tells which prefab to load, which weapon type the spawned object deals and which behaviour
+  /// drives it.
+  /// </summary>
+  public class WeaponInstDescriptior
+  {
+    public Weapon.WeaponTypeE DamageType;
+    public Weapon.WeaponInstPathE Path;
+    public Weapon.WeaponInstBehaviourE InstBehaviour;
+    public Vector2 InstPostitionOffset;
+
+    /// <summary>
+    /// Paths without a case, such as OilSlickInst or GrenadeInst, return a descriptor with Path
+    /// left at its default and a Knife damage type.
+    /// </summary>
+    public static WeaponInstDescriptior ConstructInst(Weapon.WeaponInstPathE instType)
+    {
+      var isnt = new WeaponInstDescriptior();
+      switch (instType)
+      {
+        case Weapon.WeaponInstPathE.ElectricitySlickInst:
+          isnt.Path = instType;
+          // Only the electricity slick gets a position offset, of -20 horizontally and -15
+          // vertically.
+          isnt.InstPostitionOffset = new Vector2(-20,-15);
+          isnt.DamageType = Weapon.WeaponTypeE.KillingSlick;
+          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.WaterSlickWithElectricity;
+          break;
+        case Weapon.WeaponInstPathE.WaterSlickInst:
+          isnt.Path = instType;
+          // The water slick keeps the default Classic behaviour.
+          isnt.DamageType = Weapon.WeaponTypeE.StunningSlick;
+          break;
+        case Weapon.WeaponInstPathE.SmokeGrenadeInst:
+          isnt.Path = instType;
+          isnt.DamageType = Weapon.WeaponTypeE.BlindingSmoke;
+          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.NinjaSmokeGrenade;
+          break;
+        case Weapon.WeaponInstPathE.ExplosionGreandeInst:
+          isnt.Path = instType;
+          isnt.DamageType = Weapon.WeaponTypeE.BombExplosion;
+          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.BossGrenade;
+          break;
+        case Weapon.WeaponInstPathE.HollyWaterInst:
+          isnt.Path = instType;
+          isnt.DamageType = Weapon.WeaponTypeE.HollyWaterDamage;
+          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.SplashDamageWithEmmiter;
+          break;
+        default:
+          break;
+      }
+      return isnt;
+    }
+  }
+}

@@ -1,0 +1,160 @@
+using System;
+using App.View;
+using Assets.Scripts.Core;
+using Assets.Scripts.Core.FrameManager;
+using Assets.Scripts.Core.GameObjectManager;
+using Assets.Scripts.Core.Localization;
+using Assets.Scripts.Npc;
+using Assets.Scripts.Workshop;
+using Assets.Scripts.Workshop.Windows;
+using Assets.Scripts.Workshop.WorkshopActions;
+using Assets.Scripts.Workshop.WorkshopConstructions;
+using Assets.Scripts.Workshop.WorkshopConstructions.DoorConstruction;
+using Assets.Scripts.Workshop.WorkshopConstructions.FloorConstruction;
+using Assets.Scripts.Workshop.WorkshopConstructions.Renderer;
+using Assets.Scripts.Workshop.WorkshopConstructions.WallConstruction;
+using Assets.Scripts.Workshop.WorkshopData.Connection;
+using Assets.Scripts.Workshop.WorkshopData.Floors;
+using Assets.Scripts.Workshop.WorkshopData.General;
+using Assets.Scripts.Workshop.WorkshopData.Npc;
+using Assets.Scripts.Workshop.WorkshopData.Travels;
+using Assets.Scripts.Workshop.WorkshopData.Travels.Structures;
+using Assets.Scripts.Workshop.WorkshopData.Walls;
+using Assets.Scripts.Workshop.WorkshopNodesPerformer;
+using Assets.Scripts.Workshop.WorkshopNodesPerformer.WayPoints;
+using Assets.Scripts.Workshop.WorkshopNodesPerformer.WorkshopAction;
+using Assets.Scripts.Workshop.WorkshopSelectPerformer;
+using UnityEngine;
+
+/// <summary>
+/// Main-menu window of the workshop with save, publish, update, back and quit buttons; it is built
+/// from the "Workshop/ExitWindowPublic" prefab under the workshop UI root.
+/// </summary>
+public class ExitWindowPublic : WindowBase
+{
+    private ButtonBase _saveButton;
+    private ButtonBase _publishButton;
+    private ButtonBase _updateButton;
+    private ButtonBase _backButton;
+    private ButtonBase _quitButton;
+
+    /// <summary>
+    /// Instantiates the prefab, finds each button by child name under DragContent and wires its
+    /// action. A child renamed in the prefab makes GetChildByName or GetComponent fail here.
+    /// </summary>
+    public WindowBase Init(WindowsController.WindowTidE windowtid)
+    {
+        var temp = NGUITools
+            .AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/ExitWindowPublic"))
+            .GetComponent<UIPanel>();
+        // base.Init must run before any DragContent lookup below, since DragContent comes from the
+        // base window.
+        base.Init(temp, windowtid);
+
+        // Header label
+        var label =
+            new NGUITextLabel(
+                GOManager.GetChildByName(DragContent.gameObject, "Label"),
+                false);
+        label.SetText(Lang.Transl("menu").ToUpper());
+
+        // Update button
+        _updateButton =
+            AddButton(
+                GOManager.GetChildByName(DragContent.gameObject, "UpdateButton").GetComponent<UIButton>(),
+                ShowUpdateMenu);
+        var updateComp =
+            new NGUITextLabel(
+                GOManager.GetChildByName(_updateButton.GetButtonComp().gameObject, "Label"),
+                false);
+        updateComp.SetText(Lang.Transl("update").ToUpper());
+
+        // Back button
+        _backButton =
+            AddButton(
+                GOManager.GetChildByName(DragContent.gameObject, "BackButton").GetComponent<UIButton>(),
+                CloseMenu);
+        var backButtonComp =
+            new NGUITextLabel(
+                GOManager.GetChildByName(_backButton.GetButtonComp().gameObject, "Label"),
+                false);
+        backButtonComp.SetText(Lang.Transl("back").ToUpper());
+
+        // Save button
+        _saveButton =
+            AddButton(
+                GOManager.GetChildByName(DragContent.gameObject, "SaveButton").GetComponent<UIButton>(),
+                ShowSaveMenu);
+        var saveButtonComp =
+            new NGUITextLabel(
+                GOManager.GetChildByName(_saveButton.GetButtonComp().gameObject, "Label"),
+                false);
+        saveButtonComp.SetText(Lang.Transl("save local").ToUpper());
+
+        // Publish map
+        _publishButton =
+            AddButton(
+                GOManager.GetChildByName(DragContent.gameObject, "PublishButton").GetComponent<UIButton>(),
+                ShowPublishMenu);
+        var publishComp =
+            new NGUITextLabel(
+                GOManager.GetChildByName(_publishButton.GetButtonComp().gameObject, "Label"),
+                false);
+        publishComp.SetText(Lang.Transl("publish new").ToUpper());
+        
+        // Quit button
+        _quitButton =
+            AddButton(
+                GOManager.GetChildByName(DragContent.gameObject, "QuitButton").GetComponent<UIButton>(),
+                Quit);
+        var quitComp =
+            new NGUITextLabel(
+                GOManager.GetChildByName(_quitButton.GetButtonComp().gameObject, "Label"),
+                false);
+        quitComp.SetText(Lang.Transl("quit").ToUpper());
+
+        // CanShowInPlayMode is false, so this menu is not meant to appear while the level is being
+        // played.
+        SetPosition(new Vector3(0, 120, -355));
+        CanShowInPlayMode = false;
+
+        return this;
+    }
+
+    private void ShowUpdateMenu()
+    {
+        WindowsController.ShowSavePublishWindow(SavePublishWindow.SavePublishType.UpdateType);
+    }
+
+    private void ShowSaveMenu()
+    {
+        WindowsController.ShowSavePublishWindow(SavePublishWindow.SavePublishType.SaveType);
+    }
+
+    /// <summary>
+    /// Publishing opens the save/publish dialog only when the warning window's start-items check
+    /// returns false; otherwise the warning window is shown instead.
+    /// </summary>
+    private void ShowPublishMenu()
+    {
+        if (!WindowsController.Instance.WarningWindow.CheckCountItemsFromStart())
+        {
+            WindowsController.ShowSavePublishWindow(SavePublishWindow.SavePublishType.PublishType);
+        }
+        else
+        {
+            WindowsController.ShowWarnignWindows();
+        }
+    }
+
+    private void CloseMenu()
+    {
+        WindowsController.OpenMenu();
+    }
+
+    private void Quit()
+    {
+        // Passes true to QuitWorkshop; the meaning of the flag lies with WorkshopController.
+        WorkshopController.QuitWorkshop(true);
+    }
+}
