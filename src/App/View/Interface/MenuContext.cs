@@ -10,9 +10,7 @@ namespace App.View.Interface
     using Assets.Scripts.Core.FrameManager;
     using Assets.Scripts.Core.GameObjectManager;
     using Assets.Scripts.Core.Localization;
-    using Assets.Scripts.Core.RequestSystem;
     using Assets.Scripts.View.Menu;
-    using Assets.Scripts.View.Music;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -146,7 +144,7 @@ namespace App.View.Interface
                 {
                     this._menuButtons[this.activeButtonIndex].MouseOver();
                     this.ScrollTo(this.activeButtonIndex);
-                    AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects);
+                    AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects, false);
                 }
                 else if (this.activeButtonIndex < this._menuButtonsCount - 1)
                 {
@@ -193,7 +191,7 @@ namespace App.View.Interface
                 {
                     this._menuButtons[this.activeButtonIndex].MouseOver();
                     this.ScrollTo(this.activeButtonIndex);
-                    AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects);
+                    AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects, false);
                 }
                 else if (this.activeButtonIndex > 0)
                 {
@@ -257,7 +255,7 @@ namespace App.View.Interface
             {
                 this._menuButtons[this.activePadButtonIndexes[player.Meta]].MouseOver(player);
                 this.ScrollTo(this.activePadButtonIndexes[player.Meta]);
-                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects);
+                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects, false);
             }
             else if (this.activePadButtonIndexes[player.Meta] > 0)
             {
@@ -298,7 +296,7 @@ namespace App.View.Interface
             {
                 this._menuButtons[this.activePadButtonIndexes[player.Meta]].MouseOver(player);
                 this.ScrollTo(this.activePadButtonIndexes[player.Meta]);
-                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects);
+                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects, false);
             }
             else if (this.activePadButtonIndexes[player.Meta] < this._menuButtonsCount - 1)
             {
@@ -544,7 +542,7 @@ namespace App.View.Interface
                 && this._menuButtons[this.activePadButtonIndexes[deviceName]].Active)
             {
                 this._menuButtons[this.activePadButtonIndexes[deviceName]].MouseOver(player);
-                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects);
+                AudioController.Instance.PlayAudio(AudioController.Instance.S_GUI_CLICK, AudioController.ChannelTypeE.Effects, false);
             }
         }
     }

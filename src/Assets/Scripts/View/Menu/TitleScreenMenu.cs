@@ -204,7 +204,7 @@ namespace Assets.Scripts.View.Menu
                     SelectNextButton(null);
                 }
             }
-            else if (AchievementController.AchievementController.Instance.gogStatsAndAchievements.HasDLC2())
+            else if (Controllers.Game.AchievementController.AchievementController.Instance.gogStatsAndAchievements.HasDLC2())
             {
                 _menuButtonsGO[6].SetActive(true);
                 _menuButtonsGO[7].SetActive(true);

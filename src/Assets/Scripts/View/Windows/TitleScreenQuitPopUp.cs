@@ -1,9 +1,7 @@
 #region
 
 using App.View;
-using App.View.Gui;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Core.AlignManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.View.Menu;

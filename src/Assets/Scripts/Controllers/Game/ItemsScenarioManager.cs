@@ -1,0 +1,12 @@
+namespace Assets.Scripts.Controllers.Game
+{
+    /// <summary>
+    /// Progress marks of the sky-scraper level's scenario.
+    /// </summary>
+    public class ItemsScenarioManager
+    {
+        public static bool HighScrapperPlayerReachedRoof;
+
+        public static bool HighScrapperPlayerReachedFloor1;
+    }
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Core.GameObjectManager
+{
+    /// <summary>
+    /// Helpers over GameObjects and prefabs. GetChildByName is also an extension method, as some
+    /// callers write go.GetChildByName(name).
+    /// </summary>
+    public static class GOManager
+    {
+        /// <summary>
+        /// Prefab paths are relative to the Resources root.
+        /// </summary>
+        public static string GetPrefabPath()
+        {
+            return string.Empty;
+        }
+
+        public static GameObject Load(string path)
+        {
+            return Resources.Load(path) as GameObject;
+        }
+
+        public static GameObject Instantiate(GameObject prefab)
+        {
+            if (prefab == null)
+                return null;
+            return Object.Instantiate(prefab) as GameObject;
+        }
+
+        public static void Destroy(GameObject go)
+        {
+            if (go != null)
+                Object.Destroy(go);
+        }
+
+        /// <summary>
+        /// Depth-first search of the whole hierarchy below parent, inactive objects included.
+        /// Returns null for a null parent or when no descendant has the name.
+        /// </summary>
+        public static GameObject GetChildByName(this GameObject parent, string name)
+        {
+            if (parent == null)
+                return null;
+            foreach (Transform child in parent.transform)
+            {
+                if (child.name == name)
+                    return child.gameObject;
+                var found = GetChildByName(child.gameObject, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        public static void SetActive(GameObject go, bool value)
+        {
+            if (go != null)
+                go.SetActive(value);
+        }
+
+        /// <summary>
+        /// With keepLocal the child keeps its local position under the new parent, as laid out in
+        /// its prefab; otherwise it keeps its world position.
+        /// </summary>
+        public static void SetParent(GameObject parent, GameObject child, bool keepLocal)
+        {
+            if (child == null)
+                return;
+            child.transform.SetParent(parent == null ? null : parent.transform, !keepLocal);
+        }
+
+        public static void SetY(GameObject go, float y, bool local = false)
+        {
+            if (go == null)
+                return;
+            if (local)
+                go.transform.localPosition = new Vector3(go.transform.localPosition.x, y, go.transform.localPosition.z);
+            else
+                go.transform.position = new Vector3(go.transform.position.x, y, go.transform.position.z);
+        }
+
+        public static void SetZ(GameObject go, float z, bool local = false)
+        {
+            if (go == null)
+                return;
+            if (local)
+                go.transform.localPosition = new Vector3(go.transform.localPosition.x, go.transform.localPosition.y, z);
+            else
+                go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y, z);
+        }
+
+        /// <summary>
+        /// The gap between two objects along each axis, always positive.
+        /// </summary>
+        public static Vector3 Distance(GameObject a, GameObject b)
+        {
+            var d = a.transform.position - b.transform.position;
+            return new Vector3(Mathf.Abs(d.x), Mathf.Abs(d.y), Mathf.Abs(d.z));
+        }
+    }
+}

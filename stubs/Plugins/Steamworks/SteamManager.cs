@@ -1,0 +1,22 @@
+// Stand-in for the SteamManager component of Steamworks.NET: initialises the stand-in SteamAPI.
+using UnityEngine;
+
+public class SteamManager : MonoBehaviour
+{
+    private static bool _initialized;
+
+    public static bool Initialized
+    {
+        get { return _initialized; }
+    }
+
+    private void Awake()
+    {
+        _initialized = Steamworks.SteamAPI.Init();
+    }
+
+    private void OnDestroy()
+    {
+        _initialized = false;
+    }
+}

@@ -1,0 +1,219 @@
+// Engine stand-in: plain replacement for Unity's Object (identity, null-after-destroy, Destroy, Instantiate, FindObjectOfType).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+
+namespace UnityEngine
+{
+    [Flags]
+    public enum HideFlags
+    {
+        None = 0,
+        HideInHierarchy = 1,
+        HideInInspector = 2,
+        DontSaveInEditor = 4,
+        NotEditable = 8,
+        DontSaveInBuild = 16,
+        DontUnloadUnusedAsset = 32,
+        DontSave = 52,
+        HideAndDontSave = 61
+    }
+
+    public class Object
+    {
+        static int lastId;
+
+        int id = Interlocked.Increment(ref lastId);
+        string objectName = string.Empty;
+
+        // Set once the object is gone: from then on it compares equal to null.
+        internal bool destroyed;
+
+        public HideFlags hideFlags { get; set; }
+
+        public virtual string name
+        {
+            get { return objectName; }
+            set { objectName = value; }
+        }
+
+        public int GetInstanceID() { return id; }
+
+        internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+
+        public override bool Equals(object other)
+        {
+            Object o = other as Object;
+            if (other != null && ReferenceEquals(o, null)) return false;
+            return this == o;
+        }
+
+        public override int GetHashCode() { return id; }
+
+        public override string ToString() { return destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
+
+        public static void Destroy(Object obj) { Destroy(obj, 0f); }
+
+        public static void Destroy(Object obj, float t)
+        {
+            if (!IsNull(obj)) World.ScheduleDestroy(obj, t);
+        }
+
+        public static void DestroyImmediate(Object obj)
+        {
+            if (!IsNull(obj)) World.DestroyNow(obj);
+        }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject;
+            if (ReferenceEquals(go, null) && target is Component) go = ((Component)target).gameObject;
+            if (!IsNull(go)) go.transform.root.gameObject.keepOnLoad = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            T[] all = FindObjectsOfType<T>();
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject go in World.AllSceneObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                T asGo = go as T;
+                if (asGo != null) found.Add(asGo);
+                foreach (Component c in go.components)
+                {
+                    T t = c as T;
+                    if (t != null) found.Add(t);
+                }
+            }
+            return found.ToArray();
+        }
+
+        public static Object Instantiate(Object original)
+        {
+            Transform t = SourceTransform(original);
+            return t == null ? CopyAsset(original) : CopyHierarchy(original, t, t.position, t.rotation);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Transform t = SourceTransform(original);
+            return t == null ? CopyAsset(original) : CopyHierarchy(original, t, position, rotation);
+        }
+
+        static Transform SourceTransform(Object original)
+        {
+            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject go = original as GameObject;
+            if (go != null) return go.transform;
+            Component c = original as Component;
+            return c != null ? c.transform : null;
+        }
+
+        static Object CopyAsset(Object original)
+        {
+            Object copy = (Object)original.MemberwiseClone();
+            copy.id = Interlocked.Increment(ref lastId);
+            copy.name = original.name + "(Clone)";
+            return copy;
+        }
+
+        // Copies the GameObject hierarchy of 'root', puts the copy in the scene and runs its lifecycle.
+        static Object CopyHierarchy(Object original, Transform root, Vector3 position, Quaternion rotation)
+        {
+            Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+            List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
+            GameObject copy = CopyObject(root.gameObject, map, pairs);
+            copy.name = root.gameObject.name + "(Clone)";
+            copy.transform.localPosition = position;
+            copy.transform.localRotation = rotation;
+            foreach (KeyValuePair<Component, Component> pair in pairs) CopyFields(pair.Key, pair.Value, map);
+            World.AddToScene(copy);
+            return map[original];
+        }
+
+        static GameObject CopyObject(GameObject src, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
+        {
+            GameObject dst = new GameObject(src.name, true);
+            dst.activeSelfField = src.activeSelfField;
+            dst.tagField = src.tagField;
+            dst.layer = src.layer;
+            dst.transform.localPosition = src.transform.localPosition;
+            dst.transform.localRotation = src.transform.localRotation;
+            dst.transform.localScale = src.transform.localScale;
+            map[src] = dst;
+            map[src.transform] = dst.transform;
+            foreach (Component c in src.components)
+            {
+                if (c is Transform) continue;
+                Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
+                dst.Attach(cc);
+                map[c] = cc;
+                pairs.Add(new KeyValuePair<Component, Component>(c, cc));
+            }
+            foreach (Transform child in src.transform.children)
+            {
+                GameObject childCopy = CopyObject(child.gameObject, map, pairs);
+                childCopy.transform.AttachTo(dst.transform);
+            }
+            return dst;
+        }
+
+        static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
+        {
+            for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    f.SetValue(dst, Remap(f.GetValue(src), map));
+            }
+            Behaviour b = src as Behaviour;
+            if (b != null) ((Behaviour)dst).enabledField = b.enabledField;
+        }
+
+        // Values are copied shallowly, except that references into the copied hierarchy point at the copies
+        // and that arrays and lists are copied (as Unity's serialisation does), so that the copy does not share them.
+        static object Remap(object value, Dictionary<Object, Object> map)
+        {
+            Object o = value as Object;
+            if (!ReferenceEquals(o, null))
+            {
+                Object mapped;
+                return map.TryGetValue(o, out mapped) ? mapped : value;
+            }
+            if (value == null) return null;
+            Type type = value.GetType();
+            if (type.IsArray)
+            {
+                Array array = (Array)((Array)value).Clone();
+                if (array.Rank == 1 && !type.GetElementType().IsValueType)
+                    for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map), i);
+                return array;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                IList list = (IList)Activator.CreateInstance(type);
+                foreach (object item in (IList)value) list.Add(Remap(item, map));
+                return list;
+            }
+            return value;
+        }
+    }
+}

@@ -1,0 +1,193 @@
+// Engine stand-in: plain replacements for Unity's renderers, materials, textures, sprites, cameras, screen and gizmos; nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        Material materialField;
+        bool materialIsOwn;
+
+        public bool enabled { get; set; }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; }
+
+        public Renderer()
+        {
+            enabled = true;
+            sortingLayerName = "Default";
+        }
+
+        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+
+        public Material sharedMaterial
+        {
+            get { return materialField; }
+            set
+            {
+                materialField = value;
+                materialIsOwn = false;
+            }
+        }
+
+        // As in Unity, reading material gives this renderer its own copy of the shared material.
+        public Material material
+        {
+            get
+            {
+                if (!materialIsOwn)
+                {
+                    materialField = materialField == null ? new Material(Shader.Find("Default")) : new Material(materialField);
+                    materialIsOwn = true;
+                }
+                return materialField;
+            }
+            set
+            {
+                materialField = value;
+                materialIsOwn = true;
+            }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class Shader : Object
+    {
+        static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
+
+        Shader(string name) { this.name = name; }
+
+        public static Shader Find(string name)
+        {
+            Shader s;
+            if (!shaders.TryGetValue(name, out s)) shaders[name] = s = new Shader(name);
+            return s;
+        }
+    }
+
+    public class Material : Object
+    {
+        public Color color { get; set; }
+        public Texture mainTexture { get; set; }
+        public Shader shader { get; set; }
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            color = Color.white;
+        }
+
+        public Material(Material source)
+        {
+            name = source.name;
+            shader = source.shader;
+            color = source.color;
+            mainTexture = source.mainTexture;
+        }
+    }
+
+    public class Texture : Object
+    {
+        public int width { get; protected set; }
+        public int height { get; protected set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; }
+
+        public Camera() { orthographicSize = 5f; }
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject go in World.AllSceneObjects())
+                {
+                    if (go.tagField != "MainCamera" || !go.activeInHierarchy) continue;
+                    Camera c = go.GetComponent<Camera>();
+                    if (c != null && c.enabled) return c;
+                }
+                return null;
+            }
+        }
+
+        float UnitsPerPixel { get { return 2f * orthographicSize / Screen.height; } }
+
+        // An orthographic camera looking down the Z axis: the screen centre is the camera's position.
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3(p.x + (position.x - Screen.width / 2f) * UnitsPerPixel, p.y + (position.y - Screen.height / 2f) * UnitsPerPixel, p.z + position.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            return new Vector3((position.x - p.x) / UnitsPerPixel + Screen.width / 2f, (position.y - p.y) / UnitsPerPixel + Screen.height / 2f, position.z - p.z);
+        }
+    }
+
+    public struct Resolution
+    {
+        public int width { get; set; }
+        public int height { get; set; }
+        public int refreshRate { get; set; }
+
+        public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; private set; }
+        public static int height { get; private set; }
+        public static bool fullScreen { get; set; }
+
+        static Screen() { Reset(); }
+
+        internal static void Reset()
+        {
+            width = 1280;
+            height = 720;
+            fullScreen = false;
+        }
+
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            fullScreen = fullscreen;
+        }
+
+        public static Resolution currentResolution
+        {
+            get { return new Resolution { width = width, height = height, refreshRate = 60 }; }
+        }
+
+        public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
+    }
+
+    public static class Gizmos
+    {
+        public static Color color { get; set; }
+
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+    }
+}

@@ -1,0 +1,340 @@
+// Engine stand-in: plain replacement for Unity's Resources and TextAsset, reading files under Application.dataPath + "/Resources/" (prefabs are text files, see Prefab).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        public string text { get; private set; }
+        public byte[] bytes { get; private set; }
+
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            this.bytes = bytes;
+            text = new UTF8Encoding(false).GetString(bytes);
+            if (text.Length > 0 && text[0] == '\uFEFF') text = text.Substring(1);
+        }
+    }
+
+    public static class Resources
+    {
+        // The first extension found wins when no type is asked for.
+        static readonly string[] extensions = { ".prefab", ".txt", ".json", ".xml", ".bytes", ".png", ".jpg", ".wav", ".ogg", ".mp3", ".mat" };
+        static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+
+        static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
+
+        internal static void ClearCache() { cache.Clear(); }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            foreach (string ext in extensions)
+            {
+                string file = Locate(path + ext, false);
+                if (file == null) continue;
+                Object asset = AsType(LoadFile(file), systemTypeInstance);
+                if (asset != null) return asset;
+            }
+            return null;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+
+        public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
+
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            string dir = Locate(path, true);
+            if (dir == null) return new Object[0];
+            List<Object> found = new List<Object>();
+            string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories);
+            Array.Sort(files, StringComparer.Ordinal);
+            foreach (string file in files)
+            {
+                if (!extensions.Contains(Path.GetExtension(file).ToLowerInvariant())) continue;
+                Object asset = AsType(LoadFile(file), systemTypeInstance);
+                if (asset != null) found.Add(asset);
+            }
+            return found.ToArray();
+        }
+
+        public static void UnloadUnusedAssets() { }
+
+        // A prefab asked for by one of its root's component types gives that component, as in Unity.
+        static Object AsType(Object asset, Type type)
+        {
+            if (type.IsInstanceOfType(asset)) return asset;
+            GameObject go = asset as GameObject;
+            return go != null && typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
+        }
+
+        // Resolves a path under Resources/ segment by segment; as in Unity, letter case does not matter.
+        static string Locate(string path, bool directory)
+        {
+            string current = Root;
+            string[] parts = path.Replace('\\', '/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < parts.Length; i++)
+            {
+                if (!Directory.Exists(current)) return null;
+                bool last = i == parts.Length - 1;
+                string exact = Path.Combine(current, parts[i]);
+                bool wantDirectory = !last || directory;
+                if (wantDirectory ? Directory.Exists(exact) : File.Exists(exact))
+                {
+                    current = exact;
+                    continue;
+                }
+                IEnumerable<string> entries = wantDirectory ? Directory.GetDirectories(current) : Directory.GetFiles(current);
+                string match = entries.FirstOrDefault(e => string.Equals(Path.GetFileName(e), parts[i], StringComparison.OrdinalIgnoreCase));
+                if (match == null) return null;
+                current = match;
+            }
+            return current;
+        }
+
+        static Object LoadFile(string file)
+        {
+            Object asset;
+            if (cache.TryGetValue(file, out asset) && !Object.IsNull(asset)) return asset;
+            string name = Path.GetFileNameWithoutExtension(file);
+            switch (Path.GetExtension(file).ToLowerInvariant())
+            {
+                case ".prefab":
+                    asset = Prefab.Parse(file);
+                    break;
+                case ".png":
+                case ".jpg":
+                    asset = new Texture2D(0, 0) { name = name };
+                    break;
+                case ".wav":
+                case ".ogg":
+                case ".mp3":
+                    asset = new AudioClip(name, 0f);
+                    break;
+                case ".mat":
+                    asset = new Material(Shader.Find("Default")) { name = name };
+                    break;
+                default:
+                    asset = new TextAsset(name, File.ReadAllBytes(file));
+                    break;
+            }
+            cache[file] = asset;
+            return asset;
+        }
+    }
+
+    // Reads the text prefab format: one GameObject a line, two spaces of indent per level,
+    // "Name [inactive] : Component, Component(field=value; field=value)".
+    internal static class Prefab
+    {
+        static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+
+        internal static GameObject Parse(string file)
+        {
+            string[] lines = File.ReadAllLines(file);
+            List<GameObject> stack = new List<GameObject>();
+            GameObject root = null;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string line = lines[i].TrimEnd();
+                if (line.Trim().Length == 0) continue;
+                int spaces = line.Length - line.TrimStart(' ').Length;
+                int depth = spaces / 2;
+                if (spaces % 2 != 0 || line[spaces] == '\t') throw Error(file, i, "indent with two spaces a level");
+                if (root == null ? depth != 0 : depth < 1 || depth > stack.Count)
+                    throw Error(file, i, root == null ? "the first line must be the root, without indent" : "wrong indent (one root per prefab, one level deeper at most)");
+                string text = line.Substring(spaces);
+                string components = null;
+                int sep = text.IndexOf(" : ", StringComparison.Ordinal);
+                if (sep >= 0)
+                {
+                    components = text.Substring(sep + 3);
+                    text = text.Substring(0, sep);
+                }
+                text = text.Trim();
+                bool inactive = text.EndsWith("[inactive]", StringComparison.Ordinal);
+                if (inactive) text = text.Substring(0, text.Length - "[inactive]".Length).TrimEnd();
+                GameObject go = new GameObject(text, true);
+                go.activeSelfField = !inactive;
+                if (root == null) root = go;
+                else go.transform.AttachTo(stack[depth - 1].transform);
+                stack.RemoveRange(depth, stack.Count - depth);
+                stack.Add(go);
+                if (components != null)
+                    foreach (string spec in SplitTopLevel(components, ',')) AddComponent(go, spec.Trim(), file, i);
+            }
+            if (root == null) throw Error(file, 0, "the prefab is empty");
+            World.AddTemplate(root);
+            return root;
+        }
+
+        static Exception Error(string file, int lineIndex, string message)
+        {
+            return new FormatException(file + ":" + (lineIndex + 1) + ": " + message);
+        }
+
+        static List<string> SplitTopLevel(string text, char separator)
+        {
+            List<string> parts = new List<string>();
+            int depth = 0, start = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] == '(') depth++;
+                else if (text[i] == ')') depth--;
+                else if (text[i] == separator && depth == 0)
+                {
+                    parts.Add(text.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(text.Substring(start));
+            return parts;
+        }
+
+        static void AddComponent(GameObject go, string spec, string file, int line)
+        {
+            string typeName = spec, args = null;
+            int open = spec.IndexOf('(');
+            if (open >= 0)
+            {
+                if (!spec.EndsWith(")")) throw Error(file, line, "missing ')' in '" + spec + "'");
+                typeName = spec.Substring(0, open).Trim();
+                args = spec.Substring(open + 1, spec.Length - open - 2);
+            }
+            Type type = FindComponentType(typeName, file, line);
+            Component c = type == typeof(Transform) ? go.transform : go.GetComponent(type);
+            if (c == null || c.GetType() != type) c = go.AddComponent(type);
+            if (args == null) return;
+            foreach (string assignment in args.Split(';'))
+            {
+                if (assignment.Trim().Length == 0) continue;
+                int eq = assignment.IndexOf('=');
+                if (eq < 0) throw Error(file, line, "expected field=value in '" + assignment.Trim() + "'");
+                SetMember(c, assignment.Substring(0, eq).Trim(), assignment.Substring(eq + 1).Trim(), file, line);
+            }
+        }
+
+        static void SetMember(Component c, string member, string value, string file, int line)
+        {
+            for (Type t = c.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    f.SetValue(c, Convert(value, f.FieldType, file, line));
+                    return;
+                }
+                PropertyInfo p = t.GetProperty(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (p != null && p.GetSetMethod() != null)
+                {
+                    p.SetValue(c, Convert(value, p.PropertyType, file, line), null);
+                    return;
+                }
+            }
+            throw Error(file, line, c.GetType().Name + " has no public field or settable property '" + member + "'");
+        }
+
+        static object Convert(string value, Type type, string file, int line)
+        {
+            try
+            {
+                if (type == typeof(string)) return value;
+                if (type.IsEnum) return Enum.Parse(type, value);
+                if (type == typeof(bool)) return bool.Parse(value);
+                if (type.IsPrimitive || type == typeof(decimal)) return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            }
+            catch (Exception e)
+            {
+                throw Error(file, line, "cannot read '" + value + "' as " + type.Name + ": " + e.Message);
+            }
+            throw Error(file, line, type.Name + " is not a simple type (string, number, bool or enum)");
+        }
+
+        // Component types are looked up by simple (or full) name in the loaded assemblies that use the engine;
+        // the game's own assembly wins over plug-ins, and plug-ins over the engine.
+        static Type FindComponentType(string name, string file, int line)
+        {
+            Type type;
+            if (componentTypes.TryGetValue(name, out type)) return type;
+            type = Search(name, file, line);
+            if (type == null)
+            {
+                LoadReferencedAssemblies();
+                type = Search(name, file, line);
+            }
+            if (type == null) throw Error(file, line, "unknown component type '" + name + "'");
+            componentTypes[name] = type;
+            return type;
+        }
+
+        static Type Search(string name, string file, int line)
+        {
+            List<Type> best = new List<Type>();
+            int bestRank = int.MaxValue;
+            foreach (Assembly a in EngineAssemblies())
+            {
+                Type[] types;
+                try
+                {
+                    types = a.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    types = e.Types;
+                }
+                int rank = a.GetName().Name == "Assembly-CSharp" ? 0 : a.GetName().Name == "Plugins" ? 1 : a == typeof(Component).Assembly ? 2 : 3;
+                foreach (Type t in types)
+                {
+                    if (t == null || (t.Name != name && t.FullName != name) || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract) continue;
+                    if (rank < bestRank)
+                    {
+                        best.Clear();
+                        bestRank = rank;
+                    }
+                    if (rank == bestRank) best.Add(t);
+                }
+            }
+            if (best.Count > 1) throw Error(file, line, "component type '" + name + "' is ambiguous (" + string.Join(", ", best.Select(t => t.FullName)) + "); write its full name");
+            return best.Count == 1 ? best[0] : null;
+        }
+
+        static IEnumerable<Assembly> EngineAssemblies()
+        {
+            Assembly engine = typeof(Component).Assembly;
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => a == engine || a.GetReferencedAssemblies().Any(n => n.Name == engine.GetName().Name));
+        }
+
+        // Assemblies referenced but not loaded yet (e.g. Plugins before any of its types was touched).
+        static void LoadReferencedAssemblies()
+        {
+            HashSet<string> loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name));
+            foreach (Assembly a in EngineAssemblies().ToArray())
+            {
+                foreach (AssemblyName n in a.GetReferencedAssemblies())
+                {
+                    if (loaded.Contains(n.Name)) continue;
+                    try
+                    {
+                        Assembly.Load(n);
+                        loaded.Add(n.Name);
+                    }
+                    catch (Exception)
+                    {
+                        loaded.Add(n.Name);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using App.View;
+using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Core.FrameManager;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the host does, in a fresh world with its own persistentDataPath, and drives
+/// it with the host's commands.
+/// </summary>
+public class GameRun : IDisposable
+{
+    public readonly string PersistentDataPath;
+
+    public GameRun()
+    {
+        PersistentDataPath = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(PersistentDataPath);
+    }
+
+    /// <summary>
+    /// Forgets what a previous start left in the game's statics, then starts from the main menu.
+    /// </summary>
+    public void Start()
+    {
+        EnterPointMainMenu.appIsInit = false;
+        AppLoaderMainMenu.appLoaderAction = AppLoaderMainMenu.AppLoaderAction.OpenTitleMenu;
+        FrameCreator.CleanNormal();
+        FrameCreator.CleanFixed();
+        FrameCreator.CleanLateUpdate();
+        AudioController.Instance.ResetController();
+        Program.Start(DataPath(), PersistentDataPath);
+    }
+
+    public void Run(params string[] commands)
+    {
+        foreach (var command in commands)
+            Program.Run(command);
+    }
+
+    public string Screen()
+    {
+        return string.Join("\n", Program.TextsOnScreen());
+    }
+
+    /// <summary>
+    /// The label texts of a menu's buttons, with "*" before the selected one.
+    /// </summary>
+    public string Buttons(VisualComponent menu)
+    {
+        var texts = new System.Collections.Generic.List<string>();
+        var buttons = menu.GetContainer().transform.Find("Menu/Buttons");
+        foreach (Transform button in buttons)
+        {
+            if (!button.gameObject.activeSelf)
+                continue;
+            var selected = button.Find("Selected").gameObject.activeSelf ? "*" : "";
+            texts.Add(selected + button.Find("Label").GetComponent<tk2dTextMesh>().text);
+        }
+        return string.Join(" ", texts);
+    }
+
+    public static AudioSource Sound(string name)
+    {
+        var go = GameObject.Find(name);
+        return go == null ? null : go.GetComponent<AudioSource>();
+    }
+
+    private static string DataPath()
+    {
+        var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "src/Assets")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "src/Assets");
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        Directory.Delete(PersistentDataPath, true);
+    }
+}

@@ -1,0 +1,105 @@
+using System.IO;
+using App.View;
+using Assets.Scripts.Controllers.Audio;
+using UnityEngine;
+using Xunit;
+
+public class TitleScreenTests
+{
+    [Fact]
+    public void StartShowsSplashThenEnterOpensTitleWithMusicAndBackdrop()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            Assert.True(Gui.SplashScrn.IsShow());
+            Assert.False(Gui.TitleScrn.IsShow());
+
+            game.Run("key Return");
+            Assert.False(Gui.SplashScrn.IsShow());
+            Assert.True(Gui.TitleScrn.IsShow());
+            Assert.Equal("CONTINUE *NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT", game.Buttons(Gui.TitleScrn.titleScreenMenu));
+            Assert.Contains("Button0/Label: CONTINUE", game.Screen());
+
+            var music = GameRun.Sound("MainTheme2");
+            Assert.True(music.isPlaying);
+            Assert.True(music.loop);
+            Assert.Equal(AudioController.Instance.MusicVolume, music.volume, 3);
+
+            var backdrop = GameObject.Find("Backdrop").transform;
+            var clock = backdrop.Find("Time").gameObject;
+            game.Run("frames 80");
+            Assert.False(clock.activeSelf);
+            game.Run("frames 36");
+            Assert.True(clock.activeSelf);
+            var lights = backdrop.Find("Lights").gameObject;
+            for (int i = 0; i < 620 && !lights.activeSelf; i++)
+                game.Run("frames 1");
+            Assert.True(lights.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void DownAndUpSkipDisabledButtonsWithClickSound()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return", "key DownArrow");
+            var menu = Gui.TitleScrn.titleScreenMenu;
+            Assert.Equal("CONTINUE NEW GAME LOCAL COOP *WORKSHOP OPTIONS QUIT", game.Buttons(menu));
+            var click = GameRun.Sound("click");
+            Assert.True(click.isPlaying);
+            Assert.Contains("Button3/Selected: >", game.Screen());
+            game.Run("frames 1");
+            Assert.False(click.isPlaying);
+
+            game.Run("key UpArrow");
+            Assert.True(click.isPlaying);
+            game.Run("key UpArrow");
+            Assert.Equal("CONTINUE *NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT", game.Buttons(menu));
+            game.Run("key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow");
+            Assert.Equal("CONTINUE NEW GAME LOCAL COOP WORKSHOP OPTIONS *QUIT", game.Buttons(menu));
+        }
+    }
+
+    [Fact]
+    public void QuitPopupCancelsBackToTitleAndDesktopQuits()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return", "key DownArrow", "key DownArrow", "key DownArrow", "key Return");
+            var popUp = Gui.TitleScrn.quitPopUp;
+            Assert.True(popUp.IsShow());
+            var screen = game.Screen();
+            Assert.Contains("MessageTitleText/Label: QUIT GAME", screen);
+            Assert.Contains("MessageText/Label: DO YOU REALLY WANT TO QUIT GAME? CURRENT PROGRESS WILL BE LOST", screen);
+            Assert.Contains("Button0/Label: CANCEL", screen);
+            Assert.Contains("Button1/Label: DESKTOP", screen);
+
+            game.Run("key Escape");
+            Assert.False(popUp.IsShow());
+            game.Run("key UpArrow");
+            Assert.Equal("CONTINUE NEW GAME LOCAL COOP WORKSHOP *OPTIONS QUIT", game.Buttons(Gui.TitleScrn.titleScreenMenu));
+
+            game.Run("key DownArrow", "key Return", "key Return");
+            Assert.True(Program.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void SplashEndsByItselfAndUnreadableOptionsFallBackToDefaults()
+    {
+        using (var game = new GameRun())
+        {
+            File.WriteAllText(Path.Combine(game.PersistentDataPath, "gameOptions.data"), "not options");
+            game.Start();
+            game.Run("frames 179");
+            Assert.True(Gui.SplashScrn.IsShow());
+            game.Run("frames 2");
+            Assert.True(Gui.TitleScrn.IsShow());
+            Assert.Contains("Button5/Label: QUIT", game.Screen());
+        }
+    }
+}
