@@ -30,6 +30,9 @@ public static class AppLoaderMainMenu
             GameOptionsController.LoadGameOptions();
             SaveGameController.Instance.LoadSaveGame();
             AudioController.Instance.Init();
+            var keyboard = new GameObject("KeyboardInputMapper");
+            Object.DontDestroyOnLoad(keyboard);
+            keyboard.AddComponent<KeyboardInputMapper>();
             EnterPointMainMenu.appIsInit = true;
         }
 

@@ -180,7 +180,19 @@ namespace UnityEngine
             get { return new Resolution { width = width, height = height, refreshRate = 60 }; }
         }
 
-        public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
+        // The modes of a plain 16:9 monitor.
+        public static Resolution[] resolutions
+        {
+            get
+            {
+                return new[]
+                {
+                    new Resolution { width = 1280, height = 720, refreshRate = 60 },
+                    new Resolution { width = 1600, height = 900, refreshRate = 60 },
+                    new Resolution { width = 1920, height = 1080, refreshRate = 60 }
+                };
+            }
+        }
     }
 
     public static class Gizmos

@@ -19,6 +19,7 @@ namespace App.View
 
         public static SplashScreen SplashScrn;
         public static TitleScreen TitleScrn;
+        public static GamePauseScreen GamePauseScrn;
         public static ShadowScreen Shadow;
         public static GestureBlock GestureBlock;
 
@@ -44,6 +45,7 @@ namespace App.View
             GestureBlock = new GestureBlock();
             GestureBlock.Init();
             Shadow = new ShadowScreen();
+            GamePauseScrn = new GamePauseScreen();
             TitleScrn = new TitleScreen();
             TitleScrn.Init();
             SplashScrn = new SplashScreen();

@@ -7,8 +7,9 @@ using UnityEngine;
 namespace App.Core.ButtonsManager
 {
     /// <summary>
-    /// One menu button on a prefab object with the children Normal and Selected (the two states),
-    /// Label and LabelShadow (its text) and UObjSign (the input glyph). It is clicked by the menu
+    /// One menu button on a prefab object with the direct children Normal and Selected (the two states),
+    /// Label and LabelShadow (its text), UObjSign (the input glyph) and Pict (an arrow picture, shown
+    /// while the button is selected or always after SetAlwaysShow). It is clicked by the menu
     /// keys or by a pointer click on its object; a deactivated button does not click. onOver runs
     /// each time the button becomes selected.
     /// </summary>
@@ -20,6 +21,7 @@ namespace App.Core.ButtonsManager
         private readonly TKText _label;
         private readonly TKText _labelShadow;
         private readonly tk2dSpriteAnimator _sign;
+        private readonly GameObject _pict;
         private readonly Action _onClick;
         private readonly Action _onOver;
         private Color _textColor = Color.white;
@@ -27,17 +29,19 @@ namespace App.Core.ButtonsManager
         private Color _activeTextColor = Color.white;
         private Color _activeShadowColor = Color.black;
         private bool _hasActiveColors;
+        private bool _alwaysShow;
 
         public GestureButton(GameObject clip, Action onClick, Action onOver = null, Action a3 = null, Action a4 = null, Action a5 = null)
         {
             _clip = clip;
             _onClick = onClick;
             _onOver = onOver;
-            _normal = GOManager.GetChildByName(clip, "Normal");
-            _selected = GOManager.GetChildByName(clip, "Selected");
-            _label = new TKText(GOManager.GetChildByName(clip, "Label"));
-            _labelShadow = new TKText(GOManager.GetChildByName(clip, "LabelShadow"));
-            var sign = GOManager.GetChildByName(clip, "UObjSign");
+            _normal = Part(clip, "Normal");
+            _selected = Part(clip, "Selected");
+            _label = new TKText(Part(clip, "Label"));
+            _labelShadow = new TKText(Part(clip, "LabelShadow"));
+            _pict = Part(clip, "Pict");
+            var sign = Part(clip, "UObjSign");
             if (sign != null)
                 _sign = sign.GetComponent<tk2dSpriteAnimator>();
             clip.AddComponent<GestureButtonInput>().Button = this;
@@ -115,22 +119,31 @@ namespace App.Core.ButtonsManager
         {
             Selected = false;
             ShowState();
+            if (!_alwaysShow)
+                GOManager.SetActive(_pict, false);
         }
 
         public void SetAlwaysShow()
         {
-            throw new NotImplementedException("issue 3");
+            _alwaysShow = true;
+            EnablePict();
         }
 
         public void EnablePict()
         {
-            throw new NotImplementedException("issue 3");
+            GOManager.SetActive(_pict, true);
         }
 
         public void Click()
         {
             if (Active && _onClick != null)
                 _onClick();
+        }
+
+        private static GameObject Part(GameObject clip, string name)
+        {
+            var part = clip.transform.Find(name);
+            return part == null ? null : part.gameObject;
         }
 
         private void ShowState()

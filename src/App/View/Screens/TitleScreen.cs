@@ -6,16 +6,36 @@ using Assets.Scripts.View.Windows;
 namespace App.View.Screens
 {
     /// <summary>
-    /// The title screen: the animated backdrop, the title menu and the popups opened from it.
-    /// Showing it gives the menu keys to the title menu.
+    /// The title screen: the animated backdrop, the title menu, the option pages and the popups
+    /// opened from them. Showing it gives the menu keys to the title menu.
     /// </summary>
     public class TitleScreen : ScreenComponent
     {
         public TitleScreenMenu titleScreenMenu;
         public TitleScreenQuitPopUp quitPopUp;
+        public OptionsMenu optionsMenu;
+        public VideoAndAudioMenu videoAudioOptionsMenu;
+        public LanguagesMenu languagesMenu;
+        public ChangeLanguagePopUp changeLanguagePopUp;
+        public ControlsOptionsMenu gameControlsOptions;
+        public OptionsPageMenu creditsMenu;
+        public OptionsPageMenu cutsceneMenu;
 
         public TitleScreen() : base(string.Empty)
         {
+        }
+
+        /// <summary>
+        /// The controls page, as the video and audio page names it.
+        /// </summary>
+        public ControlsOptionsMenu controlsMenu
+        {
+            get { return gameControlsOptions; }
+        }
+
+        public ScreenComponent twitchConfigPopup
+        {
+            get { throw new NotImplementedException("issue 11"); }
         }
 
         public override void PreInit()
@@ -25,15 +45,30 @@ namespace App.View.Screens
 
         protected override void InitChilds()
         {
-            titleScreenMenu = new TitleScreenMenu();
-            titleScreenMenu.Init();
-            titleScreenMenu.SetParent(_clip);
-            quitPopUp = new TitleScreenQuitPopUp();
-            quitPopUp.Init();
-            quitPopUp.SetParent(_clip);
+            titleScreenMenu = Add(new TitleScreenMenu());
+            quitPopUp = Add(new TitleScreenQuitPopUp());
+            optionsMenu = Add(new OptionsMenu());
+            videoAudioOptionsMenu = Add(new VideoAndAudioMenu());
+            languagesMenu = Add(new LanguagesMenu());
+            changeLanguagePopUp = Add(new ChangeLanguagePopUp());
+            gameControlsOptions = Add(new ControlsOptionsMenu());
+            creditsMenu = Add(new OptionsPageMenu("CreditsMenu", "Credits"));
+            cutsceneMenu = Add(new OptionsPageMenu("CutscenesMenu", "Cutscenes"));
+        }
+
+        private T Add<T>(T component) where T : VisualComponent
+        {
+            component.Init();
+            component.SetParent(_clip);
+            return component;
         }
 
         protected override void OnShow()
+        {
+            ShowTitleMenu();
+        }
+
+        private void ShowTitleMenu()
         {
             titleScreenMenu.Show();
             MenuInputManager.Instance.SetMenuContext(titleScreenMenu);
@@ -42,7 +77,18 @@ namespace App.View.Screens
 
         public void ShowOptions()
         {
-            throw new NotImplementedException("issue 3");
+            titleScreenMenu.Hide();
+            optionsMenu.Show();
+            optionsMenu.SelectFirstActive();
+        }
+
+        /// <summary>
+        /// Closes the options and gives the keys back to the title menu.
+        /// </summary>
+        public void HideOptions()
+        {
+            optionsMenu.Hide();
+            ShowTitleMenu();
         }
 
         public void ShowContinueMenu()

@@ -1,4 +1,5 @@
 using System;
+using Assets.Scripts.Controllers.Audio;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Engine
@@ -6,16 +7,33 @@ namespace Assets.Scripts.Controllers.Engine
     /// <summary>
     /// The player's options, kept with BinaryFormatter in gameOptions.data under
     /// persistentDataPath. Volumes are whole tens from 0 to 100; Language is a short code such as
-    /// "en" or "jp".
+    /// "en" or "jp"; Resolution is written "1280x720".
     /// </summary>
     [Serializable]
     public class GameOptionsController
     {
+        public enum LanguageE
+        {
+            en,
+            ru,
+            de,
+            ro,
+            es,
+            fr,
+            ua,
+            jp,
+            ptbr,
+            smch,
+            tr
+        }
+
         private const string FileName = "/gameOptions.data";
 
         public static GameOptionsController Instance = new GameOptionsController();
 
         public string Language = "en";
+        public string Resolution = "1280x720";
+        public bool Fullscreen;
         private int _musicVolume = 100;
         private int _soundVolume = 100;
         private int _voiceoverVolume = 100;
@@ -53,9 +71,42 @@ namespace Assets.Scripts.Controllers.Engine
             }
         }
 
+        public void SaveGameOptions()
+        {
+            var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var file = System.IO.File.Create(Application.persistentDataPath + FileName))
+            {
+                bf.Serialize(file, this);
+            }
+        }
+
+        /// <summary>
+        /// Applies the screen mode and the volumes, then saves.
+        /// </summary>
+        public void UpdateGameOptions()
+        {
+            var size = Resolution.Split('x');
+            Screen.SetResolution(int.Parse(size[0]), int.Parse(size[1]), Fullscreen);
+            UpdateAudioOptions();
+        }
+
+        /// <summary>
+        /// Gives the volumes to the playing sounds, then saves.
+        /// </summary>
+        public void UpdateAudioOptions()
+        {
+            AudioController.Instance.ChangeAudioVolume();
+            SaveGameOptions();
+        }
+
         public int GetMusicVolume()
         {
             return _musicVolume;
+        }
+
+        public void SetMusicVolume(string volume)
+        {
+            _musicVolume = int.Parse(volume);
         }
 
         public int GetSoundVolume()
@@ -63,9 +114,19 @@ namespace Assets.Scripts.Controllers.Engine
             return _soundVolume;
         }
 
+        public void SetSoundVolume(string volume)
+        {
+            _soundVolume = int.Parse(volume);
+        }
+
         public int GetVoiceoverVolume()
         {
             return _voiceoverVolume;
+        }
+
+        public void SetVoiceoverVolume(string volume)
+        {
+            _voiceoverVolume = int.Parse(volume);
         }
 
         /// <summary>
@@ -74,6 +135,11 @@ namespace Assets.Scripts.Controllers.Engine
         public bool StreamSoundModeEnable()
         {
             return _streamSoundMode;
+        }
+
+        public void SetStreamSoundMode(bool value)
+        {
+            _streamSoundMode = value;
         }
     }
 }

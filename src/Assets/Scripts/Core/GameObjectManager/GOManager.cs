@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Assets.Scripts.Core.GameObjectManager
@@ -35,20 +36,28 @@ namespace Assets.Scripts.Core.GameObjectManager
         }
 
         /// <summary>
-        /// Depth-first search of the whole hierarchy below parent, inactive objects included.
-        /// Returns null for a null parent or when no descendant has the name.
+        /// Searches the whole hierarchy below parent level by level, inactive objects included, so
+        /// the nearest descendant with the name is found. Returns null for a null parent or when no
+        /// descendant has the name.
         /// </summary>
         public static GameObject GetChildByName(this GameObject parent, string name)
         {
             if (parent == null)
                 return null;
-            foreach (Transform child in parent.transform)
+            var level = new List<Transform> { parent.transform };
+            while (level.Count > 0)
             {
-                if (child.name == name)
-                    return child.gameObject;
-                var found = GetChildByName(child.gameObject, name);
-                if (found != null)
-                    return found;
+                var next = new List<Transform>();
+                foreach (var transform in level)
+                {
+                    foreach (Transform child in transform)
+                    {
+                        if (child.name == name)
+                            return child.gameObject;
+                        next.Add(child);
+                    }
+                }
+                level = next;
             }
             return null;
         }

@@ -2,13 +2,7 @@ using App.Core.ButtonsManager;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Core.CoroutineSystem;
 using Assets.Scripts.Core.Localization;
-using Assets.Scripts.Core.RequestSystem;
-using Assets.Scripts.Galaxy.Data;
-using Assets.Scripts.View.Icon;
-using Assets.Scripts.View.UI;
-using Pathfinding;
 using System;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ namespace Assets.Scripts.View.Menu
     using App.View;
     using App.View.Interface;
     using App.View.Screens;
-    using Assets.Scripts.Controllers.Analytics;
     using Assets.Scripts.Controllers.Audio;
     using Assets.Scripts.Controllers.Engine;
     using Assets.Scripts.Controllers.Game;
@@ -12,13 +11,6 @@ namespace Assets.Scripts.View.Menu
     using Assets.Scripts.Core.FrameManager;
     using Assets.Scripts.Core.GameObjectManager;
     using Assets.Scripts.Core.Localization;
-    using Assets.Scripts.Core.RequestSystem;
-    using Assets.Scripts.Flurry;
-    using Assets.Scripts.Galaxy.Controller;
-    using Assets.Scripts.Galaxy.Data;
-    using Assets.Scripts.View.Icon;
-    using Assets.Scripts.View.UI;
-    using Pathfinding.Serialization.JsonFx;
     using System;
     using UnityEngine;
 

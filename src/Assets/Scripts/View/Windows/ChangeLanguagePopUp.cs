@@ -1,8 +1,6 @@
 #region
 
 using App.View;
-using App.View.Gui;
-using Assets.Scripts.Core.AlignManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Controllers.Game;
