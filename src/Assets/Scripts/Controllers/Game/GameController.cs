@@ -1,8 +1,10 @@
+using UnityEngine;
+
 namespace Assets.Scripts.Controllers.Game
 {
     /// <summary>
-    /// The state of the game being played: single player or local co-op, and whether it is a
-    /// workshop level.
+    /// The state of the game being played: single player or local co-op, the level and its
+    /// interface container, and whether the level is won or lost.
     /// </summary>
     public class GameController
     {
@@ -17,5 +19,13 @@ namespace Assets.Scripts.Controllers.Game
         public GameTypeE GameType { get; set; }
 
         public bool IsWorkshop;
+
+        public GameObject GuiContainer;
+
+        public int currentLevelNum;
+
+        public bool IsWinGame;
+
+        public bool IsLoosedGame;
     }
 }
