@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Assets.Scripts.Controllers.Game;
 using StandIn;
 using UnityEngine;
 
@@ -69,15 +70,30 @@ public static class Program
     }
 
     /// <summary>
-    /// Clears the scene, keeping objects marked DontDestroyOnLoad, and creates its entry object.
+    /// Builds what a scene holds besides its entry object; scenes are not written, so only tests
+    /// set it.
+    /// </summary>
+    public static Action<string> SceneContent;
+
+    /// <summary>
+    /// Clears the scene, keeping objects marked DontDestroyOnLoad, and creates its entry object:
+    /// EnterPointMainMenu for "MainMenu", otherwise EnterPoint with the level of that name, set
+    /// before it wakes as the scene's saved value would be.
     /// </summary>
     public static void LoadScene(string name)
     {
         Engine.ClearScene();
+        if (SceneContent != null)
+            SceneContent(name);
         var enterPoint = new GameObject("EnterPoint");
-        if (name != "MainMenu")
-            throw new NotImplementedException("issue 4");
-        enterPoint.AddComponent<EnterPointMainMenu>();
+        if (name == "MainMenu")
+        {
+            enterPoint.AddComponent<EnterPointMainMenu>();
+            return;
+        }
+        enterPoint.SetActive(false);
+        enterPoint.AddComponent<EnterPoint>().Level = (LevelManager.Levels)Enum.Parse(typeof(LevelManager.Levels), name);
+        enterPoint.SetActive(true);
     }
 
     /// <summary>

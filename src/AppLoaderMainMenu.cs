@@ -1,15 +1,13 @@
 using App.View;
-using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Controllers.Game.SaveGame;
 using Assets.Scripts.Core.FrameManager;
 using UnityEngine;
 
 /// <summary>
-/// Starts the main menu scene. The first start also loads the options and the save and sets up
-/// the audio, then shows the splash; later loads of the scene open the requested screen at once.
+/// Starts the main menu scene. The first start of the application shows the splash; later loads
+/// of the scene open the requested screen at once.
 /// </summary>
 public static class AppLoaderMainMenu
 {
@@ -24,17 +22,7 @@ public static class AppLoaderMainMenu
     public static void Init()
     {
         var firstStart = !EnterPointMainMenu.appIsInit;
-        if (firstStart)
-        {
-            ConfigDefines.Init();
-            GameOptionsController.LoadGameOptions();
-            SaveGameController.Instance.LoadSaveGame();
-            AudioController.Instance.Init();
-            var keyboard = new GameObject("KeyboardInputMapper");
-            Object.DontDestroyOnLoad(keyboard);
-            keyboard.AddComponent<KeyboardInputMapper>();
-            EnterPointMainMenu.appIsInit = true;
-        }
+        AppLoader.InitApp();
 
         var enterPoint = GameObject.Find("EnterPoint");
         enterPoint.GetComponent<EnterPointMainMenu>().SetLanguage(GameOptionsController.Instance.Language);

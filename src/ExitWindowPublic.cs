@@ -7,23 +7,6 @@ using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Npc;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
-using Assets.Scripts.Workshop.WorkshopActions;
-using Assets.Scripts.Workshop.WorkshopConstructions;
-using Assets.Scripts.Workshop.WorkshopConstructions.DoorConstruction;
-using Assets.Scripts.Workshop.WorkshopConstructions.FloorConstruction;
-using Assets.Scripts.Workshop.WorkshopConstructions.Renderer;
-using Assets.Scripts.Workshop.WorkshopConstructions.WallConstruction;
-using Assets.Scripts.Workshop.WorkshopData.Connection;
-using Assets.Scripts.Workshop.WorkshopData.Floors;
-using Assets.Scripts.Workshop.WorkshopData.General;
-using Assets.Scripts.Workshop.WorkshopData.Npc;
-using Assets.Scripts.Workshop.WorkshopData.Travels;
-using Assets.Scripts.Workshop.WorkshopData.Travels.Structures;
-using Assets.Scripts.Workshop.WorkshopData.Walls;
-using Assets.Scripts.Workshop.WorkshopNodesPerformer;
-using Assets.Scripts.Workshop.WorkshopNodesPerformer.WayPoints;
-using Assets.Scripts.Workshop.WorkshopNodesPerformer.WorkshopAction;
-using Assets.Scripts.Workshop.WorkshopSelectPerformer;
 using UnityEngine;
 
 /// <summary>

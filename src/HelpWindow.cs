@@ -2,13 +2,10 @@ using Assets.Scripts.Core;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
-using Assets.Scripts.Utilities.Available;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
-using MultiplayerProtocol.Commands;
 using UnityEngine;
 using App.View;
-using UnityEngine.UI;
 /// <summary>
 /// Static help panel whose body text is the localized "workshop_help_window" string shown inside a
 /// scroll view.

@@ -7,11 +7,8 @@ using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Npc;
-using Assets.Scripts.Utilities.Available;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
-using DragAndDropListItem;
-using Pathfinding.Drawing;
 using UnityEngine;
 
 /// <summary>
@@ -101,7 +98,7 @@ public class HintWindow : WindowBase
         _cachedHeight = DragContent.height;
 
         // Timers advance only through this fixed callback, and Destruct must remove it again.
-        FrameManager.FrameCreator.AddFixed(UpdateTimers);
+        FrameCreator.AddFixed(UpdateTimers);
 
         return this;
     }
@@ -201,7 +198,7 @@ public class HintWindow : WindowBase
     public void ShowHint(HintMessageTidE messageTid)
     {
         int delay = DELAY_SHOW;
-        if (GetViewPhase() == ShowPhaseE.Showed || GetViewPhase() == ShowPhaseE.ShowingIn)
+        if (GetViewPhase() == ShowPhaseE.Showed || GetViewPhase() == ShowPhaseE.ShowIn)
         {
             HideOutWindow();
             delay = DELAY_IF_SHOW;
@@ -308,7 +305,7 @@ public class HintWindow : WindowBase
 
     public override void Destruct()
     {
-        FrameManager.FrameCreator.RemoveFixed(UpdateTimers);
+        FrameCreator.RemoveFixed(UpdateTimers);
 
         base.Destruct();
     }

@@ -46,7 +46,7 @@ public class InformationWindow : WindowBase
         SetPosition(new Vector3(0, 100));
 
         // The periodic refresh overwrites anything written by PrintCustomText on its next tick.
-        FrameManager.FrameCreator.AddNormal(PrintEditItemsInfo, 0.2f);
+        FrameCreator.AddNormal(PrintEditItemsInfo, 0.2f);
         return this;
     }
 
@@ -87,7 +87,7 @@ public class InformationWindow : WindowBase
 
     public override void Destruct()
     {
-        FrameManager.FrameCreator.RemoveNormal(PrintEditItemsInfo);
+        FrameCreator.RemoveNormal(PrintEditItemsInfo);
         _closeWindowButton.Destruct();
 
         base.Destruct();

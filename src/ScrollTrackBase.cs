@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using GameObjectManager = Assets.Scripts.Core.GameObjectManager;
 using Workshop = Assets.Scripts.Workshop;
-using Assets.Scripts.Extentions;
 using Assets.Scripts.Workshop.Windows;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using Assets.Scripts.Core;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Workshop;
-using Assets.Scripts.Workshop.Tools;
 using Assets.Scripts.Workshop.Windows;
 using Assets.Scripts.Workshop.Windows.ToolsSelectorPanels;
 using Holoville.HOTween;

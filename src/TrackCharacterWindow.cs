@@ -58,13 +58,13 @@ public class TrackCharacterWindow : WindowBase
 		WindowsController.SwitchEnabledScrollBar(_scrollBar, _scrollTracksList.Count, 14);
 	}
 
-	public override void ShowInWindow(Action onShow)
+	public override void ShowInWindow(Action onShow = null)
 	{
 		base.ShowInWindow(onShow);
 		SwitchVisibleAddButton(true);
 	}
 
-	public override void HideOutWindow(Action onShow)
+	public override void HideOutWindow(Action onShow = null)
 	{
 		// Saves before the selection is cleared and before the base hide changes the view phase;
 		// either change first would skip the save.

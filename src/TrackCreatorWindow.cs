@@ -8,7 +8,6 @@ using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
-using Boomlagoon.JSON;
 using UnityEngine;
 
 public class TrackCreatorWindow : WindowBase
@@ -387,7 +386,7 @@ public class TrackCreatorWindow : WindowBase
 	{
 		List<string> listNodes = ConvertToNodeStringList(_scrollNodesList);
 		ScrollTrackBase scrollTrackBase = CreateNewTrack(name, _scrollTracksList, _scrollGridTracks, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, listNodes, ScrollTrackBase.StatusE.Normal, true);
-		ScrollTrackBase scrollTrackBase2 = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, listNodes);
+		ScrollTrackBase scrollTrackBase2 = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, listNodes, ScrollTrackBase.StatusE.Normal);
 		if (scrollTrackBase != null && scrollTrackBase2 != null)
 		{
 			int id = TrackController.AddNewTrack(TrackController.ConvertToWorkshopTrackData(scrollTrackBase));

@@ -1,4 +1,4 @@
-// Engine stand-in: plain replacements for Unity's math types (vectors, quaternion, colours, rect, bounds, ray, Mathf, Random).
+// Engine stand-in: plain replacements for Unity's math types (vectors, quaternion, colours, rect, bounds, animation curve, ray, Mathf, Random).
 using System;
 using System.Globalization;
 
@@ -579,6 +579,29 @@ namespace UnityEngine
         }
 
         public override string ToString() { return "Center: " + center + ", Extents: " + extents; }
+    }
+
+    public struct Keyframe
+    {
+        public float time;
+        public float value;
+
+        public Keyframe(float time, float value)
+        {
+            this.time = time;
+            this.value = value;
+        }
+    }
+
+    // A curve through its keys.
+    public class AnimationCurve
+    {
+        public Keyframe[] keys;
+
+        public AnimationCurve(params Keyframe[] keys)
+        {
+            this.keys = keys ?? new Keyframe[0];
+        }
     }
 
     public struct Ray

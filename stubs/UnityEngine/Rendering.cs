@@ -1,4 +1,4 @@
-// Engine stand-in: plain replacements for Unity's renderers, materials, textures, sprites, cameras, screen and gizmos; nothing is drawn.
+// Engine stand-in: plain replacements for Unity's renderers, meshes, materials, textures, sprites, cameras, screen, immediate-mode GUI and gizmos; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -52,6 +52,71 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer
     {
+    }
+
+    // Keeps its vertices, triangles and colours; bounds are those of the vertices once recalculated.
+    public class Mesh : Object
+    {
+        Vector3[] verticesField = new Vector3[0];
+        int[] trianglesField = new int[0];
+        Color[] colorsField = new Color[0];
+
+        public Vector3[] vertices
+        {
+            get { return (Vector3[])verticesField.Clone(); }
+            set { verticesField = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
+        }
+
+        public int[] triangles
+        {
+            get { return (int[])trianglesField.Clone(); }
+            set { trianglesField = value == null ? new int[0] : (int[])value.Clone(); }
+        }
+
+        public Color[] colors
+        {
+            get { return (Color[])colorsField.Clone(); }
+            set { colorsField = value == null ? new Color[0] : (Color[])value.Clone(); }
+        }
+
+        public Bounds bounds { get; set; }
+
+        public void MarkDynamic() { }
+
+        public void Clear()
+        {
+            verticesField = new Vector3[0];
+            trianglesField = new int[0];
+            colorsField = new Color[0];
+        }
+
+        public void RecalculateBounds()
+        {
+            if (verticesField.Length == 0)
+            {
+                bounds = new Bounds(Vector3.zero, Vector3.zero);
+                return;
+            }
+            Bounds b = new Bounds(verticesField[0], Vector3.zero);
+            foreach (Vector3 v in verticesField) b.Encapsulate(v);
+            bounds = b;
+        }
+    }
+
+    public class MeshFilter : Component
+    {
+        Mesh meshField;
+
+        // As in Unity, a filter without a mesh makes a new empty one when its mesh is read.
+        public Mesh mesh
+        {
+            get
+            {
+                if (meshField == null) meshField = new Mesh();
+                return meshField;
+            }
+            set { meshField = value; }
+        }
     }
 
     public class Shader : Object
@@ -193,6 +258,11 @@ namespace UnityEngine
                 };
             }
         }
+    }
+
+    public static class GUILayout
+    {
+        public static void Label(string text) { }
     }
 
     public static class Gizmos

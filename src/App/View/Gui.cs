@@ -1,5 +1,6 @@
 using System;
 using App.View.Screens;
+using Assets.Scripts.Core.TaskManager;
 using UnityEngine;
 
 namespace App.View
@@ -19,7 +20,9 @@ namespace App.View
 
         public static SplashScreen SplashScrn;
         public static TitleScreen TitleScrn;
+        public static BoardSceeen BoardScrn;
         public static GamePauseScreen GamePauseScrn;
+        public static GameScreen GameScrn;
         public static ShadowScreen Shadow;
         public static GestureBlock GestureBlock;
 
@@ -42,28 +45,64 @@ namespace App.View
         /// </summary>
         public static void CreateScreens()
         {
-            GestureBlock = new GestureBlock();
-            GestureBlock.Init();
-            Shadow = new ShadowScreen();
-            GamePauseScrn = new GamePauseScreen();
-            TitleScrn = new TitleScreen();
+            NewScreens();
             TitleScrn.Init();
-            SplashScrn = new SplashScreen();
+            BoardScrn.Init();
             SplashScrn.Init();
         }
 
         /// <summary>
-        /// Opens a main screen in place of the title screen.
+        /// Creates and loads the screens of a level scene.
         /// </summary>
-        public static void ShowScreen(ScreenType type, object data, bool showShadow, bool b2, bool b3)
+        public static void CreateLevelScreens()
+        {
+            NewScreens();
+            GameScrn.Init();
+            GamePauseScrn.Init();
+        }
+
+        /// <summary>
+        /// Every screen exists in every scene, so that code may ask any of them whether it shows;
+        /// each scene loads only its own.
+        /// </summary>
+        private static void NewScreens()
+        {
+            GestureBlock = new GestureBlock();
+            GestureBlock.Init();
+            Shadow = new ShadowScreen();
+            SplashScrn = new SplashScreen();
+            TitleScrn = new TitleScreen();
+            BoardScrn = new BoardSceeen();
+            GameScrn = new GameScreen();
+            GamePauseScrn = new GamePauseScreen();
+        }
+
+        /// <summary>
+        /// Opens a main screen in place of the others on the next frame, so that the caller may
+        /// first finish with the screen it leaves.
+        /// </summary>
+        public static void ShowScreen(ScreenType type, object data, bool b1, bool b2, bool b3)
+        {
+            var executor = new TaskExecutor();
+            executor.AddInstantTask(new TaskAction(delegate
+            {
+                executor.Destruct();
+                OpenScreen(type);
+            }));
+        }
+
+        private static void OpenScreen(ScreenType type)
         {
             switch (type)
             {
                 case ScreenType.TitleScreen:
+                    BoardScrn.Hide();
                     TitleScrn.Show();
                     break;
                 case ScreenType.BoardSceeen:
-                    throw new NotImplementedException("issue 4");
+                    TitleScrn.Hide();
+                    BoardScrn.Show();
+                    break;
                 case ScreenType.WorkshopMainScreen:
                     throw new NotImplementedException("issue 9");
             }

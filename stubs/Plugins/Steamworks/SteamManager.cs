@@ -1,4 +1,4 @@
-// Stand-in for the SteamManager component of Steamworks.NET: initialises the stand-in SteamAPI.
+// Stand-in for the SteamManager component of Steamworks.NET: initialises the stand-in SteamAPI and runs its callbacks every frame.
 using UnityEngine;
 
 public class SteamManager : MonoBehaviour
@@ -13,6 +13,12 @@ public class SteamManager : MonoBehaviour
     private void Awake()
     {
         _initialized = Steamworks.SteamAPI.Init();
+    }
+
+    private void Update()
+    {
+        if (_initialized)
+            Steamworks.SteamAPI.RunCallbacks();
     }
 
     private void OnDestroy()

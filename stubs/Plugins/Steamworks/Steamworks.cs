@@ -15,9 +15,49 @@ namespace Steamworks
 
     public static class SteamAPI
     {
+        static readonly System.Collections.Generic.List<System.Action> Pending = new System.Collections.Generic.List<System.Action>();
+
         public static bool Init()
         {
             return true;
+        }
+
+        // Delivers the callbacks of the calls made since the last run.
+        public static void RunCallbacks()
+        {
+            var pending = Pending.ToArray();
+            Pending.Clear();
+            foreach (var callback in pending)
+                callback();
+        }
+
+        internal static void Queue(System.Action callback)
+        {
+            Pending.Add(callback);
+        }
+    }
+
+    public struct CSteamID
+    {
+        public ulong m_SteamID;
+
+        public CSteamID(ulong id)
+        {
+            m_SteamID = id;
+        }
+
+        public override string ToString()
+        {
+            return m_SteamID.ToString();
+        }
+    }
+
+    public static class SteamUser
+    {
+        // The one local user.
+        public static CSteamID GetSteamID()
+        {
+            return new CSteamID(76561197960265729UL);
         }
     }
 

@@ -136,7 +136,8 @@ namespace App.View.Interface
                 if (_regime && activeButtonIndex >= 2 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
                 {
                     this.activeButtonIndex = 2;
-                    activePadButtonIndexes[activePadButtonIndexes.Keys.First()] = this.activeButtonIndex;
+                    if (activePadButtonIndexes.Count != 0)
+                        activePadButtonIndexes[activePadButtonIndexes.Keys.First()] = this.activeButtonIndex;
                 }
 
                 if (this._menuButtons[this.activeButtonIndex].CanBeActive && this._menuButtons[this.activeButtonIndex].Visible && this._menuButtons[this.activeButtonIndex].Active &&
@@ -183,7 +184,8 @@ namespace App.View.Interface
                 if (_regime && activeButtonIndex <= 1 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
                 {
                     this.activeButtonIndex = 1;
-                    activePadButtonIndexes[activePadButtonIndexes.Keys.First()] = this.activeButtonIndex;
+                    if (activePadButtonIndexes.Count != 0)
+                        activePadButtonIndexes[activePadButtonIndexes.Keys.First()] = this.activeButtonIndex;
                 }
 
                 if (this._menuButtons[this.activeButtonIndex].CanBeActive && this._menuButtons[this.activeButtonIndex].Visible && this._menuButtons[this.activeButtonIndex].Active &&

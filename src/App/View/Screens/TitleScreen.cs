@@ -13,6 +13,8 @@ namespace App.View.Screens
     {
         public TitleScreenMenu titleScreenMenu;
         public TitleScreenQuitPopUp quitPopUp;
+        public RewriteSaveGamePopUp rewriteSaveGamePopUp;
+        public MultiplayerMenu multiplayerMenu;
         public OptionsMenu optionsMenu;
         public VideoAndAudioMenu videoAudioOptionsMenu;
         public LanguagesMenu languagesMenu;
@@ -47,6 +49,8 @@ namespace App.View.Screens
         {
             titleScreenMenu = Add(new TitleScreenMenu());
             quitPopUp = Add(new TitleScreenQuitPopUp());
+            rewriteSaveGamePopUp = Add(new RewriteSaveGamePopUp());
+            multiplayerMenu = Add(new MultiplayerMenu());
             optionsMenu = Add(new OptionsMenu());
             videoAudioOptionsMenu = Add(new VideoAndAudioMenu());
             languagesMenu = Add(new LanguagesMenu());
@@ -88,6 +92,19 @@ namespace App.View.Screens
         public void HideOptions()
         {
             optionsMenu.Hide();
+            ShowTitleMenu();
+        }
+
+        public void ShowMultiplayerMenu()
+        {
+            titleScreenMenu.Hide();
+            multiplayerMenu.Show();
+            MenuInputManager.Instance.SetMenuContext(multiplayerMenu);
+        }
+
+        public void HideMultiplayerMenu()
+        {
+            multiplayerMenu.Hide();
             ShowTitleMenu();
         }
 

@@ -9,7 +9,6 @@ using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Core.ParticlesSystem;
 using Assets.Scripts.Core.RayCaster;
 using Assets.Scripts.Npc;
-using Assets.Scripts.Npc.AI.Map;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -41,7 +40,7 @@ namespace Assets.Scripts.Weapons
                 npc.AddLog("Attack");
             }
 
-            if (damage.ReachType == Weapon.ReachTypeE.Melle)
+            if (damage.ReachType == Weapon.ReachTypeE.Melee)
             {
                 MeleeAttack(damage, position, npc); //Melee           
             }
@@ -305,7 +304,7 @@ namespace Assets.Scripts.Weapons
 
                 return isEffect;
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.None)
+            else if (weapon.DamageType == Weapon.DamageTypeE.No)
             {
                 weapon.OnKillList.ForEach(e => e.Invoke());
                 return true;

@@ -4,7 +4,6 @@ using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.ParticlesSystem;
 using Assets.Scripts.Npc;
-using Assets.Scripts.Npc.AI.Map;
 using UnityEngine;
 
 namespace Assets.Scripts.Weapons

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Assets.Scripts.Core;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
+using GameObjectManager = Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.TaskManager;
 using Assets.Scripts.Item;
 using Assets.Scripts.Npc;

@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Core.ArgsManager;
-using Assets.Scripts.Core.Cameras;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
-using Assets.Scripts.Core.GameSound;
 using Assets.Scripts.Core.TaskManager;
-using Assets.Scripts.Unity_expansions;
 using Assets.Scripts.Workshop.Windows;
 using Steamworks;
 using UnityEngine;
@@ -445,7 +441,7 @@ namespace Assets.Scripts.Workshop
         /// скрытие окна по типу окна
         /// </summary>
         /// <param name="windowE">тип окна</param>
-        public static void HideWindow(WindowTidE windowE,Action act)
+        public static void HideWindow(WindowTidE windowE,Action act = null)
         {
             // Throws if no window of this type exists, because the lookup returns null.
             var b = GetWindowByType(windowE);

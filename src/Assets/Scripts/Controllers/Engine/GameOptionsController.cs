@@ -141,5 +141,30 @@ namespace Assets.Scripts.Controllers.Engine
         {
             _streamSoundMode = value;
         }
+
+        public string TwitchNickName
+        {
+            get { throw new NotImplementedException("issue 11"); }
+        }
+
+        public string TwitchOauth
+        {
+            get { throw new NotImplementedException("issue 11"); }
+        }
+
+        public bool IsTwitchEnable()
+        {
+            throw new NotImplementedException("issue 11");
+        }
+
+        public bool IsTwitchOfflineEnable()
+        {
+            throw new NotImplementedException("issue 11");
+        }
+
+        public bool IsTwitchExpandedMode()
+        {
+            throw new NotImplementedException("issue 11");
+        }
     }
 }

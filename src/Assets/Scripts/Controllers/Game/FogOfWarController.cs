@@ -61,7 +61,7 @@ namespace Assets.Scripts.Controllers.Game
             UpdateNpcList();
 
             IsInited = true;
-            FrameManager.FrameCreator.AddLateUpdate(FogUpdate, callDelay, false);
+            Core.FrameManager.FrameCreator.AddLateUpdate(FogUpdate, callDelay, false);
         }
 
         public static void UpdateNpcList()
@@ -153,9 +153,9 @@ namespace Assets.Scripts.Controllers.Game
             List<NpcBase> npcList = _polygon.GetNpcInZone();
             foreach (var npc in _chars)
             {
-                // Stops processing the rest of the list at the first character without a sprite.
+                // A character without a sprite has nothing to fade and is skipped.
                 if (npc.Face == null)
-                    return;
+                    continue;
                 else if (npcList.Contains(npc))
                     FadeOutForWarFog(npc);
                 else
@@ -207,7 +207,7 @@ namespace Assets.Scripts.Controllers.Game
             if (!IsInited)
                 return;
 
-            FrameManager.FrameCreator.RemoveLateUpdate(FogUpdate);
+            Core.FrameManager.FrameCreator.RemoveLateUpdate(FogUpdate);
             IsInited = false;
             _player = null;
         }

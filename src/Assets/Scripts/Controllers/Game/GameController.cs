@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Npc;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Game
@@ -11,7 +16,8 @@ namespace Assets.Scripts.Controllers.Game
         public enum GameTypeE
         {
             SinglePlayer,
-            LocalCoop
+            LocalCoop,
+            TestChamber
         }
 
         public static readonly GameController Instance = new GameController();
@@ -27,5 +33,127 @@ namespace Assets.Scripts.Controllers.Game
         public bool IsWinGame;
 
         public bool IsLoosedGame;
+
+        /// <summary>
+        /// Starts the level that LevelManager names, with its interface under guiContainer.
+        /// </summary>
+        public void StartLevel(GameObject guiContainer)
+        {
+            GuiContainer = guiContainer;
+            currentLevelNum = LevelManager.GetLevelNum(LevelManager.Level);
+            IsWinGame = false;
+            IsLoosedGame = false;
+            Pause(false);
+        }
+
+        public void LooseGame()
+        {
+            IsLoosedGame = true;
+        }
+
+        /// <summary>
+        /// A paused game stands still: time does not pass.
+        /// </summary>
+        public void Pause(bool paused)
+        {
+            Time.timeScale = paused ? 0f : 1f;
+        }
+
+        /// <summary>
+        /// Leaves the level for the given scene, which then opens the screen the action names.
+        /// </summary>
+        public void QuitLevel(AppLoaderMainMenu.AppLoaderAction action, string sceneName)
+        {
+            Pause(false);
+            AudioController.Instance.StopAllAudio();
+            AppLoaderMainMenu.appLoaderAction = action;
+            Application.LoadLevel(sceneName);
+        }
+
+        // Called by the NPC, weapon, object and workshop code.
+
+        public bool PlayerCanControll;
+
+        public bool PlayerCanAttack;
+
+        /// <summary>
+        /// Set while a game message shows; the NPC counter stands still meanwhile.
+        /// </summary>
+        public bool GameMessageTriggered;
+
+        public bool IsWorkshopPlayMode;
+
+        /// <summary>
+        /// Parent of the weapon instances spawned in the level.
+        /// </summary>
+        public GameObject ObjectsContainer;
+
+        /// <summary>
+        /// The character class each local player plays, by 1-based PlayerId.
+        /// </summary>
+        public Dictionary<int, NpcStatusData.PlayerTypeE> localPlayersTypes = new Dictionary<int, NpcStatusData.PlayerTypeE>();
+
+        public UpdateUserListController updateUserListController;
+
+        /// <summary>
+        /// The NPC the police are arresting.
+        /// </summary>
+        public NpcBase PoliceArrestNpc { get; private set; }
+
+        public void SetPoliceArrestNpc(NpcBase npc)
+        {
+            PoliceArrestNpc = npc;
+        }
+
+        public void WinGame()
+        {
+            IsWinGame = true;
+        }
+
+        public int CopMaxChaseTimer
+        {
+            get { throw new NotImplementedException("issue 5"); }
+            set { throw new NotImplementedException("issue 5"); }
+        }
+
+        public MainScreenScore MainScreenScore
+        {
+            get { throw new NotImplementedException("issue 5"); }
+        }
+
+        public StatusBarController GetStatusBarConroller()
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public void AddKilled()
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public void AddScore(int score, string text, NpcBase npc)
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public void PlayWinDanceGameBeh()
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public static void InitStatemanTimer()
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public ComboController GetComboController()
+        {
+            throw new NotImplementedException("issue 6");
+        }
+
+        public ScreenInventory GetScreenInventory()
+        {
+            throw new NotImplementedException("issue 7");
+        }
     }
 }

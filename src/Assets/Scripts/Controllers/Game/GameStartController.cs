@@ -1,4 +1,4 @@
-using System;
+using App.View;
 
 namespace Assets.Scripts.Controllers.Game
 {
@@ -11,7 +11,21 @@ namespace Assets.Scripts.Controllers.Game
 
         public void CheckSavegameAndStartNewGame()
         {
-            throw new NotImplementedException("issue 4");
+            if (SaveGame.SaveGameController.Instance.SaveGameDataExists())
+                Gui.TitleScrn.rewriteSaveGamePopUp.Show();
+            else
+                CreateSaveGameAndStartNewGame();
+        }
+
+        /// <summary>
+        /// Writes a new save and opens the board on the classic campaign.
+        /// </summary>
+        public void CreateSaveGameAndStartNewGame()
+        {
+            SaveGame.SaveGameController.Instance.CreateSaveGame();
+            GameController.Instance.GameType = GameController.GameTypeE.SinglePlayer;
+            BoardSceeen.currentContent = BoardSceeen.BoardScreenContentE.MainContent;
+            Gui.ShowScreen(Gui.ScreenType.BoardSceeen, null, true, false, false);
         }
     }
 }

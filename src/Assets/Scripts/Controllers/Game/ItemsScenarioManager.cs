@@ -1,3 +1,5 @@
+using System;
+
 namespace Assets.Scripts.Controllers.Game
 {
     /// <summary>
@@ -8,5 +10,10 @@ namespace Assets.Scripts.Controllers.Game
         public static bool HighScrapperPlayerReachedRoof;
 
         public static bool HighScrapperPlayerReachedFloor1;
+
+        public static void SpawnKeyHighScrapperLift()
+        {
+            throw new NotImplementedException("issue 7");
+        }
     }
 }

@@ -1,7 +1,9 @@
+using System;
+
 namespace Assets.Scripts.Controllers.Game
 {
     /// <summary>
-    /// The game's levels and the one being played.
+    /// The game's levels and the one being played. A level's scene has the level's name.
     /// </summary>
     public class LevelManager
     {
@@ -20,5 +22,28 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         public static Levels Level;
+
+        /// <summary>
+        /// Frames the level objective stays at full alpha before it fades out: 3 seconds at 60
+        /// frames a second, long enough to read a typed-out goal.
+        /// </summary>
+        public static int LevelObjectiveHideDelay = 180;
+
+        /// <summary>
+        /// The level's number, counted from 1 in the order of Levels.
+        /// </summary>
+        public static int GetLevelNum(Levels level)
+        {
+            return (int)level + 1;
+        }
+
+        /// <summary>
+        /// The workshop level last loaded.
+        /// </summary>
+        public static object LastLoadedData
+        {
+            get { throw new NotImplementedException("issue 8"); }
+            set { throw new NotImplementedException("issue 8"); }
+        }
     }
 }

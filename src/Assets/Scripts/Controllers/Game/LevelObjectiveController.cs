@@ -2,7 +2,6 @@ using System;
 using Assets.Scripts.Core.Effects;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
-using Assets.Scripts.Core.Sound;
 using Assets.Scripts.Core.TaskManager;
 using Assets.Scripts.Npc;
 using UnityEngine;
@@ -67,6 +66,8 @@ namespace Assets.Scripts.Controllers.Game
         /// </summary>
         public void ShowObjectiveText(string tweenString)
         {
+            // Hide's fade ends by deactivating the caption, so a new goal shows it again.
+            _clip.SetActive(true);
             if(GameController.Instance.currentLevelNum == 22)
             {
                 _targetFrame.gameObject.SetActive(true);

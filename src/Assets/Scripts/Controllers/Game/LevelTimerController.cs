@@ -1,7 +1,6 @@
 using System;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
-using Assets.Scripts.Core.Sound;
 using UnityEngine;
 
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using App.Core.ButtonsManager;
+using App.View;
 using App.View.Interface;
 using Assets.Scripts.Char;
 using Assets.Scripts.View.Menu;
@@ -11,7 +12,8 @@ namespace Assets.Scripts.Controllers.Game
     /// Turns the menu keys into actions on the menu that has the input. Up and Down, or Left and
     /// Right in a horizontal menu, move the selection; Enter clicks the menu's forward button, or
     /// the selected one when it has none; Escape clicks its back button. While a value row has the
-    /// input, Left and Right step its value and Escape leaves it. The keyboard is the player null.
+    /// input, Left and Right step its value and Escape leaves it. Escape in a running level, where
+    /// no menu has the input, pauses it. The keyboard is the player null.
     /// </summary>
     public class MenuInputManager : MonoBehaviour
     {
@@ -98,7 +100,11 @@ namespace Assets.Scripts.Controllers.Game
                 }
             }
             if (_menuContext == null)
+            {
+                if (menuAction.action == MenuActionE.Back && Gui.GameScrn.IsShow() && !Gui.GamePauseScrn.IsShow())
+                    Gui.GamePauseScrn.Show();
                 return;
+            }
             var horizontal = _menuContext.IsHorisontalMenu();
             switch (menuAction.action)
             {

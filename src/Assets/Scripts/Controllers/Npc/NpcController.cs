@@ -6,11 +6,12 @@ using System.Linq;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Controllers.Game.AreaManager;
+using static Assets.Scripts.Controllers.Game.AreaManager;
 using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Core;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
+using GameObjectManager = Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Core.RayCaster;
 using Assets.Scripts.Npc;
@@ -308,7 +309,7 @@ namespace Assets.Scripts.Controllers.Npc
         public static bool CheckIsPlayerLast()
         {
             var killedPlayers = 0;
-            if (GameController.Instance.GameType == EGameType.TestChamber)
+            if (GameController.Instance.GameType == GameController.GameTypeE.TestChamber)
                 return true;
             foreach (var player in _instance._playerNpcList)
             {

@@ -22,6 +22,18 @@ namespace Assets.Scripts.Core.GameObjectManager
             return Resources.Load(path) as GameObject;
         }
 
+        /// <summary>
+        /// A live copy of the prefab at the Resources path, under parent when one is given; null
+        /// when there is no such prefab.
+        /// </summary>
+        public static GameObject LoadFromResources(string path, GameObject parent = null)
+        {
+            var clip = Instantiate(Load(path));
+            if (clip != null && parent != null)
+                SetParent(parent, clip, true);
+            return clip;
+        }
+
         public static GameObject Instantiate(GameObject prefab)
         {
             if (prefab == null)
@@ -72,7 +84,7 @@ namespace Assets.Scripts.Core.GameObjectManager
         /// With keepLocal the child keeps its local position under the new parent, as laid out in
         /// its prefab; otherwise it keeps its world position.
         /// </summary>
-        public static void SetParent(GameObject parent, GameObject child, bool keepLocal)
+        public static void SetParent(this GameObject parent, GameObject child, bool keepLocal = false)
         {
             if (child == null)
                 return;
@@ -89,7 +101,7 @@ namespace Assets.Scripts.Core.GameObjectManager
                 go.transform.position = new Vector3(go.transform.position.x, y, go.transform.position.z);
         }
 
-        public static void SetZ(GameObject go, float z, bool local = false)
+        public static void SetZ(this GameObject go, float z, bool local = false)
         {
             if (go == null)
                 return;
@@ -97,6 +109,38 @@ namespace Assets.Scripts.Core.GameObjectManager
                 go.transform.localPosition = new Vector3(go.transform.localPosition.x, go.transform.localPosition.y, z);
             else
                 go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y, z);
+        }
+
+        public static void SetPosition(GameObject go, Vector3 position, bool local = false)
+        {
+            if (go == null)
+                return;
+            if (local)
+                go.transform.localPosition = position;
+            else
+                go.transform.position = position;
+        }
+
+        public static void SetScale(GameObject go, Vector3 scale)
+        {
+            if (go != null)
+                go.transform.localScale = scale;
+        }
+
+        public static void DestroyAllChilds(this GameObject go)
+        {
+            if (go == null)
+                return;
+            foreach (Transform child in go.transform)
+                Object.Destroy(child.gameObject);
+        }
+
+        /// <summary>
+        /// The depth of an object from its place in the level, so lower objects are drawn in front.
+        /// </summary>
+        public static float FixZIndex(this Transform transform)
+        {
+            throw new System.NotImplementedException("issue 6");
         }
 
         /// <summary>

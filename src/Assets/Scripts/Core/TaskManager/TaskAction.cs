@@ -19,6 +19,11 @@ namespace Assets.Scripts.Core.TaskManager
             _action = delegate { action(value); };
         }
 
+        public TaskAction(Action<string> action, string value)
+        {
+            _action = delegate { action(value); };
+        }
+
         public void Run()
         {
             if (_action != null)

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Utilites.MeshGenerator
@@ -8,5 +9,10 @@ namespace Assets.Scripts.Utilites.MeshGenerator
     public class GeneratedMesh : MonoBehaviour
     {
         public Color ColorVerts = Color.white;
+
+        public Vector3 Scale
+        {
+            set { throw new NotImplementedException("issue 6"); }
+        }
     }
 }

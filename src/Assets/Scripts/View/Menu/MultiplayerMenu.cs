@@ -3,27 +3,16 @@ namespace Assets.Scripts.View.Menu
     using App.View;
     using App.View.Interface;
     using App.View.Screens;
-    using Assets.Scripts.Controllers.Core;
-    using Assets.Scripts.Controllers.Dialogs;
     using Assets.Scripts.Controllers.Game;
     using Assets.Scripts.Controllers.Engine;
     using Assets.Scripts.Controllers.Audio;
-    using Assets.Scripts.Controllers.Analytics;
     using Assets.Scripts.Core.FrameManager;
-    using Assets.Scripts.Core.RequestSystem;
     using Assets.Scripts.Core.Localization;
     using Assets.Scripts.Core.GameObjectManager;
-    using Assets.Scripts.Galaxy.Controller;
-    using Assets.Scripts.View.UI;
-    using Assets.Scripts.View.Icon;
-    using Assets.Scripts.View.Market;
     using App.Core.ButtonsManager;
-    using Assets.Scripts.Flurry;
     using Assets.Scripts.Core;
-    using Assets.Scripts.Galaxy.Data;
     using System;
     using UnityEngine;
-    using App.Utility;
 
     /// <summary>
     /// Menu with Local Coop, a disabled Network Coop entry and Back, bound to Button children 0, 1

@@ -1,6 +1,7 @@
 #region
 
 using App.View;
+using Assets.Scripts.Core.AlignManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Controllers.Game;

@@ -1,7 +1,6 @@
 #region
 
 using App.View;
-using App.View.Gui;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.InputButton;
 using Assets.Scripts.Core.AlignManager;

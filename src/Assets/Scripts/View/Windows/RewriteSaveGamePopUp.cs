@@ -1,7 +1,6 @@
 #region
 
 using App.View;
-using App.View.Gui;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Core.AlignManager;

@@ -2,6 +2,7 @@
 
 using App.View;
 using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Core.AlignManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.View.Menu;

@@ -6,16 +6,6 @@ using Assets.Scripts.Core;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
-using Assets.Scripts.Utilities.Available;
-using Assets.Scripts.Workshop.WorkshopConstructions;
-using Assets.Scripts.Workshop.WorkshopData;
-using Assets.Scripts.Workshop.WorkshopData.Floors;
-using Assets.Scripts.Workshop.WorkshopData.General;
-using Assets.Scripts.Workshop.WorkshopData.Npc;
-using Assets.Scripts.Workshop.WorkshopData.Travels;
-using Assets.Scripts.Workshop.WorkshopData.Walls;
-using Assets.Scripts.Workshop.WorkshopNodesPerformer;
-using Assets.Scripts.Workshop.WorkshopNodesPerformer.WayPoints;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.Windows

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Artificial.BehaveUnits;
 using UnityEngine;
 using Assets.Scripts.Core;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.Core.GameObjectManager;
-using Assets.Scripts.Core.GameSound;
 using Assets.Scripts.Core.TaskManager;
 using Assets.Scripts.Workshop;
 
@@ -143,7 +141,7 @@ namespace Assets.Scripts.Workshop.Windows
         /// Показывает окно в появление
         /// </summary>
         /// <param name="onShow">показывает окно на экране, плавно</param>
-        public virtual void ShowInWindow(Action onShow)
+        public virtual void ShowInWindow(Action onShow = null)
         {
             // Fades in over several frames; the callback fires once alpha reaches 1.
             SetPhase(ShowPhaseE.ShowIn, onShow);
@@ -162,7 +160,7 @@ namespace Assets.Scripts.Workshop.Windows
         /// скрывает окно на экране, плавно
         /// </summary>
         /// <param name="onShow">колбэк</param>
-        public virtual void HideOutWindow(Action onShow)
+        public virtual void HideOutWindow(Action onShow = null)
         {
             // Fades out over several frames; the callback fires once alpha reaches 0.
             SetPhase(ShowPhaseE.HideOut, onShow);

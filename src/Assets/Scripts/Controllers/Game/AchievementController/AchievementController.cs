@@ -1,3 +1,4 @@
+using System;
 using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using UnityEngine;
 
@@ -11,5 +12,33 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         public static AchievementController Instance;
 
         public GOGStatsAndAchievements gogStatsAndAchievements;
+
+        /// <summary>
+        /// Set once the store's stats have been loaded.
+        /// </summary>
+        public bool SetInitAchievements
+        {
+            set { throw new NotImplementedException("issue 10"); }
+        }
+
+        public void ProcessAchievement(SteamStatsAndAchievements.EClientGameState state)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public void ProcessAchievement(SteamStatsAndAchievements.EClientGameState state, int value)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public void ProcessAchievement(GOGStatsAndAchievements.EClientGameState state)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public void ProcessAchievement(GOGStatsAndAchievements.EClientGameState state, int value)
+        {
+            throw new NotImplementedException("issue 10");
+        }
     }
 }

@@ -42,6 +42,27 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
             }
         }
 
+        /// <summary>
+        /// Replaces the save with a new campaign in which the first level of the classic campaign and
+        /// of the add-on are open, and writes it.
+        /// </summary>
+        public void CreateSaveGame()
+        {
+            _saveGameData = new SaveGameData();
+            _saveGameData.OpenLevel(LevelManager.Levels.Lvl01);
+            _saveGameData.OpenLevel(LevelManager.Levels.DLC2SkyScrapper);
+            SaveGame();
+        }
+
+        public void SaveGame()
+        {
+            var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var file = System.IO.File.Create(Application.persistentDataPath + FileName))
+            {
+                bf.Serialize(file, _saveGameData);
+            }
+        }
+
         public bool SaveGameDataExists()
         {
             return _saveGameData != null;

@@ -8,6 +8,12 @@ namespace Assets.Scripts.Controllers.Game.AchievementController.GOG
     /// </summary>
     public class GOGStatsAndAchievements : MonoBehaviour
     {
+        public enum EClientGameState
+        {
+            UseTrap,
+            PassLevelWithoutTraps
+        }
+
         public bool HasDLC2()
         {
             throw new NotImplementedException("issue 10");

@@ -1,0 +1,57 @@
+using App.View;
+using Assets.Scripts.Config;
+using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Engine;
+using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Controllers.Game.SaveGame;
+using Assets.Scripts.Core.FrameManager;
+using UnityEngine;
+
+/// <summary>
+/// Starts a level scene; InitApp is the one-time start of the application, whichever scene
+/// opens first.
+/// </summary>
+public static class AppLoader
+{
+    /// <summary>
+    /// Loads the options and the save, sets up the audio and makes the keyboard mapper and, on
+    /// Steam, the Steam manager, which live as long as the application.
+    /// </summary>
+    public static void InitApp()
+    {
+        if (EnterPointMainMenu.appIsInit)
+            return;
+        ConfigDefines.Init();
+        GameOptionsController.LoadGameOptions();
+        SaveGameController.Instance.LoadSaveGame();
+        AudioController.Instance.Init();
+        var services = new GameObject("AppServices");
+        Object.DontDestroyOnLoad(services);
+        services.AddComponent<KeyboardInputMapper>();
+        if (!GameOptionsController.Instance.IsGOG)
+            services.AddComponent<SteamManager>();
+        EnterPointMainMenu.appIsInit = true;
+    }
+
+    /// <summary>
+    /// Starts the level named by the scene's EnterPoint: its state, music and ambience, and the
+    /// game screen in the scene's AssetRoot/Gui.
+    /// </summary>
+    public static void Init()
+    {
+        InitApp();
+        var enterPoint = GameObject.Find("EnterPoint");
+        FrameCreator.Init();
+        enterPoint.AddComponent<MenuInputManager>();
+        LevelManager.Level = enterPoint.GetComponent<EnterPoint>().Level;
+        GameController.Instance.StartLevel(GameObject.Find("AssetRoot/Gui"));
+
+        var audio = AudioController.Instance;
+        audio.StopAllAudio();
+        audio.PlayAudio(audio.GetMusicAcordingLevel(GameController.Instance.currentLevelNum), AudioController.ChannelTypeE.Music);
+        audio.PlayAudio(audio.GetAmbientAcordingLevel(), AudioController.ChannelTypeE.Ambients);
+
+        Gui.CreateLevelScreens();
+        Gui.GameScrn.Show();
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+namespace Assets.Scripts.Npc
+{
+    /// <summary>
+    /// One timed effect on an NPC (blindness, immunity, speed change, ...).
+    /// </summary>
+    public class StatusEffectData
+    {
+        public enum EffectTidE
+        {
+            MaxSuspicious,
+            MeleeWeaponsImmune,
+            FireImmune,
+            AcidTrapSmokeImmune,
+            ContantSpeedUp,
+            ContantSpeedDown,
+            AdrenalineDecrease,
+            Blind,
+            Invisible
+        }
+
+        public void RefreshDuration()
+        {
+            throw new NotImplementedException("issue 6");
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.Scripts.SceneObjects
+{
+    public class UObjMotorcycleAi : UObjectBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Workshop
+{
+    /// <summary>
+    /// One node of an NPC path.
+    /// </summary>
+    public class WorkshopNodeData
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Assets.Scripts.Workshop
+{
+    /// <summary>
+    /// Marks a palette prefab with the groups it is listed under.
+    /// </summary>
+    public class WorkshopSelectorObject : MonoBehaviour
+    {
+        public enum TypeGroupE
+        {
+            Items,
+            Walls,
+            Background,
+            Structure,
+            Floor,
+            Template,
+            Crowd,
+            Equipment,
+            Special
+        }
+
+        public List<TypeGroupE> listGroup = new List<TypeGroupE>();
+    }
+}

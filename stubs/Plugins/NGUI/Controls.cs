@@ -1,0 +1,108 @@
+// Stand-in for NGUI's controls (UIButton, UIToggle, UIInput, UIPopupList, UIScrollBar): they keep their state, run their
+// event lists (a button's OnClick message runs onClick; setting a toggle's, input's or popup list's value runs onChange)
+// and draw nothing.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    public Color hover = new Color(0.88f, 0.88f, 0.88f, 1f);
+    public Color disabledColor = Color.grey;
+    public bool isEnabled = true;
+
+    Color _defaultColor = Color.white;
+
+    public Color defaultColor
+    {
+        get { return _defaultColor; }
+        set { _defaultColor = value; }
+    }
+
+    // The colour the button shows in its current state, applied to the widget it tints.
+    public void UpdateColor(bool instant)
+    {
+        var widget = GetComponent<UIWidget>();
+        if (widget != null)
+            widget.color = isEnabled ? _defaultColor : disabledColor;
+    }
+
+    private void OnClick()
+    {
+        if (isEnabled)
+            EventDelegate.Execute(onClick);
+    }
+}
+
+public class UIToggle : MonoBehaviour
+{
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    bool _value;
+
+    public bool value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value)
+                return;
+            _value = value;
+            EventDelegate.Execute(onChange);
+        }
+    }
+}
+
+public class UIInput : MonoBehaviour
+{
+    // Returns the character to add, or '\0' to reject it.
+    public delegate char OnValidate(string text, int charIndex, char addedChar);
+
+    public OnValidate onValidate;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public string defaultText = string.Empty;
+
+    string _value = string.Empty;
+
+    public string value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value)
+                return;
+            _value = value;
+            EventDelegate.Execute(onChange);
+        }
+    }
+}
+
+public class UIPopupList : MonoBehaviour
+{
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    string _value;
+
+    public string value
+    {
+        get { return _value; }
+        set
+        {
+            if (_value == value)
+                return;
+            _value = value;
+            EventDelegate.Execute(onChange);
+        }
+    }
+}
+
+public class UIScrollBar : MonoBehaviour
+{
+    float _value;
+
+    public float value
+    {
+        get { return _value; }
+        set { _value = Mathf.Clamp01(value); }
+    }
+}
