@@ -177,15 +177,36 @@ namespace UnityEngine
             return dst;
         }
 
+        // The copy keeps what Unity would have saved of the original: every field of the engine's and the
+        // plug-ins' own components, and of a game script only its serialized fields; its other fields keep
+        // the values its constructor gave them.
         static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
         {
+            bool script = src.GetType().Assembly != typeof(Object).Assembly && src.GetType().Assembly.GetName().Name != "Plugins";
             for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(dst, Remap(f.GetValue(src), map));
+                    if (!script || IsSerialized(f))
+                        f.SetValue(dst, Remap(f.GetValue(src), map));
             }
             Behaviour b = src as Behaviour;
             if (b != null) ((Behaviour)dst).enabledField = b.enabledField;
+        }
+
+        static bool IsSerialized(FieldInfo f)
+        {
+            if (f.IsInitOnly || !(f.IsPublic && !f.IsNotSerialized) && !f.IsDefined(typeof(SerializeField), true)) return false;
+            return IsSerializedType(f.FieldType);
+        }
+
+        static bool IsSerializedType(Type type)
+        {
+            if (type.IsArray) return IsSerializedType(type.GetElementType());
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializedType(type.GetGenericArguments()[0]);
+            if (typeof(Delegate).IsAssignableFrom(type)) return false;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type)
+                || type.Assembly == typeof(Object).Assembly && type.IsValueType
+                || !type.IsGenericType && type.IsDefined(typeof(SerializableAttribute), false);
         }
 
         // Values are copied shallowly, except that references into the copied hierarchy point at the copies

@@ -108,9 +108,12 @@ namespace App.View.Screens
             ShowTitleMenu();
         }
 
+        /// <summary>
+        /// Back to the title menu, where Continue offers the campaigns.
+        /// </summary>
         public void ShowContinueMenu()
         {
-            throw new NotImplementedException("issue 4");
+            ShowTitleMenu();
         }
 
         public void ShowAchievements()
