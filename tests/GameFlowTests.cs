@@ -134,11 +134,15 @@ public class GameFlowTests
             Assert.Same(GameObject.Find("AssetRoot/Gui"), GameController.Instance.GuiContainer);
             Assert.True(GameRun.Sound("DontStopParty").isPlaying);
             Assert.False(GameRun.Sound("MainTheme2").isPlaying);
-            Assert.True(GameRun.Sound("amb_forest") == null || GameRun.Sound("amb_forest").isPlaying);
             game.Run("frames 30");
             var screen = game.Screen();
             Assert.Contains("LevelTimer(Clone)/Timer/MinText: 09", screen);
-            Assert.Contains("ObjectiveText: KILL", screen);
+            Assert.Contains("AssetRoot/Gui/LevelObjective(Clone)/ObjectiveText: KILL", screen);
+
+            Program.LoadScene("Lvl05Vegas");
+            Assert.Equal(6, GameController.Instance.currentLevelNum);
+            Assert.True(GameRun.Sound("amb_vegas").isPlaying);
+            Assert.False(GameRun.Sound("DontStopParty").isPlaying);
         }
     }
 
