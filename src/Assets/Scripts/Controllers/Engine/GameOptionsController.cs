@@ -1,5 +1,6 @@
 using System;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Core.DataFiles;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Engine
@@ -53,31 +54,12 @@ namespace Assets.Scripts.Controllers.Engine
         /// </summary>
         public static void LoadGameOptions()
         {
-            Instance = new GameOptionsController();
-            var path = Application.persistentDataPath + FileName;
-            if (!System.IO.File.Exists(path))
-                return;
-            try
-            {
-                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                using (var file = System.IO.File.Open(path, System.IO.FileMode.Open))
-                {
-                    Instance = (GameOptionsController) bf.Deserialize(file);
-                }
-            }
-            catch (Exception ex)
-            {
-                Debug.Log("load options exception " + ex);
-            }
+            Instance = DataFile.Load<GameOptionsController>(FileName) ?? new GameOptionsController();
         }
 
         public void SaveGameOptions()
         {
-            var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            using (var file = System.IO.File.Create(Application.persistentDataPath + FileName))
-            {
-                bf.Serialize(file, this);
-            }
+            DataFile.Save(FileName, this);
         }
 
         /// <summary>

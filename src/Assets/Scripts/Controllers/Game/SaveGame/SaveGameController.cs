@@ -1,5 +1,4 @@
-using System;
-using UnityEngine;
+using Assets.Scripts.Core.DataFiles;
 
 namespace Assets.Scripts.Controllers.Game.SaveGame
 {
@@ -24,22 +23,7 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
         /// </summary>
         public void LoadSaveGame()
         {
-            _saveGameData = null;
-            var path = Application.persistentDataPath + FileName;
-            if (!System.IO.File.Exists(path))
-                return;
-            try
-            {
-                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                using (var file = System.IO.File.Open(path, System.IO.FileMode.Open))
-                {
-                    _saveGameData = (SaveGameData) bf.Deserialize(file);
-                }
-            }
-            catch (Exception ex)
-            {
-                Debug.Log("load save exception " + ex);
-            }
+            _saveGameData = DataFile.Load<SaveGameData>(FileName);
         }
 
         /// <summary>
@@ -56,11 +40,7 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
 
         public void SaveGame()
         {
-            var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            using (var file = System.IO.File.Create(Application.persistentDataPath + FileName))
-            {
-                bf.Serialize(file, _saveGameData);
-            }
+            DataFile.Save(FileName, _saveGameData);
         }
 
         public bool SaveGameDataExists()
