@@ -4,6 +4,7 @@ using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.SaveGame;
+using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.FrameManager;
 using UnityEngine;
 
@@ -34,8 +35,8 @@ public static class AppLoader
     }
 
     /// <summary>
-    /// Starts the level named by the scene's EnterPoint: its state, music and ambience, and the
-    /// game screen in the scene's AssetRoot/Gui.
+    /// Starts the level named by the scene's EnterPoint: its state, music and ambience, the game
+    /// screen in the scene's AssetRoot/Gui, and the NPCs of the level's spawners.
     /// </summary>
     public static void Init()
     {
@@ -53,5 +54,8 @@ public static class AppLoader
 
         Gui.CreateLevelScreens();
         Gui.GameScrn.Show();
+
+        NpcController.Init();
+        SpawnerController.Init();
     }
 }

@@ -92,6 +92,12 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2f;
 
+        // Moves the transform by the motion; nothing blocks it, as no collisions are simulated.
+        public void Move(Vector3 motion)
+        {
+            transform.position += motion;
+        }
+
         float WorldRadius
         {
             get

@@ -26,7 +26,7 @@ namespace UnityEngine
     public static class Resources
     {
         // The first extension found wins when no type is asked for.
-        static readonly string[] extensions = { ".prefab", ".txt", ".json", ".xml", ".bytes", ".png", ".jpg", ".wav", ".ogg", ".mp3", ".mat" };
+        static readonly string[] extensions = { ".prefab", ".txt", ".json", ".xml", ".bytes", ".png", ".jpg", ".wav", ".ogg", ".mp3", ".mat", ".asset" };
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 
         static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
@@ -43,7 +43,7 @@ namespace UnityEngine
             {
                 string file = Locate(path + ext, false);
                 if (file == null) continue;
-                Object asset = AsType(LoadFile(file), systemTypeInstance);
+                Object asset = AsType(LoadFile(file, systemTypeInstance), systemTypeInstance);
                 if (asset != null) return asset;
             }
             return null;
@@ -63,7 +63,7 @@ namespace UnityEngine
             foreach (string file in files)
             {
                 if (!extensions.Contains(Path.GetExtension(file).ToLowerInvariant())) continue;
-                Object asset = AsType(LoadFile(file), systemTypeInstance);
+                Object asset = AsType(LoadFile(file, systemTypeInstance), systemTypeInstance);
                 if (asset != null) found.Add(asset);
             }
             return found.ToArray();
@@ -103,7 +103,8 @@ namespace UnityEngine
             return current;
         }
 
-        static Object LoadFile(string file)
+        // A ".asset" file is a data asset of the type asked for (a ScriptableObject), named after the file.
+        static Object LoadFile(string file, Type type)
         {
             Object asset;
             if (cache.TryGetValue(file, out asset) && !Object.IsNull(asset)) return asset;
@@ -125,6 +126,11 @@ namespace UnityEngine
                 case ".mat":
                     asset = new Material(Shader.Find("Default")) { name = name };
                     break;
+                case ".asset":
+                    if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) return null;
+                    asset = ScriptableObject.CreateInstance(type);
+                    asset.name = name;
+                    break;
                 default:
                     asset = new TextAsset(name, File.ReadAllBytes(file));
                     break;
@@ -135,7 +141,7 @@ namespace UnityEngine
     }
 
     // Reads the text prefab format: one GameObject a line, two spaces of indent per level,
-    // "Name [inactive] : Component, Component(field=value; field=value)".
+    // "Name [inactive] [layer=9] : Component, Component(field=value; field=value)".
     internal static class Prefab
     {
         static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
@@ -163,10 +169,20 @@ namespace UnityEngine
                     text = text.Substring(0, sep);
                 }
                 text = text.Trim();
-                bool inactive = text.EndsWith("[inactive]", StringComparison.Ordinal);
-                if (inactive) text = text.Substring(0, text.Length - "[inactive]".Length).TrimEnd();
+                bool inactive = false;
+                int layer = 0;
+                while (text.EndsWith("]", StringComparison.Ordinal))
+                {
+                    int open = text.LastIndexOf('[');
+                    string flag = open < 0 ? string.Empty : text.Substring(open + 1, text.Length - open - 2);
+                    if (flag == "inactive") inactive = true;
+                    else if (flag.StartsWith("layer=", StringComparison.Ordinal)) layer = int.Parse(flag.Substring("layer=".Length));
+                    else throw Error(file, i, "unknown flag '" + text + "'");
+                    text = text.Substring(0, open).TrimEnd();
+                }
                 GameObject go = new GameObject(text, true);
                 go.activeSelfField = !inactive;
+                go.layer = layer;
                 if (root == null) root = go;
                 else go.transform.AttachTo(stack[depth - 1].transform);
                 stack.RemoveRange(depth, stack.Count - depth);

@@ -4,6 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    public enum Space
+    {
+        World,
+        Self
+    }
+
     public class Transform : Component, IEnumerable
     {
         internal Transform parentTransform;
@@ -123,6 +129,12 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) { position += rotation * translation; }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            if (relativeTo == Space.Self) Translate(translation);
+            else position += translation;
+        }
 
         public void Rotate(Vector3 eulerAngles) { localRotationField = localRotationField * Quaternion.Euler(eulerAngles); }
 

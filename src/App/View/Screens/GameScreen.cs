@@ -14,6 +14,8 @@ namespace App.View.Screens
     {
         public LevelTimerController levelTimer;
         public LevelObjectiveController levelObjective;
+        public StatusBarController statusBar;
+        public MainScreenScore mainScreenScore;
 
         public GameScreen() : base(string.Empty)
         {
@@ -28,6 +30,8 @@ namespace App.View.Screens
         {
             levelTimer = AddHud<LevelTimerController>("LevelTimer");
             levelObjective = AddHud<LevelObjectiveController>("LevelObjective");
+            statusBar = AddHud<StatusBarController>("StatusBar");
+            mainScreenScore = AddHud<MainScreenScore>("MainScreenScore");
         }
 
         private T AddHud<T>(string prefab) where T : Component
@@ -44,6 +48,7 @@ namespace App.View.Screens
             levelTimer.SetLevelTimer(int.Parse(settings[0]), GameController.Instance.LooseGame);
             levelObjective.Init();
             levelObjective.ShowObjectiveText(Lang.Transl(settings[1]));
+            mainScreenScore.Init();
         }
 
         private static string[] ReadLevelSettings(LevelManager.Levels level)

@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Scripts.Npc
 {
     /// <summary>
@@ -20,9 +18,12 @@ namespace Assets.Scripts.Npc
             MoveNpcTwitchBeh
         }
 
+        /// <summary>
+        /// Runs the tree, as BehaviourFarm loaded it, on the NPC in place of the one it runs.
+        /// </summary>
         public static void LoadAndRunTree(NpcBaseAi ai, TreeBehE tree)
         {
-            throw new NotImplementedException("issue 5");
+            ai.RunBehaviour(BehaviourFarm.GetTree(tree));
         }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Scripts.Npc
 {
     /// <summary>
@@ -9,9 +7,12 @@ namespace Assets.Scripts.Npc
     {
         public NpcBase.AnimationTypeE AnimationWalk;
 
+        /// <summary>
+        /// Forgets the chase: the data is as new.
+        /// </summary>
         public void Reset()
         {
-            throw new NotImplementedException("issue 5");
+            AnimationWalk = default(NpcBase.AnimationTypeE);
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Weapons;
 using UnityEngine;
 
@@ -17,11 +19,17 @@ namespace Assets.Scripts.Npc
         public enum AnimationTypeE
         {
             Stand,
-            Walk
+            Walk,
+            Dance
         }
 
         private readonly NpcCompsData _comps = new NpcCompsData();
         private readonly List<string> _log = new List<string>();
+        private readonly ControllData _controllData = new ControllData();
+        private DialogController _dialogController;
+        private NpcSlaveController _slaveController;
+        private readonly NpcSlaveReceiver _slaveReceiver = new NpcSlaveReceiver();
+        private NpcBaseAlternativeAnimation _alternativeAnimation;
 
         public int npcId;
 
@@ -35,6 +43,12 @@ namespace Assets.Scripts.Npc
         public NpcParamsData ParamsData = new NpcParamsData();
 
         public Weapon CurrWeapon;
+
+        /// <summary>
+        /// The effects on the character (immunities, speed changes, ...), each at most once; kept
+        /// by StatusEffectController.
+        /// </summary>
+        public readonly List<StatusEffectData> StatusEffects = new List<StatusEffectData>();
 
         public NpcBaseAi BaseAiComp { get; set; }
 
@@ -108,32 +122,49 @@ namespace Assets.Scripts.Npc
         }
 
         /// <summary>
-        /// Removes the clip from the scene.
+        /// Removes the clip from the scene and the character from NpcController's role lists.
         /// </summary>
         public void Destruct()
         {
+            NpcController.RemoveFromSpecList(this);
             if (_comps.Clip != null)
                 UnityEngine.Object.Destroy(_comps.Clip);
         }
 
+        /// <summary>
+        /// Makes the character a player: one of the players, not an NPC of the level.
+        /// </summary>
         public void SetPlayer()
         {
-            throw new NotImplementedException("issue 5");
+            StatusData.IsPlayer = true;
         }
 
+        /// <summary>
+        /// Settles, once the AI type is set, whether the NPC searches for bodies: only when its
+        /// type lets it (CanSearchBodies) and has not switched the search off (EnableBodySearch);
+        /// players never do.
+        /// </summary>
         public void ActivateBodySearch()
         {
-            throw new NotImplementedException("issue 5");
+            StatusData.EnableBodySearch = StatusData.EnableBodySearch && StatusData.CanSearchBodies
+                                          && !StatusData.IsPlayer;
         }
 
+        /// <summary>
+        /// The player's input of this frame, which its CharLogic reads in; an NPC's stays empty.
+        /// </summary>
         public ControllData GetNpcControllData()
         {
-            throw new NotImplementedException("issue 5");
+            return _controllData;
         }
 
+        /// <summary>
+        /// Lets go of every key of the player's input: it stands still and does nothing while the
+        /// players have no control (NpcController.CanPlayerControll).
+        /// </summary>
         public void ResetControllerToZeroPos()
         {
-            throw new NotImplementedException("issue 5");
+            ControllData.CopyData(new ControllData { PlayerId = PlayerId }, _controllData);
         }
 
         public void ResetControllerToDefaultPos()
@@ -146,39 +177,73 @@ namespace Assets.Scripts.Npc
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// The target the NPC was sent to (TargetController.SetTargetNpc); null when it has none.
+        /// </summary>
         public TargetMono GetCurrentTarget()
         {
-            throw new NotImplementedException("issue 5");
+            return TargetController.GetAllTargets().FirstOrDefault(e => e.CurrentNpc == this);
         }
 
+        /// <summary>
+        /// Marks the character dead. A civilian counted among the level's remaining NPCs takes
+        /// itself off the counter (NpcController.ChangeNpcCounter), and the last one wins the
+        /// level. Killing a dead character again does nothing.
+        /// </summary>
         public void Kill()
         {
-            throw new NotImplementedException("issue 5");
+            if (StatusData.IsDead)
+                return;
+            StatusData.IsDead = true;
+            if (ParamsData.IsAffectedOnCounter())
+                NpcController.ChangeNpcCounter(-1);
         }
 
+        /// <summary>
+        /// The speech bubble on the character, made from Gui/Hud/DialogBubble under its clip on
+        /// first use.
+        /// </summary>
         public DialogController GetDialogController()
         {
-            throw new NotImplementedException("issue 5");
+            if (_dialogController == null)
+            {
+                var bubble = GOManager.LoadFromResources("Gui/Hud/DialogBubble", _comps.Clip);
+                _dialogController = bubble.GetComponent<DialogController>();
+                _dialogController.Init();
+            }
+            return _dialogController;
         }
 
         public NpcSlaveController NpcSlaveController
         {
-            get { throw new NotImplementedException("issue 5"); }
+            get { return _slaveController ?? (_slaveController = new NpcSlaveController(this)); }
         }
 
         public NpcSlaveReceiver NpcSlaveReceiver
         {
-            get { throw new NotImplementedException("issue 5"); }
+            get { return _slaveReceiver; }
         }
 
         public NpcBaseAlternativeAnimation GetNpcBaseAlternativeAnimation()
         {
-            throw new NotImplementedException("issue 5");
+            return _alternativeAnimation ?? (_alternativeAnimation = new NpcBaseAlternativeAnimation(this));
         }
 
+        /// <summary>
+        /// Plays the clip of the animation's name from the character's animation library.
+        /// </summary>
         public void LaunchAnimation(AnimationTypeE animation)
         {
-            throw new NotImplementedException("issue 5");
+            _comps.AnimatorComp.Play(animation.ToString());
+        }
+
+        /// <summary>
+        /// Run after the character jumped to a teleport node's destination. What is shown with it
+        /// hangs under its clip and has jumped with it; the effects it leaves in the level (blood
+        /// traces, emitters) come with issue 6 and are not moved.
+        /// </summary>
+        public void UpdateSpecEffect()
+        {
         }
 
         public void UnhidePlayer()

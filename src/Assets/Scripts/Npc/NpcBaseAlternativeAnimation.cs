@@ -7,9 +7,22 @@ namespace Assets.Scripts.Npc
     /// </summary>
     public class NpcBaseAlternativeAnimation
     {
+        private readonly NpcBase _npc;
+
+        public NpcBaseAlternativeAnimation(NpcBase npc)
+        {
+            _npc = npc;
+        }
+
+        /// <summary>
+        /// After the animation library changed (a player class, a skin), plays the current clip
+        /// again so it comes from the new library.
+        /// </summary>
         public void UpdateAnimations()
         {
-            throw new NotImplementedException("issue 5");
+            var animator = _npc.GetNpcCompsData().AnimatorComp;
+            if (animator.CurrentClipName != null)
+                animator.Play(animator.CurrentClipName);
         }
 
         public void EnableChickenAnimation()

@@ -8,14 +8,32 @@ namespace Assets.Scripts.Npc
     /// </summary>
     public class NpcParamsData
     {
-        public float SearchUseObjectRadius
+        /// <summary>
+        /// The pace an NPC moves at; No when none is chosen.
+        /// </summary>
+        public enum SpeedE
         {
-            get { throw new NotImplementedException("issue 5"); }
+            No
         }
 
+        private bool _affectedOnCounter;
+        private int _chaseTimer;
+        private int _chaseTicks;
+
+        /// <summary>
+        /// How far around a player usable objects are offered to it: as far as a knife reaches.
+        /// </summary>
+        public float SearchUseObjectRadius
+        {
+            get { return 20f; }
+        }
+
+        /// <summary>
+        /// How near a killer must be for the NPC to witness the kill.
+        /// </summary>
         public float GetSpotKillerRadius()
         {
-            throw new NotImplementedException("issue 5");
+            return 100f;
         }
 
         public float GetSpotBodiesRadius()
@@ -23,14 +41,49 @@ namespace Assets.Scripts.Npc
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// The longest a chase of this NPC lasts, in physics ticks; 0 sets no limit.
+        /// </summary>
         public void SetChaseTimer(int timer)
         {
-            throw new NotImplementedException("issue 5");
+            _chaseTimer = timer;
         }
 
+        /// <summary>
+        /// Run every physics tick by the NPC's AIPath (npc is null before the AIPath is given its
+        /// NPC): counts the ticks of the chase the NPC is on (NpcSlaveReceiver.chase); out of a
+        /// chase the count starts again.
+        /// </summary>
+        public static void ProcessChase(NpcBase npc)
+        {
+            if (npc == null)
+                return;
+            if (npc.NpcSlaveReceiver.chase)
+                npc.ParamsData._chaseTicks++;
+            else
+                npc.ParamsData._chaseTicks = 0;
+        }
+
+        /// <summary>
+        /// A chase is over once it has lasted the chase timer; without a timer it goes on.
+        /// </summary>
+        public bool ChaseFinished()
+        {
+            return _chaseTimer > 0 && _chaseTicks >= _chaseTimer;
+        }
+
+        /// <summary>
+        /// Marks the NPC as one of the level's remaining civilians, whose death counts down
+        /// NpcController's counter.
+        /// </summary>
         public void SetAffectedOnCounter(bool affected)
         {
-            throw new NotImplementedException("issue 5");
+            _affectedOnCounter = affected;
+        }
+
+        public bool IsAffectedOnCounter()
+        {
+            return _affectedOnCounter;
         }
 
         public Vector3 GetLastForce()

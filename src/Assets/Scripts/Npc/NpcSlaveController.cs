@@ -3,13 +3,27 @@ using System;
 namespace Assets.Scripts.Npc
 {
     /// <summary>
-    /// Mirrors what an NPC says and its removal to its slave copies.
+    /// Mirrors what an NPC says and its removal to its slave copies: the NPCs whose clips sit
+    /// under its sprite.
     /// </summary>
     public class NpcSlaveController
     {
+        private readonly NpcBase _npc;
+
+        public NpcSlaveController(NpcBase npc)
+        {
+            _npc = npc;
+        }
+
+        /// <summary>
+        /// Each slave shows the line in its own bubble.
+        /// </summary>
         public void ShowDialog(string text)
         {
-            throw new NotImplementedException("issue 5");
+            if (_npc.Face == null)
+                return;
+            foreach (var slaveAi in _npc.Face.GetComponentsInChildren<NpcBaseAi>())
+                slaveAi.Npc.GetDialogController().ShowDialogTextAndRemoveOnTimer(text, 60);
         }
 
         public void SendDestructNpc()

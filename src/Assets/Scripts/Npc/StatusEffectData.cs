@@ -20,6 +20,13 @@ namespace Assets.Scripts.Npc
             Invisible
         }
 
+        public readonly EffectTidE EffectTid;
+
+        public StatusEffectData(EffectTidE effectTid)
+        {
+            EffectTid = effectTid;
+        }
+
         public void RefreshDuration()
         {
             throw new NotImplementedException("issue 6");

@@ -39,6 +39,7 @@ namespace Assets.Scripts.Controllers.Engine
         private int _soundVolume = 100;
         private int _voiceoverVolume = 100;
         private bool _streamSoundMode;
+        private bool _twitchEnable;
 
         /// <summary>
         /// This build runs on Steam.
@@ -134,9 +135,12 @@ namespace Assets.Scripts.Controllers.Engine
             get { throw new NotImplementedException("issue 11"); }
         }
 
+        /// <summary>
+        /// Twitch play; off until the player turns it on in the Twitch options.
+        /// </summary>
         public bool IsTwitchEnable()
         {
-            throw new NotImplementedException("issue 11");
+            return _twitchEnable;
         }
 
         public bool IsTwitchOfflineEnable()

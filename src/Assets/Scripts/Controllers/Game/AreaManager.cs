@@ -5,14 +5,18 @@ namespace Assets.Scripts.Controllers.Game
 {
     /// <summary>
     /// The named areas of a level. An area is a child of "AssetRoot/Level/Areas" named after a
-    /// member of Areas, whose box colliders cover the area.
+    /// member of Areas, whose box colliders cover the area; an area NPCs enter and leave only
+    /// through teleport nodes is tagged "Locked".
     /// </summary>
     public static class AreaManager
     {
         public enum Areas
         {
             Null,
-            All
+            All,
+            Yacht_Tailgate,
+            Yacht_Stern,
+            Yacht_RightBort
         }
 
         /// <summary>
@@ -39,6 +43,15 @@ namespace Assets.Scripts.Controllers.Game
                 }
             }
             return Areas.Null;
+        }
+
+        /// <summary>
+        /// Whether NPCs reach the area only through its teleport nodes.
+        /// </summary>
+        public static bool IsAreaLocked(Areas area)
+        {
+            var zone = GameObject.Find("AssetRoot/Level/Areas/" + area);
+            return zone != null && zone.CompareTag("Locked");
         }
     }
 }

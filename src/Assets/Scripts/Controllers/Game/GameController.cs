@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using App.View;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Npc;
@@ -22,6 +23,8 @@ namespace Assets.Scripts.Controllers.Game
 
         public static readonly GameController Instance = new GameController();
 
+        private ScreenInventory _screenInventory;
+
         public GameTypeE GameType { get; set; }
 
         public bool IsWorkshop;
@@ -35,7 +38,8 @@ namespace Assets.Scripts.Controllers.Game
         public bool IsLoosedGame;
 
         /// <summary>
-        /// Starts the level that LevelManager names, with its interface under guiContainer.
+        /// Starts the level that LevelManager names, with its interface under guiContainer; the
+        /// players may move and attack.
         /// </summary>
         public void StartLevel(GameObject guiContainer)
         {
@@ -43,6 +47,10 @@ namespace Assets.Scripts.Controllers.Game
             currentLevelNum = LevelManager.GetLevelNum(LevelManager.Level);
             IsWinGame = false;
             IsLoosedGame = false;
+            KilledCount = 0;
+            _screenInventory = new ScreenInventory();
+            PlayerCanControll = true;
+            PlayerCanAttack = true;
             Pause(false);
         }
 
@@ -60,11 +68,14 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
-        /// Leaves the level for the given scene, which then opens the screen the action names.
+        /// Leaves the level, its NPCs and targets removed, for the given scene, which then opens
+        /// the screen the action names.
         /// </summary>
         public void QuitLevel(AppLoaderMainMenu.AppLoaderAction action, string sceneName)
         {
             Pause(false);
+            NpcController.DestroyAllNpc();
+            TargetController.DestroyAllTarget();
             AudioController.Instance.StopAllAudio();
             AppLoaderMainMenu.appLoaderAction = action;
             Application.LoadLevel(sceneName);
@@ -110,35 +121,54 @@ namespace Assets.Scripts.Controllers.Game
             IsWinGame = true;
         }
 
-        public int CopMaxChaseTimer
-        {
-            get { throw new NotImplementedException("issue 5"); }
-            set { throw new NotImplementedException("issue 5"); }
-        }
+        /// <summary>
+        /// The longest the cops chase, in physics ticks; NpcController raises it each time a player
+        /// is to be arrested.
+        /// </summary>
+        public int CopMaxChaseTimer { get; set; }
 
+        /// <summary>
+        /// The kill counter on the level screen.
+        /// </summary>
         public MainScreenScore MainScreenScore
         {
-            get { throw new NotImplementedException("issue 5"); }
+            get { return Gui.GameScrn.mainScreenScore; }
         }
 
+        /// <summary>
+        /// The civilians killed in this level.
+        /// </summary>
+        public int KilledCount { get; private set; }
+
+        /// <summary>
+        /// The players' prompts on the level screen.
+        /// </summary>
         public StatusBarController GetStatusBarConroller()
         {
-            throw new NotImplementedException("issue 5");
+            return Gui.GameScrn.statusBar;
         }
 
         public void AddKilled()
         {
-            throw new NotImplementedException("issue 5");
+            KilledCount++;
         }
 
         public void AddScore(int score, string text, NpcBase npc)
         {
-            throw new NotImplementedException("issue 5");
+            throw new NotImplementedException("issue 6");
         }
 
+        /// <summary>
+        /// The players' win: they no longer take input and the ones still in play dance.
+        /// </summary>
         public void PlayWinDanceGameBeh()
         {
-            throw new NotImplementedException("issue 5");
+            NpcController.CanPlayerControll(false);
+            foreach (var player in NpcController.GetAllPlayersList())
+            {
+                if (!player.StatusData.IsDead && !player.StatusData.IsArrested)
+                    player.LaunchAnimation(NpcBase.AnimationTypeE.Dance);
+            }
         }
 
         public static void InitStatemanTimer()
@@ -153,7 +183,7 @@ namespace Assets.Scripts.Controllers.Game
 
         public ScreenInventory GetScreenInventory()
         {
-            throw new NotImplementedException("issue 7");
+            return _screenInventory;
         }
     }
 }

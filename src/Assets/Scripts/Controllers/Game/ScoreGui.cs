@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Scripts.Controllers.Game
 {
     /// <summary>
@@ -7,9 +5,14 @@ namespace Assets.Scripts.Controllers.Game
     /// </summary>
     public static class ScoreGui
     {
+        /// <summary>
+        /// Adds NPCs to the level's total of civilians to kill and shows the new count.
+        /// </summary>
         public static void IncreaseTotalNpcCountAndUpdateGui(int count)
         {
-            throw new NotImplementedException("issue 5");
+            var score = GameController.Instance.MainScreenScore;
+            score.IncreaseTotalNpcCount(count);
+            score.UpdateScore();
         }
     }
 }

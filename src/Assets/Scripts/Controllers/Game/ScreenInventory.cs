@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using Assets.Scripts.Npc;
 
 namespace Assets.Scripts.Controllers.Game
@@ -8,9 +8,15 @@ namespace Assets.Scripts.Controllers.Game
     /// </summary>
     public class ScreenInventory
     {
+        private readonly List<NpcBase> _tracedNpcs = new List<NpcBase>();
+
+        /// <summary>
+        /// The screen shows the player's items from now on.
+        /// </summary>
         public void AddTraceNpcItems(NpcBase npc)
         {
-            throw new NotImplementedException("issue 7");
+            if (!_tracedNpcs.Contains(npc))
+                _tracedNpcs.Add(npc);
         }
     }
 }

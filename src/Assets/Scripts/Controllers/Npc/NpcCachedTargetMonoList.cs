@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace Assets.Scripts.Controllers.Npc
 {
@@ -7,9 +7,17 @@ namespace Assets.Scripts.Controllers.Npc
     /// </summary>
     public class NpcCachedTargetMonoList
     {
+        private readonly Dictionary<int, int> _targetMonoIds = new Dictionary<int, int>();
+
+        /// <summary>
+        /// The id of the NPC's cached target (TargetMono.targetMonoId); 0, which no target has,
+        /// when none is cached.
+        /// </summary>
         public int GetTargetMonoId(int npcId)
         {
-            throw new NotImplementedException("issue 5");
+            int targetMonoId;
+            _targetMonoIds.TryGetValue(npcId, out targetMonoId);
+            return targetMonoId;
         }
     }
 }

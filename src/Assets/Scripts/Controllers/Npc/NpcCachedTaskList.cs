@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace Assets.Scripts.Controllers.Npc
 {
@@ -7,9 +7,16 @@ namespace Assets.Scripts.Controllers.Npc
     /// </summary>
     public class NpcCachedTaskList
     {
+        private readonly Dictionary<int, NpcCachedTask> _tasks = new Dictionary<int, NpcCachedTask>();
+
+        /// <summary>
+        /// The task cached for the NPC; null when there is none.
+        /// </summary>
         public NpcCachedTask GetTaskData(int npcId)
         {
-            throw new NotImplementedException("issue 5");
+            NpcCachedTask task;
+            _tasks.TryGetValue(npcId, out task);
+            return task;
         }
     }
 }

@@ -1045,8 +1045,8 @@ namespace Assets.Scripts.Controllers.Npc
         }
 
         /// <summary>
-        /// Stops at the first NPC with a pick sign; if it is 18 or more units away the result is
-        /// null even when another body is in range.
+        /// The first body with a pick sign that is less than 18 units away; in co-op the other
+        /// player's body is passed over.
         /// </summary>
         public static NpcBase GetBodytoPick(NpcBase fromNpc)
         {
@@ -1060,8 +1060,10 @@ namespace Assets.Scripts.Controllers.Npc
                 {
                     var dist = Vector2.Distance(fromNpc.GetReyCastPosition(), npc.GetReyCastPosition());
                     if (dist < PICK_UP_BODY_RANGE)
+                    {
                         trg = npc;
-                    break;
+                        break;
+                    }
                 }
             }
 

@@ -25,14 +25,16 @@ namespace Assets.Scripts.Controllers.Npc
 
         public bool IsPlayer;
         public bool PlayerIsHidden;
-        public bool CanBeControlled;
-        public bool CanUseTraps;
-        public bool CanCarryBody;
+        // The abilities and reactions below start true: NpcAiController.UpdateAiToType clears
+        // them for the AI types and player classes that lack them.
+        public bool CanBeControlled = true;
+        public bool CanUseTraps = true;
+        public bool CanCarryBody = true;
         public bool CanCarryBodyUndetected;
         public NpcBase CarriedBody;
 
-        public bool IsKillable;
-        public bool IsStunable;
+        public bool IsKillable = true;
+        public bool IsStunable = true;
         public bool IsImmuneToDamage;
         public List<Weapon.WeaponTypeE> WeaponImmuneList = new List<Weapon.WeaponTypeE>();
         public int LifesCnt;
@@ -57,16 +59,18 @@ namespace Assets.Scripts.Controllers.Npc
         public bool IsDrunkSleep;
         public bool IsFlipped;
         public bool IsHandcuffs;
+        public bool IsArrested;
+        public bool IsCallingCops;
         public bool KilledWithAccident;
         public bool IsReportedToCops;
         public bool IsCovered;
 
         public int SuspVal;
         public bool IsPanic;
-        public bool CanModifySusp;
-        public bool CanSearchBodies;
-        public bool EnableBodySearch;
-        public bool CanReactToDance;
+        public bool CanModifySusp = true;
+        public bool CanSearchBodies = true;
+        public bool EnableBodySearch = true;
+        public bool CanReactToDance = true;
         public bool AggressiveToDance;
 
         public bool IsHidenInWarFog;

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using Assets.Scripts.Core.GameObjectManager;
+using UnityEngine;
+using Object = UnityEngine.Object;
 
 namespace Assets.Scripts.Controllers.Npc
 {
@@ -12,9 +16,34 @@ namespace Assets.Scripts.Controllers.Npc
             DontCheck
         }
 
+        /// <summary>
+        /// The spawners made in code (not placed in the level), destroyed by Destruct.
+        /// </summary>
+        private static readonly List<SpawnerNpc> _createdSpawners = new List<SpawnerNpc>();
+
+        /// <summary>
+        /// Activates every active NPC spawner of the level scene (under AssetRoot/Level), in the
+        /// order of the hierarchy. Runs after NpcController.Init.
+        /// </summary>
+        public static void Init()
+        {
+            var level = GOManager.GetChildByName(GameObject.Find("AssetRoot"), "Level");
+            if (level == null)
+                return;
+            foreach (var spawner in level.GetComponentsInChildren<SpawnerNpc>())
+                spawner.ActivateSpawn();
+        }
+
+        /// <summary>
+        /// A spawner of one hellhound (prefab Npc/Hellhound); the caller places and activates it.
+        /// </summary>
         public static SpawnerNpc CreateHellhoundSpawner()
         {
-            throw new NotImplementedException("issue 5");
+            var spawner = new GameObject("HellhoundSpawner").AddComponent<SpawnerNpc>();
+            spawner.NpcKey = "Hellhound";
+            spawner.NpcAiType = NpcAiController.NpcAiTypeE.Hellhound;
+            _createdSpawners.Add(spawner);
+            return spawner;
         }
 
         public static SpawnerNpc CreateNpcSpawner(SpawnerNpcData data)
@@ -32,9 +61,17 @@ namespace Assets.Scripts.Controllers.Npc
             throw new NotImplementedException("issue 8");
         }
 
+        /// <summary>
+        /// Destroys the spawners made in code.
+        /// </summary>
         public static void Destruct()
         {
-            throw new NotImplementedException("issue 5");
+            foreach (var spawner in _createdSpawners)
+            {
+                if (spawner != null)
+                    Object.Destroy(spawner.gameObject);
+            }
+            _createdSpawners.Clear();
         }
     }
 }

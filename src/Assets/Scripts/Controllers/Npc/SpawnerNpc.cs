@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Workshop;
+using BehaviorDesigner.Runtime;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Npc
@@ -13,10 +14,21 @@ namespace Assets.Scripts.Controllers.Npc
     {
         public NpcAiController.NpcAiTypeE NpcAiType;
 
-        public int SpawnCycles
-        {
-            get { throw new NotImplementedException("issue 8"); }
-        }
+        /// <summary>
+        /// The NPC prefab: Resources/Npc/&lt;NpcKey&gt;.
+        /// </summary>
+        public string NpcKey;
+
+        /// <summary>
+        /// How many NPCs the spawner creates.
+        /// </summary>
+        public int SpawnCycles = 1;
+
+        /// <summary>
+        /// The behaviour trees the NPCs start with and fall back to.
+        /// </summary>
+        public ExternalBehavior StartBehavior;
+        public ExternalBehavior DefaultBehavior;
 
         public Transform[] Pathes
         {
@@ -33,9 +45,16 @@ namespace Assets.Scripts.Controllers.Npc
             get { throw new NotImplementedException("issue 8"); }
         }
 
+        /// <summary>
+        /// Creates the spawner's NPCs at its place, each with the spawner's AI type. A key with no
+        /// prefab creates none.
+        /// </summary>
         public void ActivateSpawn()
         {
-            throw new NotImplementedException("issue 5");
+            NpcController.AddToNpcCacheDict(NpcKey);
+            var prefab = NpcController.GetNpcCacheDict()[NpcKey];
+            for (var i = 0; i < SpawnCycles; i++)
+                NpcController.CreateNpc(transform.position, prefab, NpcAiType, StartBehavior, DefaultBehavior);
         }
 
         public void ShowWsLayer(bool show)

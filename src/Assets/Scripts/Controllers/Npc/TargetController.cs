@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Npc;
 using UnityEngine;
 
@@ -10,54 +12,104 @@ namespace Assets.Scripts.Controllers.Npc
     /// </summary>
     public static class TargetController
     {
+        private static readonly List<TargetMono> _targets = new List<TargetMono>();
+        private static int _lastTargetId;
+
+        /// <summary>
+        /// The targets free to hand out: not busy, not locked and not masked.
+        /// </summary>
         public static List<TargetMono> GetUnbusyTargetsList()
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.Where(e => !e.IsBusy && !e.Locked && !e.IsMasked()).ToList();
         }
 
         public static List<TargetMono> GetAllTargets()
         {
-            throw new NotImplementedException("issue 5");
+            return _targets;
         }
 
         public static int GetAllTargetsCount()
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.Count;
         }
 
+        /// <summary>
+        /// Gives the NPC the target: the target it had is freed, and its AIPath walks it to the new
+        /// one.
+        /// </summary>
         public static void SetTargetNpc(TargetMono target, NpcBase npc)
         {
-            throw new NotImplementedException("issue 5");
+            var current = npc.GetCurrentTarget();
+            if (current != null)
+                current.CurrentNpc = null;
+            target.CurrentNpc = npc;
+            npc.BaseAiComp.AiPath.SetTarget(target.transform, false);
         }
 
-        public static TargetMono CreateTarget(TargetSpawnerData data, bool flag)
+        /// <summary>
+        /// Makes a target of the level from its data, with the next target id. The workshop's
+        /// editor layer (withWsLayer) comes with the workshop.
+        /// </summary>
+        public static TargetMono CreateTarget(TargetSpawnerData data, bool withWsLayer)
         {
-            throw new NotImplementedException("issue 5");
+            if (withWsLayer)
+                throw new NotImplementedException("issue 8");
+            var target = new GameObject("Target").AddComponent<TargetMono>();
+            target.Init(data);
+            target.targetMonoId = ++_lastTargetId;
+            _targets.Add(target);
+            return target;
         }
 
         public static TargetMono GetTargetFromObject(GameObject target)
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.FirstOrDefault(e => e.gameObject == target);
         }
 
+        /// <summary>
+        /// The targets whose label (name) is the given one.
+        /// </summary>
         public static List<TargetMono> GetTargetListByLabel(string label)
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.Where(e => e.name == label).ToList();
         }
 
+        /// <summary>
+        /// The first target with the label; null when there is none.
+        /// </summary>
         public static TargetMono GetTargetByLabel(string label)
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.FirstOrDefault(e => e.name == label);
         }
 
         public static TargetMono GetTargetByTargetId(int targetMonoId)
         {
-            throw new NotImplementedException("issue 5");
+            return _targets.FirstOrDefault(e => e.targetMonoId == targetMonoId);
+        }
+
+        /// <summary>
+        /// The teleport node that leads into the area: its destination lies in the area and the
+        /// node itself outside it. Null when there is none.
+        /// </summary>
+        public static TargetMono GetTeleportNodetoArea(AreaManager.Areas area)
+        {
+            return _targets.FirstOrDefault(e => e.TeleportDestination != null && e.Location != area
+                && AreaManager.GetObjectArea(e.TeleportDestination.position) == area);
+        }
+
+        /// <summary>
+        /// The teleport node that leads out of the area: the node lies in the area and its
+        /// destination outside it. Null when there is none.
+        /// </summary>
+        public static TargetMono GetTeleportFromThisArea(AreaManager.Areas area)
+        {
+            return _targets.FirstOrDefault(e => e.TeleportDestination != null && e.Location == area
+                && AreaManager.GetObjectArea(e.TeleportDestination.position) != area);
         }
 
         public static void NeedRescanAstar()
         {
-            throw new NotImplementedException("issue 5");
+            throw new NotImplementedException("issue 7");
         }
 
         public static void RemoveTarget(GameObject target)
@@ -65,9 +117,18 @@ namespace Assets.Scripts.Controllers.Npc
             throw new NotImplementedException("issue 8");
         }
 
+        /// <summary>
+        /// Removes every target from the level; ids start again from 1.
+        /// </summary>
         public static void DestroyAllTarget()
         {
-            throw new NotImplementedException("issue 5");
+            foreach (var target in _targets)
+            {
+                if (target != null)
+                    UnityEngine.Object.Destroy(target.gameObject);
+            }
+            _targets.Clear();
+            _lastTargetId = 0;
         }
     }
 }

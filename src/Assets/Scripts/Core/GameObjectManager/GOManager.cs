@@ -144,6 +144,26 @@ namespace Assets.Scripts.Core.GameObjectManager
         }
 
         /// <summary>
+        /// The axis of an object that FaceObject turns towards the target, by its angle in degrees
+        /// from the object's right axis.
+        /// </summary>
+        public enum FacingDirection
+        {
+            RIGHT = 0
+        }
+
+        /// <summary>
+        /// The rotation about the depth axis that points the object's facing axis from one point
+        /// to another in the plane of the level.
+        /// </summary>
+        public static Quaternion FaceObject(Vector2 from, Vector3 to, FacingDirection facing)
+        {
+            var direction = (Vector2)to - from;
+            var angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg - (int)facing;
+            return Quaternion.AngleAxis(angle, Vector3.forward);
+        }
+
+        /// <summary>
         /// The gap between two objects along each axis, always positive.
         /// </summary>
         public static Vector3 Distance(GameObject a, GameObject b)
