@@ -146,6 +146,7 @@ public class NpcPathTests : IDisposable
         Assert.True(Vector2.Distance(new Vector2(200, 0), points[jump - 1]) <= 2f);
         Assert.Equal(new Vector2(200, 150), points[jump]);
         Assert.True(Vector2.Distance(new Vector2(50, 150), guest.GetReyCastPosition()) <= 2f);
+        Assert.Equal(90.15f, guest.GetReyCastPosition().z, 2);
         Assert.Equal(AreaManager.Areas.Yacht_Tailgate, guest.GetArea());
     }
 
@@ -186,7 +187,9 @@ public class NpcPathTests : IDisposable
         Assert.True(witness.StatusData.IsPanic);
         Assert.Equal("SuspiciousPanicBeh", Tree(witness));
 
-        NpcController.Instance.ChangeCopCurrTarget(player);
+        // The witness, right of the player, turns left to point the player out to the police.
+        NpcController.PointFingerToKiller(witness, player);
+        Assert.True(witness.StatusData.IsFlipped);
         Assert.Same(player, GameController.Instance.PoliceArrestNpc);
         Assert.True(player.StatusData.IsHandcuffs);
         Assert.Equal("ArrestTargetBeh", Tree(cop));

@@ -130,9 +130,12 @@ public class NpcSpawnTests : IDisposable
         Assert.Contains("CounterText: 1/2", _game.Screen());
         Assert.False(GameController.Instance.IsWinGame);
 
+        // A hidden player comes out of hiding for the win.
+        NpcController.GetPlayer(1).StatusData.PlayerIsHidden = true;
         NpcController.KillNpc(guests[1]);
         Assert.Contains("CounterText: 2/2", _game.Screen());
         Assert.True(GameController.Instance.IsWinGame);
+        Assert.False(NpcController.GetPlayer(1).StatusData.PlayerIsHidden);
         Assert.False(GameController.Instance.PlayerCanControll);
         Assert.Equal("Dance", NpcController.GetPlayer(1).GetNpcCompsData().AnimatorComp.CurrentClipName);
     }

@@ -145,6 +145,9 @@ public class PlayerControlTests : IDisposable
         Assert.False(player.StatusData.IsFlipped);
         Hold(KeyCode.W, 2);
         Assert.Equal(5f, player.GetReyCastPosition().y, 3);
+        // A grenade flies the way the player last moved, also once it stands still.
+        _game.Run("frames 5");
+        Assert.Equal(Vector3.up, player.ParamsData.GetLastForce());
 
         _game.Run("key E");
         Assert.True(guest.StatusData.IsDead);

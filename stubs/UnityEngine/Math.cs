@@ -593,14 +593,31 @@ namespace UnityEngine
         }
     }
 
-    // A curve through its keys.
+    // A curve through its keys, joined by straight lines (Unity's curves are smooth between keys); before the
+    // first key and after the last it keeps their values.
+    [Serializable]
     public class AnimationCurve
     {
         public Keyframe[] keys;
 
+        public AnimationCurve() : this(new Keyframe[0]) { }
+
         public AnimationCurve(params Keyframe[] keys)
         {
             this.keys = keys ?? new Keyframe[0];
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+            {
+                if (time > keys[i].time) continue;
+                Keyframe a = keys[i - 1], b = keys[i];
+                return b.time > a.time ? a.value + (b.value - a.value) * (time - a.time) / (b.time - a.time) : b.value;
+            }
+            return keys[keys.Length - 1].value;
         }
     }
 

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 
@@ -187,7 +188,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!script || IsSerialized(f))
-                        f.SetValue(dst, Remap(f.GetValue(src), map));
+                        f.SetValue(dst, Remap(f.GetValue(src), map, script));
             }
             Behaviour b = src as Behaviour;
             if (b != null) ((Behaviour)dst).enabledField = b.enabledField;
@@ -197,6 +198,13 @@ namespace UnityEngine
         {
             if (f.IsInitOnly || !(f.IsPublic && !f.IsNotSerialized) && !f.IsDefined(typeof(SerializeField), true)) return false;
             return IsSerializedType(f.FieldType);
+        }
+
+        // A type of the engine or of an assembly built on it (the game, the plug-ins), not of the framework.
+        static bool IsEngineOrGameType(Type type)
+        {
+            Assembly engine = typeof(Object).Assembly;
+            return type.Assembly == engine || type.Assembly.GetReferencedAssemblies().Any(n => n.Name == engine.GetName().Name);
         }
 
         static bool IsSerializedType(Type type)
@@ -210,8 +218,9 @@ namespace UnityEngine
         }
 
         // Values are copied shallowly, except that references into the copied hierarchy point at the copies
-        // and that arrays and lists are copied (as Unity's serialisation does), so that the copy does not share them.
-        static object Remap(object value, Dictionary<Object, Object> map)
+        // and that arrays and lists are copied (as Unity's serialisation does), so that the copy does not share them;
+        // so is an instance of a serialized class held by a game script, with its serialized fields.
+        static object Remap(object value, Dictionary<Object, Object> map, bool script)
         {
             Object o = value as Object;
             if (!ReferenceEquals(o, null))
@@ -225,14 +234,23 @@ namespace UnityEngine
             {
                 Array array = (Array)((Array)value).Clone();
                 if (array.Rank == 1 && !type.GetElementType().IsValueType)
-                    for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map), i);
+                    for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map, script), i);
                 return array;
             }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
             {
                 IList list = (IList)Activator.CreateInstance(type);
-                foreach (object item in (IList)value) list.Add(Remap(item, map));
+                foreach (object item in (IList)value) list.Add(Remap(item, map, script));
                 return list;
+            }
+            if (script && type.IsClass && IsSerializedType(type) && IsEngineOrGameType(type))
+            {
+                object copy = Activator.CreateInstance(type, true);
+                for (Type t = type; t != null; t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (IsSerialized(f))
+                            f.SetValue(copy, Remap(f.GetValue(value), map, script));
+                return copy;
             }
             return value;
         }

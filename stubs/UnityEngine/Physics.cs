@@ -13,9 +13,18 @@ namespace UnityEngine
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
-    // The argument of OnCollisionEnter, which the stand-in never sends.
+    // The argument of OnCollisionEnter, which the stand-in never sends: a test that sends the message makes one
+    // with no contacts.
     public class Collision
     {
+        ContactPoint[] contactsField = new ContactPoint[0];
+
+        public ContactPoint[] contacts { get { return contactsField; } }
+    }
+
+    public struct ContactPoint
+    {
+        public Collider otherCollider { get; internal set; }
     }
 
     public class Rigidbody : Component

@@ -1,5 +1,6 @@
 // Engine stand-in: plain replacement for Unity's Resources and TextAsset, reading files under Application.dataPath + "/Resources/" (prefabs are text files, see Prefab).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -142,6 +143,10 @@ namespace UnityEngine
 
     // Reads the text prefab format: one GameObject a line, two spaces of indent per level,
     // "Name [inactive] [layer=9] : Component, Component(field=value; field=value)".
+    // A field of a serialized class inside the component is named by its path (EmmData.Duration); a vector
+    // is written "(x, y)" or "(x, y, z)", a Color32 "(r, g, b, a)"; an array or list takes its items separated by commas; a field
+    // holding an engine object (a prefab, or a component on a prefab's root) takes its Resources path.
+    // An instance of a serialized class (an array item, say) is written "(field=value, field=value)".
     internal static class Prefab
     {
         static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
@@ -243,38 +248,93 @@ namespace UnityEngine
 
         static void SetMember(Component c, string member, string value, string file, int line)
         {
-            for (Type t = c.GetType(); t != null; t = t.BaseType)
+            object target = c;
+            string[] path = member.Split('.');
+            for (int i = 0; i < path.Length - 1; i++)
+            {
+                FieldInfo f = target.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
+                if (f == null || f.FieldType.IsValueType) throw Error(file, line, target.GetType().Name + " has no public field of a class type '" + path[i] + "'");
+                object inner = f.GetValue(target);
+                if (inner == null)
+                {
+                    inner = Activator.CreateInstance(f.FieldType, true);
+                    f.SetValue(target, inner);
+                }
+                target = inner;
+            }
+            member = path[path.Length - 1];
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
             {
                 FieldInfo f = t.GetField(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                 if (f != null)
                 {
-                    f.SetValue(c, Convert(value, f.FieldType, file, line));
+                    f.SetValue(target, Convert(value, f.FieldType, file, line));
                     return;
                 }
                 PropertyInfo p = t.GetProperty(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                 if (p != null && p.GetSetMethod() != null)
                 {
-                    p.SetValue(c, Convert(value, p.PropertyType, file, line), null);
+                    p.SetValue(target, Convert(value, p.PropertyType, file, line), null);
                     return;
                 }
             }
-            throw Error(file, line, c.GetType().Name + " has no public field or settable property '" + member + "'");
+            throw Error(file, line, target.GetType().Name + " has no public field or settable property '" + member + "'");
         }
 
         static object Convert(string value, Type type, string file, int line)
         {
+            if (type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                Type itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                List<string> items = SplitTopLevel(value, ',');
+                IList list = type.IsArray ? (IList)Array.CreateInstance(itemType, items.Count) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    object item = Convert(items[i].Trim(), itemType, file, line);
+                    if (type.IsArray) list[i] = item;
+                    else list.Add(item);
+                }
+                return list;
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                Object asset = Resources.Load(value, type);
+                if (asset == null) throw Error(file, line, "no " + type.Name + " at Resources path '" + value + "'");
+                return asset;
+            }
+            if (type.IsClass && type != typeof(string) && type.IsSerializable)
+            {
+                if (!value.StartsWith("(") || !value.EndsWith(")")) throw Error(file, line, "write a " + type.Name + " as (field=value, field=value)");
+                object item = Activator.CreateInstance(type, true);
+                foreach (string assignment in SplitTopLevel(value.Substring(1, value.Length - 2), ','))
+                {
+                    int eq = assignment.IndexOf('=');
+                    FieldInfo f = eq < 0 ? null : type.GetField(assignment.Substring(0, eq).Trim(), BindingFlags.Public | BindingFlags.Instance);
+                    if (f == null) throw Error(file, line, type.Name + " has no public field for '" + assignment.Trim() + "'");
+                    f.SetValue(item, Convert(assignment.Substring(eq + 1).Trim(), f.FieldType, file, line));
+                }
+                return item;
+            }
             try
             {
                 if (type == typeof(string)) return value;
                 if (type.IsEnum) return Enum.Parse(type, value);
                 if (type == typeof(bool)) return bool.Parse(value);
                 if (type.IsPrimitive || type == typeof(decimal)) return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+                if (type == typeof(Vector2) || type == typeof(Vector3) || type == typeof(Color32))
+                {
+                    if (!value.StartsWith("(") || !value.EndsWith(")")) throw new FormatException("write a vector as (x, y) or (x, y, z), a colour as (r, g, b, a)");
+                    float[] n = value.Substring(1, value.Length - 2).Split(',').Select(e => float.Parse(e, CultureInfo.InvariantCulture)).ToArray();
+                    if (n.Length != (type == typeof(Vector2) ? 2 : type == typeof(Vector3) ? 3 : 4)) throw new FormatException("wrong number of components");
+                    if (type == typeof(Color32)) return new Color32(checked((byte)n[0]), checked((byte)n[1]), checked((byte)n[2]), checked((byte)n[3]));
+                    return type == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n[2]);
+                }
             }
             catch (Exception e)
             {
                 throw Error(file, line, "cannot read '" + value + "' as " + type.Name + ": " + e.Message);
             }
-            throw Error(file, line, type.Name + " is not a simple type (string, number, bool or enum)");
+            throw Error(file, line, type.Name + " is not a type a prefab line can set (string, number, bool, enum, vector, array or list, engine object, serialized class)");
         }
 
         // Component types are looked up by simple (or full) name in the loaded assemblies that use the engine;

@@ -24,9 +24,11 @@ namespace StandIn
 
         static Engine() { FrameStep = DefaultFrameStep; }
 
-        // Destroys everything (scene, DontDestroyOnLoad objects, prefab templates) and resets time, input, caches and handlers.
+        // Destroys everything (scene, DontDestroyOnLoad objects, prefab templates) and resets time, input, caches, the
+        // random sequence (to seed 0, so that runs repeat) and handlers.
         public static void Reset()
         {
+            UnityEngine.Random.InitState(0);
             World.Clear(true);
             Resources.ClearCache();
             PlayerPrefs.Invalidate();

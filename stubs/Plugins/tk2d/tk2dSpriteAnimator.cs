@@ -1,11 +1,22 @@
-// Stand-in for the 2D Toolkit sprite animator and its clip library: remembers the clip it was asked to play, its speed and whether it plays.
+// Stand-in for the 2D Toolkit sprite animator and its clip library: remembers the clip it was asked to play, its speed and whether it plays;
+// a clip of its library played once completes after its frames at its fps (AnimationCompleted).
 using System;
 using UnityEngine;
 
 [Serializable]
 public class tk2dSpriteAnimationClip
 {
+    public enum WrapMode
+    {
+        Loop,
+        Once
+    }
+
     public string name;
+    public float fps = 30f;
+    // The number of frames; the stand-in keeps no sprite for them.
+    public int frameCount = 1;
+    public WrapMode wrapMode = WrapMode.Loop;
 }
 
 public class tk2dSpriteAnimation : MonoBehaviour
@@ -20,6 +31,8 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public float ClipFps;
 
     public bool Playing { get; private set; }
+
+    float clipTime;
 
     public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted;
 
@@ -50,10 +63,24 @@ public class tk2dSpriteAnimator : MonoBehaviour
     {
         CurrentClipName = clipName;
         Playing = true;
+        clipTime = 0f;
     }
 
     public void Stop()
     {
         Playing = false;
+    }
+
+    void Update()
+    {
+        tk2dSpriteAnimationClip clip = CurrentClip;
+        if (!Playing || clip == null || clip.wrapMode != tk2dSpriteAnimationClip.WrapMode.Once)
+            return;
+        clipTime += Time.deltaTime;
+        if (clipTime < clip.frameCount / clip.fps)
+            return;
+        Playing = false;
+        if (AnimationCompleted != null)
+            AnimationCompleted(this, clip);
     }
 }

@@ -76,6 +76,7 @@ namespace Assets.Scripts.Char
                 return;
             var direction = Vector3.ClampMagnitude(new Vector3(data.Hor, data.Vert, 0f), 1f);
             Npc.GetNpcCompsData().CharController.Move(direction * WalkSpeed * Time.deltaTime);
+            Npc.ParamsData.SetLastForce(direction);
             if (data.Hor != 0f)
                 Npc.StatusData.IsFlipped = data.Hor < 0f;
         }

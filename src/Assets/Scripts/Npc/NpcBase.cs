@@ -5,6 +5,7 @@ using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
+using Assets.Scripts.Core.ParticlesSystem;
 using Assets.Scripts.Weapons;
 using UnityEngine;
 
@@ -16,6 +17,8 @@ namespace Assets.Scripts.Npc
     /// </summary>
     public class NpcBase
     {
+        private readonly NpcInventory _inventory = new NpcInventory();
+
         public enum AnimationTypeE
         {
             Stand,
@@ -30,6 +33,8 @@ namespace Assets.Scripts.Npc
         private NpcSlaveController _slaveController;
         private readonly NpcSlaveReceiver _slaveReceiver = new NpcSlaveReceiver();
         private NpcBaseAlternativeAnimation _alternativeAnimation;
+        private readonly List<TimerCustom> _timers = new List<TimerCustom>();
+        private TargetMono _prevTarget;
 
         public int npcId;
 
@@ -167,14 +172,22 @@ namespace Assets.Scripts.Npc
             ControllData.CopyData(new ControllData { PlayerId = PlayerId }, _controllData);
         }
 
+        /// <summary>
+        /// Puts the player's input at rest when the players get control back
+        /// (NpcController.CanPlayerControll): no key held from before counts until its CharLogic
+        /// reads the keys again.
+        /// </summary>
         public void ResetControllerToDefaultPos()
         {
-            throw new NotImplementedException("issue 5");
+            ResetControllerToZeroPos();
         }
 
+        /// <summary>
+        /// Remembers the target the NPC had when NpcController found it no new one.
+        /// </summary>
         public void SetPrevTarget(TargetMono target)
         {
-            throw new NotImplementedException("issue 5");
+            _prevTarget = target;
         }
 
         /// <summary>
@@ -238,22 +251,28 @@ namespace Assets.Scripts.Npc
         }
 
         /// <summary>
-        /// Run after the character jumped to a teleport node's destination. What is shown with it
-        /// hangs under its clip and has jumped with it; the effects it leaves in the level (blood
-        /// traces, emitters) come with issue 6 and are not moved.
+        /// Run after the character jumped to a teleport node's destination, which places it in the
+        /// plane: it goes back to the depth of its place in the level (GOManager.FixZIndex), where
+        /// the others can reach it.
         /// </summary>
         public void UpdateSpecEffect()
         {
+            var transform = _comps.Clip.transform;
+            transform.position = new Vector3(transform.position.x, transform.position.y, transform.FixZIndex());
         }
 
+        /// <summary>
+        /// The hidden player comes out of hiding: it can again be killed and arrested
+        /// (NpcStatusDataController).
+        /// </summary>
         public void UnhidePlayer()
         {
-            throw new NotImplementedException("issue 5");
+            StatusData.PlayerIsHidden = false;
         }
 
         public NpcInventory GetInventory()
         {
-            throw new NotImplementedException("issue 7");
+            return _inventory;
         }
 
         public void EnableTwitchUserName(string name)
@@ -271,24 +290,64 @@ namespace Assets.Scripts.Npc
             throw new NotImplementedException("issue 11");
         }
 
+        /// <summary>
+        /// Runs onComplete after the given number of physics ticks of the character, once when
+        /// nullAfterComplete is set, otherwise again every that many ticks.
+        /// </summary>
         public void AddTimer(int ticks, Action onComplete, bool nullAfterComplete)
         {
-            throw new NotImplementedException("issue 6");
+            var timer = new TimerCustom();
+            timer.InitTimer(ticks, onComplete, nullAfterComplete);
+            _timers.Add(timer);
         }
 
+        /// <summary>
+        /// Advances the character's timers by one physics tick; run by its AI component. A timer
+        /// added by a callback starts counting on the next tick.
+        /// </summary>
+        public void ProcessTimers()
+        {
+            foreach (var timer in _timers.ToArray())
+                timer.ProcessTimer();
+        }
+
+        /// <summary>
+        /// A burst of blood over the character.
+        /// </summary>
         public void StartBloodSmashEmmiter()
         {
-            throw new NotImplementedException("issue 6");
+            PlayEmitter(NpcCompsFarm.Instance.BloodSmashEmmiter);
         }
 
+        /// <summary>
+        /// The blood the character leaves on the road where it lies, then its body is hidden.
+        /// </summary>
         public void ShowHorizontalRoadBloodTraceAndHideBody()
         {
-            throw new NotImplementedException("issue 6");
+            PlayEmitter(NpcCompsFarm.Instance.BloodTraceEmmiter);
+            BaseAiComp.HideBody();
         }
 
+        /// <summary>
+        /// The blood the character leaves where it lies.
+        /// </summary>
         public void ShowBloodTraceEmm()
         {
-            throw new NotImplementedException("issue 6");
+            PlayEmitter(NpcCompsFarm.Instance.BloodTraceEmmiter);
+        }
+
+        /// <summary>
+        /// Plays a copy of the emitter prefab at the character, in front of the level, among the
+        /// level's objects: the blood stays where it was shed.
+        /// </summary>
+        private void PlayEmitter(ZennerelEmitter prefab)
+        {
+            var emitter = (ZennerelEmitter)UnityEngine.Object.Instantiate(prefab);
+            GOManager.SetParent(GameController.Instance.ObjectsContainer, emitter.gameObject);
+            emitter.gameObject.SetActive(true);
+            emitter.transform.position = GetReyCastPosition();
+            GOManager.SetZ(emitter.gameObject, -0.001f);
+            emitter.PlayEmitter();
         }
     }
 }

@@ -1,4 +1,8 @@
+using Assets.Scripts.Core.Localization;
+using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Item;
 using System;
+using Assets.Scripts.Controllers.Npc;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
 
@@ -64,17 +68,26 @@ namespace Assets.Scripts.Npc
 
         /// <summary>
         /// Run for each player every 0.22 s by NpcController.SearchUObjectInRange, after the status
-        /// bar hid the item signs, to show the sign of an item the player carries. No character
-        /// carries an item before the items come (NpcInventory, issue 7), so there is no sign to
-        /// show yet.
+        /// bar hid the item signs: shows the sign of the item the player would use next.
         /// </summary>
         public void CheckItems()
         {
+            var item = Npc.GetInventory().GetCurrentItem();
+            if (item != ItemTemplate.ItemTidE.no)
+                GameController.Instance.GetStatusBarConroller().ShowItemSign(Npc.PlayerId, Lang.Transl(item.ToString()).ToUpper());
         }
 
+        /// <summary>
+        /// The witness points the killer out to the police (NpcController.PointFingerToKiller): it
+        /// turns to the killer, and the cops go after the killer (NpcController.ChangeCopCurrTarget).
+        /// A witness that cannot see (dead, arrested, stunned or asleep) points at no one.
+        /// </summary>
         public void StartPointingTask(NpcBase killer)
         {
-            throw new NotImplementedException("issue 5");
+            if (!NpcStatusDataController.CompareToStatus(Npc, NpcStatusDataController.StatusE.CanSeeOtherNpc))
+                return;
+            Npc.StatusData.IsFlipped = killer.GetReyCastPosition().x < Npc.GetReyCastPosition().x;
+            NpcController.Instance.ChangeCopCurrTarget(killer);
         }
 
         public void LaunchDefaultBeh()
@@ -82,19 +95,42 @@ namespace Assets.Scripts.Npc
             RunBehaviour(_defaultBehavior);
         }
 
+        /// <summary>
+        /// Stuns the character for the given physics ticks; the stun wears off by itself.
+        /// </summary>
         public void StoonNpc(int ticks)
         {
-            throw new NotImplementedException("issue 6");
+            Npc.StatusData.IsStuned = true;
+            Npc.AddTimer(ticks, () => Npc.StatusData.IsStuned = false, true);
         }
 
+        /// <summary>
+        /// The body drops out of sight (into the trap that killed it) at once.
+        /// </summary>
         public void FallAndHideBody()
         {
-            throw new NotImplementedException("issue 6");
+            HideBody();
         }
 
+        /// <summary>
+        /// Takes the body out of the level: its clip is put away, and a covered body is neither
+        /// found nor picked up.
+        /// </summary>
         public void HideBody()
         {
-            throw new NotImplementedException("issue 6");
+            Npc.StatusData.IsCovered = true;
+            Npc.GetNpcCompsData().Clip.SetActive(false);
+        }
+
+        /// <summary>
+        /// Each physics tick the character's timers (NpcBase.AddTimer) and timed effects go on.
+        /// </summary>
+        private void FixedUpdate()
+        {
+            if (Npc == null)
+                return;
+            Npc.ProcessTimers();
+            StatusEffectController.UpdateEffects(Npc);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Npc
@@ -19,6 +18,7 @@ namespace Assets.Scripts.Npc
         private bool _affectedOnCounter;
         private int _chaseTimer;
         private int _chaseTicks;
+        private Vector3 _lastForce;
 
         /// <summary>
         /// How far around a player usable objects are offered to it: as far as a knife reaches.
@@ -36,9 +36,12 @@ namespace Assets.Scripts.Npc
             return 100f;
         }
 
+        /// <summary>
+        /// How near a body must be for the NPC to spot it: as far as it sees a killer.
+        /// </summary>
         public float GetSpotBodiesRadius()
         {
-            throw new NotImplementedException("issue 5");
+            return GetSpotKillerRadius();
         }
 
         /// <summary>
@@ -86,9 +89,21 @@ namespace Assets.Scripts.Npc
             return _affectedOnCounter;
         }
 
+        /// <summary>
+        /// The way the player last moved, at most 1 long, which a grenade it throws flies along;
+        /// zero before its first move.
+        /// </summary>
         public Vector3 GetLastForce()
         {
-            throw new NotImplementedException("issue 5");
+            return _lastForce;
+        }
+
+        /// <summary>
+        /// Kept by the player's CharLogic each time it moves.
+        /// </summary>
+        public void SetLastForce(Vector3 force)
+        {
+            _lastForce = force;
         }
     }
 }

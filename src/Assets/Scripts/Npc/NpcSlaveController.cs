@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Scripts.Npc
 {
     /// <summary>
@@ -26,9 +24,17 @@ namespace Assets.Scripts.Npc
                 slaveAi.Npc.GetDialogController().ShowDialogTextAndRemoveOnTimer(text, 60);
         }
 
+        /// <summary>
+        /// Each slave goes with its master: it leaves the role lists and its clip is destroyed
+        /// (NpcBase.Destruct). NpcController.DestructNpc, which sends this first, then takes the
+        /// slaves out of its list.
+        /// </summary>
         public void SendDestructNpc()
         {
-            throw new NotImplementedException("issue 5");
+            if (_npc.Face == null)
+                return;
+            foreach (var slaveAi in _npc.Face.GetComponentsInChildren<NpcBaseAi>())
+                slaveAi.Npc.Destruct();
         }
     }
 }

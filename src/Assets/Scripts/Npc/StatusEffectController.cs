@@ -61,9 +61,25 @@ namespace Assets.Scripts.Npc
                 npc.StatusData.WeaponImmuneList.RemoveAll(e => Array.IndexOf(weapons, e) >= 0);
         }
 
+        /// <summary>
+        /// The NPC's effect of that kind; null when it has none.
+        /// </summary>
         public static StatusEffectData GetInList(NpcBase npc, StatusEffectData.EffectTidE effect)
         {
-            throw new NotImplementedException("issue 6");
+            return npc.StatusEffects.Find(e => e.EffectTid == effect);
+        }
+
+        /// <summary>
+        /// Runs each physics tick of the NPC (its AI component): a timed effect whose time is up
+        /// comes off.
+        /// </summary>
+        public static void UpdateEffects(NpcBase npc)
+        {
+            foreach (var effect in npc.StatusEffects.ToArray())
+            {
+                if (effect.Tick())
+                    RemoveInTurn(npc, effect.EffectTid);
+            }
         }
     }
 }

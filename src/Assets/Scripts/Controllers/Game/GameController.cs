@@ -25,6 +25,8 @@ namespace Assets.Scripts.Controllers.Game
 
         private ScreenInventory _screenInventory;
 
+        private ComboController _comboController;
+
         public GameTypeE GameType { get; set; }
 
         public bool IsWorkshop;
@@ -48,6 +50,9 @@ namespace Assets.Scripts.Controllers.Game
             IsWinGame = false;
             IsLoosedGame = false;
             KilledCount = 0;
+            Score = 0;
+            _comboController = new ComboController();
+            ObjectsContainer = GameObject.Find("AssetRoot/Level/Objects");
             _screenInventory = new ScreenInventory();
             PlayerCanControll = true;
             PlayerCanAttack = true;
@@ -95,7 +100,7 @@ namespace Assets.Scripts.Controllers.Game
         public bool IsWorkshopPlayMode;
 
         /// <summary>
-        /// Parent of the weapon instances spawned in the level.
+        /// Parent of the weapon instances spawned in the level: the scene's AssetRoot/Level/Objects.
         /// </summary>
         public GameObject ObjectsContainer;
 
@@ -153,9 +158,29 @@ namespace Assets.Scripts.Controllers.Game
             KilledCount++;
         }
 
+        /// <summary>
+        /// The points won in this level.
+        /// </summary>
+        public int Score { get; private set; }
+
+        /// <summary>
+        /// Adds the points of a kill to the level's score, with the kill's label. The character is
+        /// the one the kill is told of (its killer, or the vampire that vanished); the level keeps
+        /// one score for all its players.
+        /// </summary>
         public void AddScore(int score, string text, NpcBase npc)
         {
-            throw new NotImplementedException("issue 6");
+            AddScoreTraps(score, text);
+        }
+
+        /// <summary>
+        /// Adds the points of a trap's kill to the level's score; the level screen shows the score
+        /// and the label with the points.
+        /// </summary>
+        public void AddScoreTraps(int score, string text)
+        {
+            Score += score;
+            MainScreenScore.ShowScore(Score, text, score);
         }
 
         /// <summary>
@@ -176,9 +201,12 @@ namespace Assets.Scripts.Controllers.Game
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// The kill combos of this level.
+        /// </summary>
         public ComboController GetComboController()
         {
-            throw new NotImplementedException("issue 6");
+            return _comboController;
         }
 
         public ScreenInventory GetScreenInventory()

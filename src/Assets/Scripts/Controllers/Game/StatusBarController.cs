@@ -45,6 +45,14 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
+        /// Shows the item prompt of a player (PlayerId, 1-based) with the given text.
+        /// </summary>
+        public void ShowItemSign(int playerId, string text)
+        {
+            ShowSign(_itemSigns[playerId - 1], text);
+        }
+
+        /// <summary>
         /// Hides the item prompts of all players.
         /// </summary>
         public void HideItemSign()

@@ -136,11 +136,13 @@ namespace Assets.Scripts.Core.GameObjectManager
         }
 
         /// <summary>
-        /// The depth of an object from its place in the level, so lower objects are drawn in front.
+        /// The depth of an object from its place in the level: the level's plane (z 90, where
+        /// NpcController and UObjectsController put characters and objects) plus a thousandth of
+        /// its height, so lower objects are drawn in front and stay within reach of the characters.
         /// </summary>
         public static float FixZIndex(this Transform transform)
         {
-            throw new System.NotImplementedException("issue 6");
+            return 90f + transform.position.y * 0.001f;
         }
 
         /// <summary>

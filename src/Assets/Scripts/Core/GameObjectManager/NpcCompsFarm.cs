@@ -4,13 +4,28 @@ using UnityEngine;
 namespace Assets.Scripts.Core.GameObjectManager
 {
     /// <summary>
-    /// Scene component holding the prefabs NPC effects are made from.
+    /// Scene component holding the prefabs NPC effects are made from. A level scene holds it as
+    /// the prefab Stuff/NpcCompsFarm, whose fields point at the emitter prefabs under Emitters/.
     /// </summary>
     public class NpcCompsFarm : MonoBehaviour
     {
         public static NpcCompsFarm Instance;
 
+        /// <summary>
+        /// The impact burst where a shotgun pellet hits an NPC: a copy is made for each hit, and it
+        /// removes itself once it stops; its particles live out their life.
+        /// </summary>
         public ZennerelEmitter BulltetCollisionEmmiter;
+
+        /// <summary>
+        /// The burst of blood over a victim (NpcBase.StartBloodSmashEmmiter).
+        /// </summary>
+        public ZennerelEmitter BloodSmashEmmiter;
+
+        /// <summary>
+        /// The drops of blood a victim leaves where it lies (NpcBase.ShowBloodTraceEmm).
+        /// </summary>
+        public ZennerelEmitter BloodTraceEmmiter;
 
         private void Awake()
         {

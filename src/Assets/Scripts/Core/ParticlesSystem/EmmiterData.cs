@@ -10,23 +10,41 @@ namespace Assets.Scripts.Core.ParticlesSystem
     [Serializable]
     public class EmmiterData
     {
+        /// <summary>
+        /// Normal takes EmissionRate as set; Random draws it from EmissionRnd at every start and
+        /// loop.
+        /// </summary>
         public enum EmissionEnum
         {
+            Normal,
             Random
         }
 
+        /// <summary>
+        /// Normal takes Duration as set; Random draws it from DurationRnd.
+        /// </summary>
         public enum DurationEnum
         {
+            Normal,
             Random
         }
 
+        /// <summary>
+        /// Normal takes StartDelay as set; Random draws it from StartDelayRnd.
+        /// </summary>
         public enum DelayEnum
         {
+            Normal,
             Random
         }
 
+        /// <summary>
+        /// Normal keeps the emitter's own rotation; Random turns it to an angle drawn from
+        /// EmmiterStartRotation at every loop (or every tick with RandomAngleEachFrame).
+        /// </summary>
         public enum EmmStartRotationE
         {
+            Normal,
             Random
         }
 
@@ -44,6 +62,10 @@ namespace Assets.Scripts.Core.ParticlesSystem
         public bool RandomAngleEachFrame;
 
         public EmissionEnum EmissionType;
+
+        /// <summary>
+        /// A burst of Denisty particles comes every EmissionRate / 0.1 ticks (0.1: every tick).
+        /// </summary>
         public float EmissionRate;
         public Vector2 EmissionRnd;
         public bool PrewarmEmission;
@@ -51,6 +73,10 @@ namespace Assets.Scripts.Core.ParticlesSystem
         public int Denisty;
 
         public DurationEnum DurationType;
+
+        /// <summary>
+        /// The ticks the emitter plays before it stops, or starts again when Looping.
+        /// </summary>
         public int Duration;
         public Vector2 DurationRnd;
         public float DurartionCount;
