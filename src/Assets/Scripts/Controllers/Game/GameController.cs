@@ -196,9 +196,12 @@ namespace Assets.Scripts.Controllers.Game
             }
         }
 
+        /// <summary>
+        /// Starts the timer of the AdrenalinKiller class, a bonus character.
+        /// </summary>
         public static void InitStatemanTimer()
         {
-            throw new NotImplementedException("issue 5");
+            throw new NotImplementedException("issue 10");
         }
 
         /// <summary>

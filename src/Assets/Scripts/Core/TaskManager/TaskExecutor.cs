@@ -70,5 +70,11 @@ namespace Assets.Scripts.Core.TaskManager
             foreach (var executor in Executors.ToArray())
                 executor.RunNext();
         }
+
+        internal static void DestructAll()
+        {
+            foreach (var executor in Executors.ToArray())
+                executor.Destruct();
+        }
     }
 }

@@ -11,5 +11,13 @@ namespace Assets.Scripts.Core.TaskManager
         {
             TaskExecutor.RunAll();
         }
+
+        /// <summary>
+        /// The executors end with the script that steps them: a script made later starts with none.
+        /// </summary>
+        private void OnDestroy()
+        {
+            TaskExecutor.DestructAll();
+        }
     }
 }
