@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.FrameManager;
 using StandIn;
 using UnityEngine;
@@ -35,6 +36,47 @@ public class GameRun : IDisposable
         FrameCreator.CleanLateUpdate();
         AudioController.Instance.ResetController();
         Program.Start(DataPath(), PersistentDataPath);
+    }
+
+    /// <summary>
+    /// Starts a new campaign and opens its first level from the board, whose scene holds
+    /// AssetRoot/Gui and AssetRoot/Level/NpcContainer; buildLevel adds what else the level's scene
+    /// holds under AssetRoot/Level.
+    /// </summary>
+    public void PlayLevel(Action<GameObject> buildLevel)
+    {
+        Start();
+        Run("key Return", "key Return", "frames 1");
+        Program.SceneContent = name =>
+        {
+            var root = new GameObject("AssetRoot");
+            new GameObject("Gui").transform.SetParent(root.transform, false);
+            var level = new GameObject("Level");
+            level.transform.SetParent(root.transform, false);
+            new GameObject("NpcContainer").transform.SetParent(level.transform, false);
+            buildLevel(level);
+        };
+        try
+        {
+            Run("key Return", "frames 1");
+        }
+        finally
+        {
+            Program.SceneContent = null;
+        }
+    }
+
+    /// <summary>
+    /// An NPC spawner of the level at the position, making cycles NPCs from Npc/key.
+    /// </summary>
+    public static void AddSpawner(GameObject level, string key, NpcAiController.NpcAiTypeE type, Vector2 position, int cycles = 1)
+    {
+        var spawner = new GameObject(type + "Spawner").AddComponent<SpawnerNpc>();
+        spawner.transform.SetParent(level.transform, false);
+        spawner.transform.position = position;
+        spawner.NpcKey = key;
+        spawner.NpcAiType = type;
+        spawner.SpawnCycles = cycles;
     }
 
     public void Run(params string[] commands)

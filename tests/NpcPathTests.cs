@@ -36,30 +36,15 @@ public class NpcPathTests : IDisposable
 
     private void PlayLevel(params Action<GameObject>[] spawners)
     {
-        _game.Start();
-        _game.Run("key Return", "key Return", "frames 1");
-        Program.SceneContent = name =>
+        _game.PlayLevel(level =>
         {
-            var root = new GameObject("AssetRoot");
-            new GameObject("Gui").transform.SetParent(root.transform, false);
-            var level = new GameObject("Level");
-            level.transform.SetParent(root.transform, false);
-            new GameObject("NpcContainer").transform.SetParent(level.transform, false);
             var areas = new GameObject("Areas");
             areas.transform.SetParent(level.transform, false);
             AddArea(areas, AreaManager.Areas.Yacht_Stern, 0f);
             AddArea(areas, AreaManager.Areas.Yacht_Tailgate, 150f).tag = "Locked";
             foreach (var spawner in spawners)
                 spawner(level);
-        };
-        try
-        {
-            _game.Run("key Return", "frames 1");
-        }
-        finally
-        {
-            Program.SceneContent = null;
-        }
+        });
     }
 
     private static GameObject AddArea(GameObject areas, AreaManager.Areas area, float y)
@@ -73,14 +58,7 @@ public class NpcPathTests : IDisposable
 
     private static Action<GameObject> Spawner(string key, AiType type, Vector2 position)
     {
-        return level =>
-        {
-            var spawner = new GameObject(type + "Spawner").AddComponent<SpawnerNpc>();
-            spawner.transform.SetParent(level.transform, false);
-            spawner.transform.position = position;
-            spawner.NpcKey = key;
-            spawner.NpcAiType = type;
-        };
+        return level => GameRun.AddSpawner(level, key, type, position);
     }
 
     private static NpcBase Npc(AiType type)

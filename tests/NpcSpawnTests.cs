@@ -33,39 +33,6 @@ public class NpcSpawnTests : IDisposable
         _game.Dispose();
     }
 
-    private void PlayLevel(Action<GameObject> addSpawners)
-    {
-        _game.Start();
-        _game.Run("key Return", "key Return", "frames 1");
-        Program.SceneContent = name =>
-        {
-            var root = new GameObject("AssetRoot");
-            new GameObject("Gui").transform.SetParent(root.transform, false);
-            var level = new GameObject("Level");
-            level.transform.SetParent(root.transform, false);
-            new GameObject("NpcContainer").transform.SetParent(level.transform, false);
-            addSpawners(level);
-        };
-        try
-        {
-            _game.Run("key Return", "frames 1");
-        }
-        finally
-        {
-            Program.SceneContent = null;
-        }
-    }
-
-    private static void AddSpawner(GameObject level, string key, AiType type, int cycles, Vector2 position)
-    {
-        var spawner = new GameObject(type + "Spawner").AddComponent<SpawnerNpc>();
-        spawner.transform.SetParent(level.transform, false);
-        spawner.transform.position = position;
-        spawner.NpcKey = key;
-        spawner.NpcAiType = type;
-        spawner.SpawnCycles = cycles;
-    }
-
     private static List<NpcBase> Npcs(AiType type)
     {
         return NpcController.GetNpcList().Where(e => e.StatusData.NpcAiType == type).ToList();
@@ -79,12 +46,12 @@ public class NpcSpawnTests : IDisposable
     [Fact]
     public void SpawnersCreateTheirNpcsWithTheirTypeAndTheCounterShowsTheCiviliansToKill()
     {
-        PlayLevel(level =>
+        _game.PlayLevel(level =>
         {
-            AddSpawner(level, "Guest", AiType.Normal, 3, new Vector2(100, 50));
-            AddSpawner(level, "Guest", AiType.Cop, 1, new Vector2(-40, 0));
-            AddSpawner(level, "Guest", AiType.Doctor, 1, new Vector2(-60, 0));
-            AddSpawner(level, "Player", AiType.Player, 1, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(100, 50), 3);
+            GameRun.AddSpawner(level, "Guest", AiType.Cop, new Vector2(-40, 0));
+            GameRun.AddSpawner(level, "Guest", AiType.Doctor, new Vector2(-60, 0));
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
         });
 
         Assert.Equal(6, NpcController.GetNpcCount());
@@ -114,11 +81,11 @@ public class NpcSpawnTests : IDisposable
     [Fact]
     public void KillingTheLastCountedCivilianWinsTheLevelAndThePlayerDances()
     {
-        PlayLevel(level =>
+        _game.PlayLevel(level =>
         {
-            AddSpawner(level, "Guest", AiType.Normal, 2, new Vector2(50, 0));
-            AddSpawner(level, "Guest", AiType.Cop, 1, new Vector2(-50, 0));
-            AddSpawner(level, "Player", AiType.Player, 1, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(50, 0), 2);
+            GameRun.AddSpawner(level, "Guest", AiType.Cop, new Vector2(-50, 0));
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
         });
         var guests = Npcs(AiType.Normal);
 
@@ -143,10 +110,10 @@ public class NpcSpawnTests : IDisposable
     [Fact]
     public void WithNoPlayerInPlayTheLastKillDoesNotWin()
     {
-        PlayLevel(level =>
+        _game.PlayLevel(level =>
         {
-            AddSpawner(level, "Guest", AiType.Normal, 1, new Vector2(50, 0));
-            AddSpawner(level, "Player", AiType.Player, 1, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(50, 0));
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
         });
 
         NpcController.GetPlayer(1).StatusData.IsArrested = true;
@@ -158,11 +125,11 @@ public class NpcSpawnTests : IDisposable
     [Fact]
     public void CharDialogShowsABubbleOnTheNpcSoundDialogPlaysThereAndFloodLinesAreDropped()
     {
-        PlayLevel(level =>
+        _game.PlayLevel(level =>
         {
-            AddSpawner(level, "Guest", AiType.Normal, 1, new Vector2(30, 0));
-            AddSpawner(level, "Guest", AiType.Civil, 1, new Vector2(300, 0));
-            AddSpawner(level, "Player", AiType.Player, 1, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(30, 0));
+            GameRun.AddSpawner(level, "Guest", AiType.Civil, new Vector2(300, 0));
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
         });
         var near = Npcs(AiType.Normal).Single();
         var far = Npcs(AiType.Civil).Single();
@@ -199,10 +166,10 @@ public class NpcSpawnTests : IDisposable
     [Fact]
     public void DestroyAllNpcStopsThePeriodicChecksAndQuittingTheLevelRemovesEveryNpc()
     {
-        PlayLevel(level =>
+        _game.PlayLevel(level =>
         {
-            AddSpawner(level, "Guest", AiType.Normal, 2, new Vector2(50, 0));
-            AddSpawner(level, "Guest", AiType.Cop, 1, new Vector2(-50, 0));
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(50, 0), 2);
+            GameRun.AddSpawner(level, "Guest", AiType.Cop, new Vector2(-50, 0));
         });
         // The interaction check clears every NPC's signs each 0.3 s while it runs.
         var guest = Npcs(AiType.Normal)[0];

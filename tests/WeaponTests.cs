@@ -41,38 +41,14 @@ public class WeaponTests : IDisposable
     /// </summary>
     private void PlayLevel(params Vector2[] guests)
     {
-        _game.Start();
-        _game.Run("key Return", "key Return", "frames 1");
-        Program.SceneContent = name =>
+        _game.PlayLevel(level =>
         {
-            var root = new GameObject("AssetRoot");
-            new GameObject("Gui").transform.SetParent(root.transform, false);
-            var level = new GameObject("Level");
-            level.transform.SetParent(root.transform, false);
-            new GameObject("NpcContainer").transform.SetParent(level.transform, false);
             new GameObject("Objects").transform.SetParent(level.transform, false);
             Object.Instantiate(Resources.Load("Stuff/NpcCompsFarm"));
-            AddSpawner(level, "Player", AiType.Player, Vector2.zero);
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
             foreach (var position in guests.Concat(new[] { new Vector2(1000, 1000) }))
-                AddSpawner(level, "Guest", AiType.Normal, position);
-        };
-        try
-        {
-            _game.Run("key Return", "frames 1");
-        }
-        finally
-        {
-            Program.SceneContent = null;
-        }
-    }
-
-    private static void AddSpawner(GameObject level, string key, AiType type, Vector2 position)
-    {
-        var spawner = new GameObject(type + "Spawner").AddComponent<SpawnerNpc>();
-        spawner.transform.SetParent(level.transform, false);
-        spawner.transform.position = position;
-        spawner.NpcKey = key;
-        spawner.NpcAiType = type;
+                GameRun.AddSpawner(level, "Guest", AiType.Normal, position);
+        });
     }
 
     private static NpcBase Player
