@@ -3,8 +3,10 @@ using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Controllers.Game.AchievementController;
 using Assets.Scripts.Controllers.Game.SaveGame;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Core.FrameManager;
 using UnityEngine;
 
@@ -31,6 +33,8 @@ public static class AppLoader
         services.AddComponent<KeyboardInputMapper>();
         if (!GameOptionsController.Instance.IsGOG)
             services.AddComponent<SteamManager>();
+        services.AddComponent<SteamStatsAndAchievements>();
+        services.AddComponent<AchievementController>();
         EnterPointMainMenu.appIsInit = true;
     }
 
@@ -56,6 +60,7 @@ public static class AppLoader
         Gui.GameScrn.Show();
 
         NpcController.Init();
+        UObjectsController.Init();
         SpawnerController.Init();
     }
 }

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
-using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Npc;
-using Assets.Scripts.SceneObjects;
 using Assets.Scripts.Weapons;
 using StandIn;
 using UnityEngine;
@@ -48,29 +45,8 @@ public class PlayerControlTests : IDisposable
 
     public void Dispose()
     {
-        UObjects().Clear();
         NpcController.DestroyAllNpc();
         _game.Dispose();
-    }
-
-    private static List<UObjectBase> UObjects()
-    {
-        return (List<UObjectBase>)typeof(UObjectsController)
-            .GetField("UObjectsList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(UObjectsController.Instance);
-    }
-
-    /// <summary>
-    /// A door as UObjectsController holds it: its clip on the usable objects' layer (8).
-    /// </summary>
-    private static void AddDoor(Vector2 position)
-    {
-        var clip = new GameObject("Door");
-        clip.layer = 8;
-        clip.AddComponent<BoxCollider>();
-        clip.transform.position = new Vector3(position.x, position.y, 90);
-        var door = clip.AddComponent<UObjDoorsAi>();
-        door.Init(clip);
-        UObjects().Add(door);
     }
 
     /// <summary>
@@ -110,22 +86,6 @@ public class PlayerControlTests : IDisposable
         return Sign(playerId, sign).transform.Find("Text").GetComponent<tk2dTextMesh>().text;
     }
 
-    private string Log(params string[] commands)
-    {
-        var log = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(log);
-        try
-        {
-            _game.Run(commands);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     private void Hold(KeyCode key, int frames)
     {
         Engine.HoldKey(key);
@@ -151,13 +111,6 @@ public class PlayerControlTests : IDisposable
 
         _game.Run("key E");
         Assert.True(guest.StatusData.IsDead);
-
-        // Using an object is issue 7: the call is seen reaching the door.
-        AddDoor(new Vector2(500, 500));
-        var log = Log("key Space");
-        Assert.Contains("UObjectsController.UseAllInRange", log);
-        Assert.Contains("issue 7", log);
-        UObjects().Clear();
 
         Hold(KeyCode.A, 1);
         Assert.True(player.StatusData.IsFlipped);
@@ -190,12 +143,6 @@ public class PlayerControlTests : IDisposable
         _game.Run("frames 20");
         Assert.False(Sign(1, "BodySign").activeSelf);
         Assert.Equal(Color.white, body.Face.color);
-
-        // An object's sign is issue 7: the search is seen reaching the door near the player.
-        AddDoor(new Vector2(0, 15));
-        var log = Log("frames 14");
-        Assert.Contains("NpcController.SearchUObjectInRange", log);
-        Assert.Contains("issue 7", log);
     }
 
     [Fact]

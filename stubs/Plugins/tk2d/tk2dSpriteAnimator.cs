@@ -30,6 +30,9 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public string CurrentClipName;
     public float ClipFps;
 
+    // Plays CurrentClipName, the clip the animator holds, at Start.
+    public bool playAutomatically;
+
     public bool Playing { get; private set; }
 
     float clipTime;
@@ -69,6 +72,12 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public void Stop()
     {
         Playing = false;
+    }
+
+    void Start()
+    {
+        if (playAutomatically && CurrentClipName != null)
+            Play(CurrentClipName);
     }
 
     void Update()

@@ -270,6 +270,14 @@ namespace Assets.Scripts.Npc
             StatusData.PlayerIsHidden = false;
         }
 
+        /// <summary>
+        /// A character asleep drunk wakes up.
+        /// </summary>
+        public void WakeNpc()
+        {
+            StatusData.IsDrunkSleep = false;
+        }
+
         public NpcInventory GetInventory()
         {
             return _inventory;

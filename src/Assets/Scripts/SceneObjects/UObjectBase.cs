@@ -1,5 +1,10 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.Objects;
+using Assets.Scripts.Controllers.UObjects;
+using Assets.Scripts.Core.GameObjectManager;
+using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Item;
 using Assets.Scripts.Npc;
 using Assets.Scripts.Weapons;
@@ -152,6 +157,38 @@ namespace Assets.Scripts.SceneObjects
             UObjTrashSign
         }
 
+        /// <summary>
+        /// The weapon of each trap type; other objects get one that harms no one.
+        /// </summary>
+        private static readonly Dictionary<ObjectAiTypeE, Weapon.WeaponTypeE> TrapWeapons =
+            new Dictionary<ObjectAiTypeE, Weapon.WeaponTypeE>
+            {
+                { ObjectAiTypeE.GasTrap, Weapon.WeaponTypeE.GasExplosion },
+                { ObjectAiTypeE.GasActive, Weapon.WeaponTypeE.GasExplosion },
+                { ObjectAiTypeE.TreeTrap, Weapon.WeaponTypeE.TreeFall },
+                { ObjectAiTypeE.BookshelfTrap, Weapon.WeaponTypeE.Bookshelf },
+                { ObjectAiTypeE.FireExTrap, Weapon.WeaponTypeE.StunWithWaterSpot },
+                { ObjectAiTypeE.ElectricBoxTrap, Weapon.WeaponTypeE.KillElectricWithWaterSpot },
+                { ObjectAiTypeE.Refrigerator, Weapon.WeaponTypeE.KillAndHideBody },
+                { ObjectAiTypeE.HideBody, Weapon.WeaponTypeE.HideBody },
+                { ObjectAiTypeE.KillAndHideBodyAfterFall, Weapon.WeaponTypeE.KillAndHideBodyAfterFallAndCarriedBody },
+                { ObjectAiTypeE.FireBarrelTrap, Weapon.WeaponTypeE.FireBarrelExplosion },
+                { ObjectAiTypeE.BombWithRemoteControll, Weapon.WeaponTypeE.BombExplosion },
+                { ObjectAiTypeE.InflictDamageTimer, Weapon.WeaponTypeE.InflictDamage },
+                { ObjectAiTypeE.InflictDamageInstant, Weapon.WeaponTypeE.InflictDamage },
+                { ObjectAiTypeE.HorseTrap, Weapon.WeaponTypeE.KillingHorse },
+                { ObjectAiTypeE.SawTrap, Weapon.WeaponTypeE.Saw },
+                { ObjectAiTypeE.SawTrap2, Weapon.WeaponTypeE.Saw },
+                { ObjectAiTypeE.WoodmanSaw, Weapon.WeaponTypeE.Saw },
+                { ObjectAiTypeE.RoomFire, Weapon.WeaponTypeE.FireInRooms },
+                { ObjectAiTypeE.SmokeGranade, Weapon.WeaponTypeE.BlindingSmoke },
+                { ObjectAiTypeE.NinjaSmokeGrenade, Weapon.WeaponTypeE.BlindingSmoke },
+                { ObjectAiTypeE.AcidSmokeTrap, Weapon.WeaponTypeE.AcidSmoke },
+                { ObjectAiTypeE.StrunningBomb, Weapon.WeaponTypeE.GroupStunning },
+                { ObjectAiTypeE.Shotgun, Weapon.WeaponTypeE.Shotgun },
+                { ObjectAiTypeE.Tank, Weapon.WeaponTypeE.TankFire }
+            };
+
         public ObjectAiTypeE aiType { get; set; }
 
         public GameObject Clip { get; private set; }
@@ -163,119 +200,233 @@ namespace Assets.Scripts.SceneObjects
         /// </summary>
         public bool[] IsPlayerInRangeId = new bool[4];
 
+        /// <summary>
+        /// Half the larger side of the clip's box collider (GetUObjAdditionalParams).
+        /// </summary>
+        public float ActivationRadius { get; private set; }
+
+        /// <summary>
+        /// The player who placed the object; the object's weapon spares them.
+        /// </summary>
+        protected NpcBase Owner;
+
+        private ItemTemplate.ItemTidE _requiredItem;
+        private ItemTemplate.ItemTidE _spawnedItem;
+        private readonly UObjectSpawnerData _spawnerData = new UObjectSpawnerData();
+        private Weapon _weapon;
+        private bool _used;
+        private bool _forcedSign;
+
         public void Init(GameObject clip)
         {
             Clip = clip;
         }
 
-        public float ActivationRadius
-        {
-            get { throw new NotImplementedException("issue 7"); }
-        }
-
         public bool IsDoor
         {
-            get { throw new NotImplementedException("issue 7"); }
+            get
+            {
+                return aiType == ObjectAiTypeE.DoorsNormal || aiType == ObjectAiTypeE.DoorWithCollider ||
+                       aiType == ObjectAiTypeE.DoorWithColiderLocked || aiType == ObjectAiTypeE.DoorBus ||
+                       aiType == ObjectAiTypeE.GlassDoor || aiType == ObjectAiTypeE.Gate;
+            }
         }
 
+        /// <summary>
+        /// Triggers act when a player comes near and show no prompt.
+        /// </summary>
         public bool IsTrigger
         {
-            get { throw new NotImplementedException("issue 7"); }
+            get { return aiType == ObjectAiTypeE.OnPlayerTrigger || aiType == ObjectAiTypeE.PsychoTrigger; }
         }
 
         public string StatusBarText
         {
-            get { throw new NotImplementedException("issue 7"); }
+            get { return Lang.Transl(aiType.ToString()); }
         }
 
+        /// <summary>
+        /// The item a player gets by using the object.
+        /// </summary>
         public void SetSpawnedItem(ItemTemplate.ItemTidE item, ItemTemplate itemData)
         {
-            throw new NotImplementedException("issue 7");
+            _spawnedItem = item;
         }
 
+        /// <summary>
+        /// The item a player must hold to use the object.
+        /// </summary>
         public void SetRequiredItem(ItemTemplate.ItemTidE item)
         {
-            throw new NotImplementedException("issue 7");
+            _requiredItem = item;
         }
 
         public void AddTag(string tag)
         {
-            throw new NotImplementedException("issue 7");
+            if (tag != string.Empty)
+                Clip.tag = tag;
         }
 
-        public object GetUObjAdditionalParams()
+        public void GetUObjAdditionalParams()
         {
-            throw new NotImplementedException("issue 7");
+            var box = Clip.GetComponent<BoxCollider>();
+            if (box != null)
+                ActivationRadius = Mathf.Max(box.size.x, box.size.y) / 2;
         }
 
+        /// <summary>
+        /// Puts the clip in the level's dynamic or static container: a layout pins it in front of
+        /// its base object, a dynamic object is sorted by its y, a static one takes zCoord.
+        /// </summary>
         public void UpdateZCoord(bool dynamicContainer, float zCoord, ObjectLayout layout)
         {
-            throw new NotImplementedException("issue 7");
+            GOManager.SetParent(dynamicContainer ? UObjectsController.GetDynamicContainer() : UObjectsController.GetStaticContainer(), Clip);
+            if (layout != null)
+            {
+                Clip.AddComponent<ObjectLayout>().Init(layout);
+                Clip.GetComponent<ObjectLayout>().FixZIndex();
+            }
+            else
+            {
+                Clip.SetZ(dynamicContainer ? Clip.transform.FixZIndex() : zCoord);
+            }
         }
 
+        /// <summary>
+        /// The centre of the clip's box collider, or the clip's position without one.
+        /// </summary>
         public Vector3 GetRaycastPosition()
         {
-            throw new NotImplementedException("issue 7");
+            var box = Clip.GetComponent<BoxCollider>();
+            return box != null ? box.bounds.center : Clip.transform.position;
         }
 
         public Vector3 GetReyCastPosition()
         {
-            throw new NotImplementedException("issue 7");
+            return GetRaycastPosition();
         }
 
+        /// <summary>
+        /// An object with a used state (a "Used" child) is used once.
+        /// </summary>
         public bool CanBeUsed()
         {
-            throw new NotImplementedException("issue 7");
+            return !_used;
         }
 
+        /// <summary>
+        /// True when no item is needed or a player holds the needed one.
+        /// </summary>
         public bool RequiredItemStatus()
         {
-            throw new NotImplementedException("issue 7");
+            return _requiredItem == ItemTemplate.ItemTidE.no ||
+                   NpcController.GetAllPlayersList().Any(e => e.GetInventory().GetCurrentItem() == _requiredItem);
         }
 
+        /// <summary>
+        /// The player uses the object: gets its item, hides the body carried into a hide-body
+        /// object or sets off the trap's weapon, plays the clip's "Use" animation and, when the
+        /// object has a used state, shows it and locks the nodes it blocks.
+        /// </summary>
         public void Use(NpcBase npc)
         {
-            throw new NotImplementedException("issue 7");
+            npc.AddLog("Use " + aiType);
+            if (_spawnedItem != ItemTemplate.ItemTidE.no)
+                npc.GetInventory().AddItem(_spawnedItem);
+
+            var weapon = GetWeapon();
+            var body = npc.StatusData.CarriedBody;
+            if (body != null && (weapon.WeaponType == Weapon.WeaponTypeE.HideBody ||
+                                 weapon.WeaponType == Weapon.WeaponTypeE.KillAndHideBodyAfterFallAndCarriedBody))
+                body.BaseAiComp.HideBody();
+            else if (weapon.DamageType != Weapon.DamageTypeE.No)
+                DamageController.PlayDamageInPosition(GetRaycastPosition(), weapon, null);
+
+            var animator = Clip.GetComponent<tk2dSpriteAnimator>();
+            if (animator != null && animator.GetClipByName("Use") != null)
+                animator.Play("Use");
+            if (Clip.GetChildByName("Used") != null)
+            {
+                _used = true;
+                UObjectsController.LockBlockedNodes(this);
+            }
         }
 
         public Weapon GetWeapon()
         {
-            throw new NotImplementedException("issue 7");
+            if (_weapon == null)
+            {
+                Weapon.WeaponTypeE type;
+                _weapon = TrapWeapons.TryGetValue(aiType, out type)
+                    ? new Weapon(type)
+                    : new Weapon(Weapon.WeaponTypeE.Fist) { DamageType = Weapon.DamageTypeE.No };
+                if (Owner != null)
+                {
+                    _weapon.PlayerOwner = true;
+                    _weapon.MaskId.Add(Owner.GetinstId());
+                }
+            }
+
+            return _weapon;
         }
 
+        /// <summary>
+        /// Locked while no player holds the item it needs.
+        /// </summary>
         public bool GetLocked()
         {
-            throw new NotImplementedException("issue 7");
+            return !RequiredItemStatus();
         }
 
+        /// <summary>
+        /// The sign over the object (its "UObjSign" child) shows what it is.
+        /// </summary>
         public void ShowUObjTypeSign()
         {
-            throw new NotImplementedException("issue 7");
+            var sign = Clip.GetChildByName("UObjSign");
+            if (sign == null)
+                return;
+            sign.SetActive(true);
+            sign.GetComponent<tk2dSpriteAnimator>().Play();
         }
 
+        /// <summary>
+        /// A sign forced on by ShowForcedUObjTypeAnimation stays until that is hidden.
+        /// </summary>
         public void HideUObjTypeSign()
         {
-            throw new NotImplementedException("issue 7");
+            var sign = Clip.GetChildByName("UObjSign");
+            if (sign != null && !_forcedSign)
+                sign.SetActive(false);
         }
 
         public void ShowForcedUObjTypeAnimation(string clipName)
         {
-            throw new NotImplementedException("issue 7");
+            var sign = Clip.GetChildByName("UObjSign");
+            if (sign == null)
+                return;
+            _forcedSign = true;
+            sign.SetActive(true);
+            sign.GetComponent<tk2dSpriteAnimator>().Play(clipName);
         }
 
         public void HideForcedUObjTypeAnimation()
         {
-            throw new NotImplementedException("issue 7");
+            var sign = Clip.GetChildByName("UObjSign");
+            if (sign == null)
+                return;
+            _forcedSign = false;
+            sign.GetComponent<tk2dSpriteAnimator>().Stop();
         }
 
         public UObjectSpawnerData GetSpawnerData()
         {
-            throw new NotImplementedException("issue 7");
+            return _spawnerData;
         }
 
         public void Destruct()
         {
-            throw new NotImplementedException("issue 7");
+            Destroy(Clip);
         }
     }
 }

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Npc;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Game
@@ -17,6 +21,11 @@ namespace Assets.Scripts.Controllers.Game
             Yacht_Tailgate,
             Yacht_Stern,
             Yacht_RightBort
+        }
+
+        public enum AreaActions
+        {
+            CastOutAndMaskedArea
         }
 
         /// <summary>
@@ -52,6 +61,52 @@ namespace Assets.Scripts.Controllers.Game
         {
             var zone = GameObject.Find("AssetRoot/Level/Areas/" + area);
             return zone != null && zone.CompareTag("Locked");
+        }
+
+        /// <summary>
+        /// The NPCs, not the players, standing in the areas.
+        /// </summary>
+        public static List<NpcBase> GetNpcsInAreas(params Areas[] areas)
+        {
+            return areas.SelectMany(NpcController.GetNpcListFromLocation).ToList();
+        }
+
+        /// <summary>
+        /// Every character standing in the areas, the players too: the ones an area trap strikes
+        /// directly.
+        /// </summary>
+        public static IEnumerable<NpcBase> GetNpcsInDirectTargetAreas(Areas[] areas)
+        {
+            return NpcController.GetNpcList().Where(e => areas.Contains(e.GetArea()));
+        }
+
+        public static void AreaAction(AreaActions action, params Areas[] areas)
+        {
+            switch (action)
+            {
+                case AreaActions.CastOutAndMaskedArea:
+                    CastOutAndMask(areas);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Closes the areas to the NPCs: their targets are masked, and the NPCs in play standing in
+        /// them or heading for a target in them are sent to a free target, which is outside them;
+        /// players are left alone.
+        /// </summary>
+        private static void CastOutAndMask(Areas[] areas)
+        {
+            foreach (var target in TargetController.GetAllTargets().Where(e => areas.Contains(e.Location)))
+                target.Masked(true);
+            foreach (var npc in NpcController.GetNpcList())
+            {
+                var data = npc.StatusData;
+                var target = npc.GetCurrentTarget();
+                if (!data.IsPlayer && !data.IsDead && !data.IsArrested &&
+                    (areas.Contains(npc.GetArea()) || target != null && areas.Contains(target.Location)))
+                    NpcController.SetNpcRandomTarget(npc);
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Npc;
 using UnityEngine;
 
@@ -80,6 +81,7 @@ namespace Assets.Scripts.Controllers.Game
         {
             Pause(false);
             NpcController.DestroyAllNpc();
+            UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
             AudioController.Instance.StopAllAudio();
             AppLoaderMainMenu.appLoaderAction = action;

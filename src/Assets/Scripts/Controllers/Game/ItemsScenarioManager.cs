@@ -13,7 +13,7 @@ namespace Assets.Scripts.Controllers.Game
 
         public static void SpawnKeyHighScrapperLift()
         {
-            throw new NotImplementedException("issue 7");
+            throw new NotImplementedException("issue 12");
         }
     }
 }

@@ -9,8 +9,10 @@ namespace Assets.Scripts.Controllers.Npc
     /// <summary>
     /// Creates and keeps the NPC spawners of a level.
     /// </summary>
-    public static class SpawnerController
+    public class SpawnerController
     {
+        public static readonly SpawnerController Instance = new SpawnerController();
+
         public enum GameTypeE
         {
             DontCheck
@@ -32,6 +34,21 @@ namespace Assets.Scripts.Controllers.Npc
                 return;
             foreach (var spawner in level.GetComponentsInChildren<SpawnerNpc>())
                 spawner.ActivateSpawn();
+        }
+
+        /// <summary>
+        /// Activates the level's NPC spawners of that name, also inactive ones: a spawner the
+        /// level keeps inactive, out of Init's reach, waits for this call (the police boat of the
+        /// yacht, "PoliceBoatHor").
+        /// </summary>
+        public void LaunchCustomSpawner(string name)
+        {
+            var level = GOManager.GetChildByName(GameObject.Find("AssetRoot"), "Level");
+            foreach (var spawner in level.GetComponentsInChildren<SpawnerNpc>(true))
+            {
+                if (spawner.gameObject.name == name)
+                    spawner.ActivateSpawn();
+            }
         }
 
         /// <summary>

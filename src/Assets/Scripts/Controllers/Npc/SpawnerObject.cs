@@ -15,7 +15,7 @@ namespace Assets.Scripts.Controllers.Npc
 
         public IEnumerable<UObjectBase> ActivateSpawnCycle()
         {
-            throw new NotImplementedException("issue 7");
+            throw new NotImplementedException("issue 8");
         }
     }
 }

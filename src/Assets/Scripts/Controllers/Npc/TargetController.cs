@@ -107,9 +107,13 @@ namespace Assets.Scripts.Controllers.Npc
                 && AreaManager.GetObjectArea(e.TeleportDestination.position) != area);
         }
 
+        /// <summary>
+        /// Nodes changed state: the NPCs heading for a target plan their path to it again.
+        /// </summary>
         public static void NeedRescanAstar()
         {
-            throw new NotImplementedException("issue 7");
+            foreach (var target in _targets.Where(e => e.CurrentNpc != null))
+                target.CurrentNpc.BaseAiComp.AiPath.SearchPath(target.transform);
         }
 
         public static void RemoveTarget(GameObject target)

@@ -74,6 +74,17 @@ namespace Assets.Scripts.Core.GameObjectManager
             return null;
         }
 
+        /// <summary>
+        /// The direct children of the object, in their order.
+        /// </summary>
+        public static List<GameObject> GetAllChilds(this GameObject parent)
+        {
+            var childs = new List<GameObject>();
+            foreach (Transform child in parent.transform)
+                childs.Add(child.gameObject);
+            return childs;
+        }
+
         public static void SetActive(GameObject go, bool value)
         {
             if (go != null)

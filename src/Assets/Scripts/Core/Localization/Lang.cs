@@ -13,7 +13,7 @@ namespace Assets.Scripts.Core.Localization
         private static string _language;
         private static Dictionary<string, string> _texts = new Dictionary<string, string>();
 
-        public static string Transl(string key)
+        public static string Transl(this string key)
         {
             var language = GameOptionsController.Instance.Language;
             if (language != _language)

@@ -9,7 +9,7 @@ namespace Assets.Scripts.Workshop.LevelManagement
     {
         public static void CompletePornStudioLevel()
         {
-            throw new NotImplementedException("issue 7");
+            throw new NotImplementedException("issue 12");
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
     /// nothing. Field initializers run once, in text order, before the first static field is read.
     /// None of them reads another field, so their order has no effect on the values.
     /// </summary>
-    public class NeonDfData
+    public partial class NeonDfData
     {
         #region Letters and Numbers
 

@@ -5,129 +5,14 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
 {
 	public partial class NeonDfData
 	{
-		/// <summary>
-		/// Only field here without readonly, so the list reference can be swapped at runtime; every
-		/// other pattern and frame list is fixed once the type is initialised.
-		/// </summary>
-		internal static List<NeonDfBox.LightEn[,]> Clear;
+		// Space and SignSpace are separate fields: ' ' maps to Space and '_' maps to SignSpace, so
+		// the two characters can show different patterns.
 
-		/// <summary>
-		/// Space and SignSpace are separate fields: ' ' maps to Space and '_' maps to SignSpace, so
-		/// the two characters can show different patterns.
-		/// </summary>
-		internal static readonly NeonDfBox.LightEn[,] Space;
+		// Each character field is one light pattern; AllChars is the only place here that ties a
+		// field to its character.
 
-		/// <summary>
-		/// Each character field is one light pattern; AllChars is the only place here that ties a
-		/// field to its character.
-		/// </summary>
-		internal static readonly NeonDfBox.LightEn[,] charA;
-
-		internal static readonly NeonDfBox.LightEn[,] charB;
-
-		internal static readonly NeonDfBox.LightEn[,] charC;
-
-		internal static readonly NeonDfBox.LightEn[,] charD;
-
-		internal static readonly NeonDfBox.LightEn[,] charE;
-
-		internal static readonly NeonDfBox.LightEn[,] charF;
-
-		internal static readonly NeonDfBox.LightEn[,] charG;
-
-		internal static readonly NeonDfBox.LightEn[,] charH;
-
-		internal static readonly NeonDfBox.LightEn[,] charI;
-
-		internal static readonly NeonDfBox.LightEn[,] charJ;
-
-		internal static readonly NeonDfBox.LightEn[,] charK;
-
-		internal static readonly NeonDfBox.LightEn[,] charL;
-
-		internal static readonly NeonDfBox.LightEn[,] charM;
-
-		internal static readonly NeonDfBox.LightEn[,] charN;
-
-		internal static readonly NeonDfBox.LightEn[,] charO;
-
-		internal static readonly NeonDfBox.LightEn[,] charP;
-
-		internal static readonly NeonDfBox.LightEn[,] charQ;
-
-		internal static readonly NeonDfBox.LightEn[,] charR;
-
-		internal static readonly NeonDfBox.LightEn[,] charS;
-
-		internal static readonly NeonDfBox.LightEn[,] charT;
-
-		internal static readonly NeonDfBox.LightEn[,] charU;
-
-		internal static readonly NeonDfBox.LightEn[,] charV;
-
-		internal static readonly NeonDfBox.LightEn[,] charW;
-
-		internal static readonly NeonDfBox.LightEn[,] charX;
-
-		internal static readonly NeonDfBox.LightEn[,] charY;
-
-		internal static readonly NeonDfBox.LightEn[,] charZ;
-
-		internal static readonly NeonDfBox.LightEn[,] num1;
-
-		internal static readonly NeonDfBox.LightEn[,] num2;
-
-		internal static readonly NeonDfBox.LightEn[,] num3;
-
-		internal static readonly NeonDfBox.LightEn[,] num4;
-
-		internal static readonly NeonDfBox.LightEn[,] num5;
-
-		internal static readonly NeonDfBox.LightEn[,] num6;
-
-		internal static readonly NeonDfBox.LightEn[,] num7;
-
-		internal static readonly NeonDfBox.LightEn[,] num8;
-
-		internal static readonly NeonDfBox.LightEn[,] num9;
-
-		internal static readonly NeonDfBox.LightEn[,] num0;
-
-		internal static readonly NeonDfBox.LightEn[,] SignSpace;
-
-		internal static readonly NeonDfBox.LightEn[,] SignSlash;
-
-		internal static readonly NeonDfBox.LightEn[,] SignBackSlash;
-
-		internal static readonly NeonDfBox.LightEn[,] SignHashtag;
-
-		internal static readonly NeonDfBox.LightEn[,] SignExclamation;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Alpha1;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Alpha2;
-
-		/// <summary>
-		/// Alpha2P is a single frame, passed to the same constructor as whole frame lists, while
-		/// Alpha2 is a list that AllAnims never uses.
-		/// </summary>
-		internal static readonly NeonDfBox.LightEn[,] Alpha2P;
-
-		internal static readonly NeonDfBox.LightEn[,] Panorama;
-
-		internal static readonly NeonDfBox.LightEn[,] PanoramaTest;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Anim5;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Anim4;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Anim3;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Anim2;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Anim1;
-
-		internal static readonly List<NeonDfBox.LightEn[,]> Rnd1;
+		// Alpha2P is a single frame, passed to the same constructor as whole frame lists, while
+		// Alpha2 is a list that AllAnims never uses.
 
 		/// <summary>
 		/// Builds a fresh list on each call. The first six entries play frame lists with 20 as the

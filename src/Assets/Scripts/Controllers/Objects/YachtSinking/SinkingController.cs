@@ -107,7 +107,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
         void ActivateSmokeTrap()
         {
             // Both smoke objects must exist under StaticZ or this throws.
-            var go = GameObject.Find("AssetRoot/Level/UObjectsContainer/StaticZ/");
+            var go = GameObject.Find("AssetRoot/Level/UObjectsContainer/StaticZ");
             var trapSmoke = go.GetChildByName("YachtSmoke");
             trapSmoke.GetComponent<UObjYachtSmoke>().ActivateTrap();
 
@@ -128,7 +128,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
             go.SetActive(true);
 
             a.OnFadeIn = () => { goOff.SetActive(false); };
-            a.FadeIn(1);
+            a.FadeIn(1, 20);
         }
 
         static void WakeNpcInArea(params AreaManager.Areas[] area)
