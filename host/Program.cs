@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Game;
 using StandIn;
 using UnityEngine;
@@ -14,6 +15,9 @@ public static class Program
 
     public static int Main(string[] args)
     {
+        foreach (var setting in args.Where(e => e.Contains("=")))
+            SetConfig(setting);
+        args = args.Where(e => !e.Contains("=")).ToArray();
         var persistent = args.Length > 0 ? args[0]
             : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GameHost");
         Directory.CreateDirectory(persistent);
@@ -31,6 +35,19 @@ public static class Program
             }
         }
         return 0;
+    }
+
+    /// <summary>
+    /// NAME=VALUE sets the game's setting Config.NAME, as a scene's config object would; the
+    /// server addresses point the game at the stand-ins in stubs/Servers.
+    /// </summary>
+    private static void SetConfig(string setting)
+    {
+        var parts = setting.Split(new[] { '=' }, 2);
+        var field = typeof(Config).GetField(parts[0]);
+        if (field == null || !field.IsStatic || field.IsLiteral)
+            throw new ArgumentException("no setting Config." + parts[0]);
+        field.SetValue(null, Convert.ChangeType(parts[1], field.FieldType));
     }
 
     /// <summary>
@@ -77,8 +94,9 @@ public static class Program
 
     /// <summary>
     /// Clears the scene, keeping objects marked DontDestroyOnLoad, and creates its entry object:
-    /// EnterPointMainMenu for "MainMenu", otherwise EnterPoint with the level of that name, set
-    /// before it wakes as the scene's saved value would be.
+    /// EnterPointMainMenu for "MainMenu", otherwise EnterPoint with the level of that name (the
+    /// workshop's scene "Workshop" holds the level OpenAirWorkshop), set before it wakes as the
+    /// scene's saved value would be.
     /// </summary>
     public static void LoadScene(string name)
     {
@@ -92,13 +110,15 @@ public static class Program
             return;
         }
         enterPoint.SetActive(false);
-        enterPoint.AddComponent<EnterPoint>().Level = (LevelManager.Levels)Enum.Parse(typeof(LevelManager.Levels), name);
+        enterPoint.AddComponent<EnterPoint>().Level = name == "Workshop" ? LevelManager.Levels.OpenAirWorkshop
+            : (LevelManager.Levels)Enum.Parse(typeof(LevelManager.Levels), name);
         enterPoint.SetActive(true);
     }
 
     /// <summary>
     /// key NAME: press a key for one frame; frames N: run N frames; click PATH: click an object;
-    /// print: list the texts on screen; quit: end the program.
+    /// type PATH TEXT: type the text into the input field at PATH; print: list the texts on
+    /// screen; quit: end the program.
     /// </summary>
     public static void Run(string command)
     {
@@ -118,6 +138,14 @@ public static class Program
                 if (target == null)
                     throw new ArgumentException("no active object " + argument);
                 target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                Step(1);
+                break;
+            case "type":
+                var field = argument.Split(new[] { ' ' }, 2);
+                var input = GameObject.Find(field[0]);
+                if (input == null || input.GetComponent<UIInput>() == null)
+                    throw new ArgumentException("no active input " + field[0]);
+                input.GetComponent<UIInput>().value = field.Length > 1 ? field[1] : string.Empty;
                 Step(1);
                 break;
             case "print":

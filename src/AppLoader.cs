@@ -4,10 +4,13 @@ using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.AchievementController;
+using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using Assets.Scripts.Controllers.Game.SaveGame;
+using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Core.FrameManager;
+using Assets.Scripts.Core.GameObjectManager;
 using UnityEngine;
 
 /// <summary>
@@ -34,18 +37,26 @@ public static class AppLoader
         if (!GameOptionsController.Instance.IsGOG)
             services.AddComponent<SteamManager>();
         services.AddComponent<SteamStatsAndAchievements>();
-        services.AddComponent<AchievementController>();
+        var achievements = services.AddComponent<AchievementController>();
+        if (GameOptionsController.Instance.IsGOG)
+            achievements.gogStatsAndAchievements = services.AddComponent<GOGStatsAndAchievements>();
         EnterPointMainMenu.appIsInit = true;
     }
 
     /// <summary>
     /// Starts the level named by the scene's EnterPoint: its state, music and ambience, the game
-    /// screen in the scene's AssetRoot/Gui, and the NPCs of the level's spawners.
+    /// screen in the scene's AssetRoot/Gui, and the NPCs of the level's spawners. The workshop's
+    /// scene (level OpenAirWorkshop) starts the editor instead.
     /// </summary>
     public static void Init()
     {
         InitApp();
         var enterPoint = GameObject.Find("EnterPoint");
+        if (enterPoint.GetComponent<EnterPoint>().Level == LevelManager.Levels.OpenAirWorkshop)
+        {
+            ApploaderWorkshop.Init();
+            return;
+        }
         FrameCreator.Init();
         enterPoint.AddComponent<MenuInputManager>();
         LevelManager.Level = enterPoint.GetComponent<EnterPoint>().Level;
@@ -62,5 +73,32 @@ public static class AppLoader
         NpcController.Init();
         UObjectsController.Init();
         SpawnerController.Init();
+        StartTwitch(enterPoint);
+    }
+
+    /// <summary>
+    /// Twitch play, when the options turn it on (or its offline mode): the vote panel in the level's
+    /// interface, whose rounds TwitchInteractionController runs; the chat connection unless offline;
+    /// in server mode the application server's session with the viewer list.
+    /// </summary>
+    private static void StartTwitch(GameObject enterPoint)
+    {
+        var options = GameOptionsController.Instance;
+        if (!options.IsTwitchEnable() && !options.IsTwitchOfflineEnable())
+            return;
+        var online = options.IsTwitchEnable() && !options.IsTwitchOfflineEnable();
+        GOManager.LoadFromResources("Gui/Hud/TwitchInteractionPanel", GameController.Instance.GuiContainer).name = "TwitchInteractionPanel";
+        GameController.Instance.twitchIRC = enterPoint.AddComponent<TwitchIRC>();
+        if (online)
+            GameController.Instance.twitchIRC.Init();
+        if (online && options.IsTwitchExpandedMode())
+        {
+            GameController.Instance.updateUserListController = enterPoint.AddComponent<UpdateUserListController>();
+            GameController.Instance.updateUserListController.Init();
+            ServerInteractionController.Init();
+            if (!ServerInteractionController.IsConnected())
+                ServerInteractionController.ChangeConnectionAction(ServerInteractionController.ServerConnectionActionE.Connect);
+        }
+        TwitchInteractionController.Instance.Init();
     }
 }

@@ -1,6 +1,6 @@
-using System;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
+using UnityEngine;
 
 /// <summary>
 /// The window of scroll buttons over the edited level.
@@ -9,6 +9,9 @@ public class ScrollButtonWindow : WindowBase
 {
     public WindowBase Init(WindowsController.WindowTidE windowTid)
     {
-        throw new NotImplementedException("issue 8");
+        var clip = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/ScrollButtonWindow"))
+            .GetComponent<UIPanel>();
+        base.Init(clip, windowTid);
+        return this;
     }
 }

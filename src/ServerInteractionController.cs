@@ -35,6 +35,7 @@ public class ServerInteractionController
     public static void Destruct()
     {
         FrameCreator.RemoveNormal(Update);
+        Instance.isInit = false;
     }
 
     public enum ServerConnectionStateE

@@ -163,9 +163,9 @@ public class TrackCreatorWindow : WindowBase
 	}
 
 	/// <summary>
-	/// Rebuilds both track views from stored data. Node-type tracks appear in neither window.
-	/// Command tracks appear only in the selector, and Dialog tracks only in this window. Command
-	/// tracks are added to the selector after the loop.
+	/// Rebuilds both track views from stored data. Node-type and Dialog tracks appear in neither
+	/// window. Command tracks appear only in the selector. Command tracks are added to the selector
+	/// after the loop.
 	/// </summary>
 	public void LoadTracks()
 	{
@@ -176,7 +176,7 @@ public class TrackCreatorWindow : WindowBase
 			string name = item.Name;
 			List<string> nodesNameList = item.GetNodesNameList();
 			ScrollTrackBase.StatusE statusE = ScrollTrackBase.StatusE.Normal;
-			if (item.TypeTrack != WorkshopTrackData.TypeTrackE.Node)
+			if (item.TypeTrack != WorkshopTrackData.TypeTrackE.Track)
 			{
 				statusE = ScrollTrackBase.StatusE.IsCommand;
 			}

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.FrameManager;
 using StandIn;
@@ -35,6 +37,8 @@ public class GameRun : IDisposable
         FrameCreator.CleanFixed();
         FrameCreator.CleanLateUpdate();
         AudioController.Instance.ResetController();
+        typeof(TwitchInteractionController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)
+            .SetValue(null, new TwitchInteractionController());
         Program.Start(DataPath(), PersistentDataPath);
     }
 

@@ -18,7 +18,21 @@ namespace UnityEngine
             sortingLayerName = "Default";
         }
 
-        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+        // As in Unity, the world box of the object's mesh when its MeshFilter holds one with vertices; otherwise a box of
+        // the object's scale at its position.
+        public Bounds bounds
+        {
+            get
+            {
+                MeshFilter filter = GetComponent<MeshFilter>();
+                if (filter == null || filter.meshField == null || filter.meshField.vertices.Length == 0)
+                    return new Bounds(transform.position, transform.lossyScale);
+                Bounds local = filter.meshField.bounds;
+                Vector3 scale = transform.lossyScale;
+                Vector3 size = Vector3.Scale(local.size, scale);
+                return new Bounds(transform.TransformPoint(local.center), new Vector3(Mathf.Abs(size.x), Mathf.Abs(size.y), Mathf.Abs(size.z)));
+            }
+        }
 
         public Material sharedMaterial
         {
@@ -105,7 +119,7 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        Mesh meshField;
+        internal Mesh meshField;
 
         // As in Unity, a filter without a mesh makes a new empty one when its mesh is read.
         public Mesh mesh

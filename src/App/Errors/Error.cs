@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 namespace App.Errors
 {
@@ -7,9 +7,12 @@ namespace App.Errors
     /// </summary>
     public static class Error
     {
+        /// <summary>
+        /// Logs the message as an error; the player is to restart the game.
+        /// </summary>
         public static void Fatal(string message)
         {
-            throw new NotImplementedException("issue 11");
+            Debug.LogError("Fatal error: " + message);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using MiniJSON;
 
 namespace App.Server
 {
@@ -8,24 +10,53 @@ namespace App.Server
     /// </summary>
     public class Request
     {
+        private readonly string _action;
+        private readonly Action<object> _onResponse;
+        private readonly Dictionary<string, object> _data = new Dictionary<string, object>();
+        private int _qid;
+        private string _uid = string.Empty;
+
         public Request(string action, Action<object> onResponse)
         {
-            throw new NotImplementedException("issue 11");
+            _action = action;
+            _onResponse = onResponse;
         }
 
         public int Qid
         {
-            set { throw new NotImplementedException("issue 11"); }
+            set { _qid = value; }
         }
 
         public string Uid
         {
-            set { throw new NotImplementedException("issue 11"); }
+            set { _uid = value; }
         }
 
+        /// <summary>
+        /// A later value for the same key replaces the earlier one.
+        /// </summary>
         public void AddData(string key, object value)
         {
-            throw new NotImplementedException("issue 11");
+            _data[key] = value;
+        }
+
+        /// <summary>
+        /// The form TurnRequest posts: action, qid, uid and the data as one JSON object.
+        /// </summary>
+        public string GetPostData()
+        {
+            return "action=" + Uri.EscapeDataString(_action)
+                + "&qid=" + _qid
+                + "&uid=" + Uri.EscapeDataString(_uid)
+                + "&data=" + Uri.EscapeDataString(Json.Serialize(_data));
+        }
+
+        /// <summary>
+        /// Hands the reply text to the callback.
+        /// </summary>
+        public void OnResponse(string text)
+        {
+            _onResponse(text);
         }
     }
 }

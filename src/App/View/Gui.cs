@@ -21,6 +21,7 @@ namespace App.View
         public static SplashScreen SplashScrn;
         public static TitleScreen TitleScrn;
         public static BoardSceeen BoardScrn;
+        public static WorkshopMainScreen WorkshopMainScrn;
         public static GamePauseScreen GamePauseScrn;
         public static GameScreen GameScrn;
         public static ShadowScreen Shadow;
@@ -48,7 +49,9 @@ namespace App.View
             NewScreens();
             TitleScrn.Init();
             BoardScrn.Init();
+            WorkshopMainScrn.Init();
             SplashScrn.Init();
+            Shadow.Init();
         }
 
         /// <summary>
@@ -73,6 +76,7 @@ namespace App.View
             SplashScrn = new SplashScreen();
             TitleScrn = new TitleScreen();
             BoardScrn = new BoardSceeen();
+            WorkshopMainScrn = new WorkshopMainScreen();
             GameScrn = new GameScreen();
             GamePauseScrn = new GamePauseScreen();
         }
@@ -97,6 +101,7 @@ namespace App.View
             {
                 case ScreenType.TitleScreen:
                     BoardScrn.Hide();
+                    WorkshopMainScrn.Hide();
                     TitleScrn.Show();
                     break;
                 case ScreenType.BoardSceeen:
@@ -104,7 +109,9 @@ namespace App.View
                     BoardScrn.Show();
                     break;
                 case ScreenType.WorkshopMainScreen:
-                    throw new NotImplementedException("issue 9");
+                    TitleScrn.Hide();
+                    WorkshopMainScrn.Show();
+                    break;
             }
         }
     }

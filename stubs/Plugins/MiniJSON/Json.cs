@@ -1,5 +1,5 @@
 // Stand-in for MiniJSON: parses JSON text into Dictionary<string, object>, List<object>, string, long, double, bool and
-// null, handing the parsing on to Newtonsoft.Json.
+// null, and writes such values (and Hashtables) as JSON text, handing the work on to Newtonsoft.Json.
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -21,6 +21,12 @@ namespace MiniJSON
             {
                 return null;
             }
+        }
+
+        // Dictionaries and Hashtables become objects (their keys as strings), lists arrays.
+        public static string Serialize(object obj)
+        {
+            return JsonConvert.SerializeObject(obj);
         }
 
         static object ToPlain(JToken token)

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's controls (UIButton, UIToggle, UIInput, UIPopupList, UIScrollBar): they keep their state, run their
-// event lists (a button's OnClick message runs onClick; setting a toggle's, input's or popup list's value runs onChange)
+// event lists (a button's OnClick message runs onClick, a toggle's flips its value; setting a toggle's, input's or popup list's value runs onChange)
 // and draw nothing.
 using System.Collections.Generic;
 using UnityEngine;
@@ -50,6 +50,13 @@ public class UIToggle : MonoBehaviour
             _value = value;
             EventDelegate.Execute(onChange);
         }
+    }
+
+    // A click flips the toggle, as NGUI's camera clicking it does.
+    private void OnClick()
+    {
+        if (enabled)
+            value = !value;
     }
 }
 

@@ -33,6 +33,14 @@ public class UIWidget : UIRect
 
 public class UIPanel : UIRect
 {
+    float _alpha = 1f;
+
+    // As in NGUI, a panel's alpha stays between 0 and 1.
+    public override float alpha
+    {
+        get { return _alpha; }
+        set { _alpha = Mathf.Clamp01(value); }
+    }
 }
 
 public class UILabel : UIWidget

@@ -23,6 +23,8 @@ public class SteamManager : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (_initialized)
+            Steamworks.SteamAPI.Shutdown();
         _initialized = false;
     }
 }

@@ -9,7 +9,8 @@ namespace Steamworks
     {
         k_EResultOK = 1,
         k_EResultFail = 2,
-        k_EResultInvalidParam = 8
+        k_EResultInvalidParam = 8,
+        k_EResultFileNotFound = 9
     }
 
     public struct CGameID
@@ -104,6 +105,14 @@ namespace Steamworks
         public static bool RequestCurrentStats()
         {
             Callback<UserStatsReceived_t>.Post(new UserStatsReceived_t { m_nGameID = GameId, m_eResult = EResult.k_EResultOK });
+            return true;
+        }
+
+        public static bool ResetAllStats(bool bAchievementsToo)
+        {
+            Stats.Clear();
+            if (bAchievementsToo)
+                Achievements.Clear();
             return true;
         }
 

@@ -11,6 +11,11 @@ namespace Steamworks
         {
             m_AppId = value;
         }
+
+        public override string ToString()
+        {
+            return m_AppId.ToString();
+        }
     }
 
     public static class SteamAPI
@@ -31,6 +36,12 @@ namespace Steamworks
                 callback();
         }
 
+        // Drops the callbacks not yet delivered.
+        public static void Shutdown()
+        {
+            Pending.Clear();
+        }
+
         internal static void Queue(System.Action callback)
         {
             Pending.Add(callback);
@@ -44,6 +55,11 @@ namespace Steamworks
         public CSteamID(ulong id)
         {
             m_SteamID = id;
+        }
+
+        public AccountID_t GetAccountID()
+        {
+            return new AccountID_t((uint)(m_SteamID & 0xFFFFFFFFUL));
         }
 
         public override string ToString()

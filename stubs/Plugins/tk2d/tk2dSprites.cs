@@ -1,12 +1,17 @@
 // Stand-in for the 2D Toolkit sprite components: they keep their colour, size and the sprite of a collection they show, and draw nothing.
+// A sliced or tiled sprite builds the quad of its dimensions (one unit a pixel) about its anchor on its MeshFilter, so its
+// renderer's bounds are its area.
 using System;
 using UnityEngine;
 
+[RequireComponent(typeof(MeshRenderer))]
+[RequireComponent(typeof(MeshFilter))]
 public class tk2dBaseSprite : MonoBehaviour
 {
     public enum Anchor
     {
-        LowerLeft
+        LowerLeft,
+        UpperLeft
     }
 
     public Color color = Color.white;
@@ -60,10 +65,71 @@ public class tk2dSprite : tk2dBaseSprite
 
 public class tk2dTiledSprite : tk2dBaseSprite
 {
-    public Vector2 dimensions = new Vector2(50, 50);
+    [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
+    [SerializeField] Anchor _anchor = Anchor.LowerLeft;
+
+    public Vector2 dimensions
+    {
+        get { return _dimensions; }
+        set
+        {
+            _dimensions = value;
+            tk2dQuad.Build(this, _dimensions, _anchor);
+        }
+    }
+
+    public Anchor anchor
+    {
+        get { return _anchor; }
+        set
+        {
+            _anchor = value;
+            tk2dQuad.Build(this, _dimensions, _anchor);
+        }
+    }
 }
 
 public class tk2dSlicedSprite : tk2dBaseSprite
 {
-    public Vector2 dimensions = new Vector2(50, 50);
+    [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
+    [SerializeField] Anchor _anchor = Anchor.LowerLeft;
+
+    public Vector2 dimensions
+    {
+        get { return _dimensions; }
+        set
+        {
+            _dimensions = value;
+            tk2dQuad.Build(this, _dimensions, _anchor);
+        }
+    }
+
+    public Anchor anchor
+    {
+        get { return _anchor; }
+        set
+        {
+            _anchor = value;
+            tk2dQuad.Build(this, _dimensions, _anchor);
+        }
+    }
+}
+
+// The quad of a sliced or tiled sprite: a new mesh each time, as a copy of the object shares the mesh it was made with.
+static class tk2dQuad
+{
+    public static void Build(tk2dBaseSprite sprite, Vector2 dimensions, tk2dBaseSprite.Anchor anchor)
+    {
+        float bottom = anchor == tk2dBaseSprite.Anchor.UpperLeft ? -dimensions.y : 0f;
+        var mesh = new Mesh();
+        mesh.vertices = new[]
+        {
+            new Vector3(0f, bottom, 0f),
+            new Vector3(dimensions.x, bottom, 0f),
+            new Vector3(0f, bottom + dimensions.y, 0f),
+            new Vector3(dimensions.x, bottom + dimensions.y, 0f)
+        };
+        mesh.RecalculateBounds();
+        sprite.GetComponent<MeshFilter>().mesh = mesh;
+    }
 }

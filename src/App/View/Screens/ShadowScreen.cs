@@ -1,5 +1,3 @@
-using System;
-
 namespace App.View.Screens
 {
     /// <summary>
@@ -11,9 +9,14 @@ namespace App.View.Screens
         {
         }
 
+        public override void PreInit()
+        {
+            SetBundlPrefab("screen", "ShadowScreen");
+        }
+
         public void ShowServerShadow()
         {
-            throw new NotImplementedException("issue 9");
+            Show();
         }
     }
 }

@@ -22,6 +22,8 @@ namespace App.View.Screens
         public ControlsOptionsMenu gameControlsOptions;
         public OptionsPageMenu creditsMenu;
         public OptionsPageMenu cutsceneMenu;
+        public AchievementsMenu achievementsMenu;
+        public TwitchConfigPopUp twitchConfigPopup;
 
         public TitleScreen() : base(string.Empty)
         {
@@ -33,11 +35,6 @@ namespace App.View.Screens
         public ControlsOptionsMenu controlsMenu
         {
             get { return gameControlsOptions; }
-        }
-
-        public ScreenComponent twitchConfigPopup
-        {
-            get { throw new NotImplementedException("issue 11"); }
         }
 
         public override void PreInit()
@@ -58,6 +55,8 @@ namespace App.View.Screens
             gameControlsOptions = Add(new ControlsOptionsMenu());
             creditsMenu = Add(new OptionsPageMenu("CreditsMenu", "Credits"));
             cutsceneMenu = Add(new OptionsPageMenu("CutscenesMenu", "Cutscenes"));
+            achievementsMenu = Add(new AchievementsMenu());
+            twitchConfigPopup = Add(new TwitchConfigPopUp());
         }
 
         private T Add<T>(T component) where T : VisualComponent
@@ -118,7 +117,8 @@ namespace App.View.Screens
 
         public void ShowAchievements()
         {
-            throw new NotImplementedException("issue 10");
+            titleScreenMenu.Hide();
+            achievementsMenu.Show();
         }
     }
 }

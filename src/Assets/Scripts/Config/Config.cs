@@ -94,6 +94,11 @@ namespace Assets.Scripts.Config
         public static string FilePath = string.Empty;
         public static string TemplatesPath = string.Empty;
         public static string ApplicationServer = "http://app1.gamestudio.example/party_hard_irc_server.php";
+        /// <summary>
+        /// Twitch's chat server (IRC over TCP), where TwitchIRC joins the streamer's channel.
+        /// </summary>
+        public static string TwitchChatServer = "irc.chat.twitch.tv";
+        public static int TwitchChatPort = 6667;
         public static string ErrorLogServer = string.Empty;
 
         public static string ApplicationId = "APPLICATION_ID_PLACEHOLDER";
@@ -114,6 +119,11 @@ namespace Assets.Scripts.Config
         public static string LoadVideo = "load.mp4";
 
         public static bool DebugHideDialog = false;
+
+        /// <summary>
+        /// The build is made for GOG Galaxy rather than Steam.
+        /// </summary>
+        public static bool IsGOG = false;
 
         public static bool OpenLevels = false;
         public static bool OpenCharacters = false;

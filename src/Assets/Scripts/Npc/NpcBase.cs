@@ -30,6 +30,7 @@ namespace Assets.Scripts.Npc
         private readonly List<string> _log = new List<string>();
         private readonly ControllData _controllData = new ControllData();
         private DialogController _dialogController;
+        private TwitchUsernameNpcController _twitchUserName;
         private NpcSlaveController _slaveController;
         private readonly NpcSlaveReceiver _slaveReceiver = new NpcSlaveReceiver();
         private NpcBaseAlternativeAnimation _alternativeAnimation;
@@ -127,11 +128,14 @@ namespace Assets.Scripts.Npc
         }
 
         /// <summary>
-        /// Removes the clip from the scene and the character from NpcController's role lists.
+        /// Removes the clip from the scene and the character from NpcController's role lists; a
+        /// viewer's name over it stops earning points.
         /// </summary>
         public void Destruct()
         {
             NpcController.RemoveFromSpecList(this);
+            if (_twitchUserName != null)
+                _twitchUserName.Destruct();
             if (_comps.Clip != null)
                 UnityEngine.Object.Destroy(_comps.Clip);
         }
@@ -283,19 +287,32 @@ namespace Assets.Scripts.Npc
             return _inventory;
         }
 
+        /// <summary>
+        /// Shows the viewer's name over the character, from Gui/Hud/TwitchUserName made under its
+        /// clip on first use; the viewer earns points while it shows.
+        /// </summary>
         public void EnableTwitchUserName(string name)
         {
-            throw new NotImplementedException("issue 11");
+            if (_twitchUserName == null)
+            {
+                var label = GOManager.LoadFromResources("Gui/Hud/TwitchUserName", _comps.Clip);
+                _twitchUserName = label.GetComponent<TwitchUsernameNpcController>();
+                _twitchUserName.Init(this);
+            }
+            _twitchUserName.SetName(name);
         }
 
         public bool HasTwitchUserName()
         {
-            throw new NotImplementedException("issue 11");
+            return _twitchUserName != null && _twitchUserName.HasName();
         }
 
+        /// <summary>
+        /// Empty while no viewer's name was given.
+        /// </summary>
         public string GetTwitchUserName()
         {
-            throw new NotImplementedException("issue 11");
+            return _twitchUserName != null ? _twitchUserName.GetTwitchUserName() : string.Empty;
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+using Assets.Scripts.Core.GameObjectManager;
 
 namespace Assets.Scripts.Npc
 {
@@ -25,9 +25,14 @@ namespace Assets.Scripts.Npc
                 animator.Play(animator.CurrentClipName);
         }
 
+        /// <summary>
+        /// The hen skin a viewer gives: the character's animations come from the library of
+        /// Animations/saHen.
+        /// </summary>
         public void EnableChickenAnimation()
         {
-            throw new NotImplementedException("issue 11");
+            _npc.GetNpcCompsData().AnimatorComp.Library = GOManager.Load("Animations/saHen").GetComponent<tk2dSpriteAnimation>();
+            UpdateAnimations();
         }
     }
 }

@@ -193,6 +193,14 @@ namespace Assets.Scripts.SceneObjects
 
         public GameObject Clip { get; private set; }
 
+        /// <summary>
+        /// The sprite the clip is drawn with (a tiled one for walls and floors).
+        /// </summary>
+        public tk2dBaseSprite Face
+        {
+            get { return Clip.GetComponentInChildren<tk2dBaseSprite>(true); }
+        }
+
         public bool IsPlayerInRange;
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using Assets.Scripts.Controllers.UObjects;
 using UnityEngine;
 
@@ -9,9 +8,16 @@ namespace Assets.Scripts.Workshop
     /// </summary>
     public static class ConstructorController
     {
+        /// <summary>
+        /// The clip's tiled sprite takes the data's dimensions about its anchor; a flip turns the
+        /// sprite's scale negative on that axis.
+        /// </summary>
         public static void ApplyData(GameObject clip, UObjectContructorData data)
         {
-            throw new NotImplementedException("issue 8");
+            var sprite = clip.GetComponent<tk2dTiledSprite>();
+            sprite.anchor = data.Anchor;
+            sprite.dimensions = data.Dimensions;
+            sprite.scale = new Vector3(data.FlipX ? -1 : 1, data.FlipY ? -1 : 1, 1);
         }
     }
 }

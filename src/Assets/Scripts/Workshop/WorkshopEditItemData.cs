@@ -1,5 +1,5 @@
-using System;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.SceneObjects;
 using UnityEngine;
 
@@ -20,7 +20,17 @@ namespace Assets.Scripts.Workshop
         public ScrollItemBase.ItemTypeE ItemType;
         public bool IsSelected;
         public bool IsHovered;
+        public bool IsDragged;
+
+        /// <summary>
+        /// Set while a spawned or pasted object still follows the mouse, until it is placed.
+        /// </summary>
         public bool IsNewlyCreated;
+
+        /// <summary>
+        /// Where the object stays from the mouse while it is dragged: its place is the mouse
+        /// position less this offset.
+        /// </summary>
         public Vector2 DragOffset;
 
         /// <summary>
@@ -32,9 +42,25 @@ namespace Assets.Scripts.Workshop
         public SpawnerNpc NpcSpawnerRef;
         public UObjectBase UobjRef;
 
+        /// <summary>
+        /// True when the object is a usable object whose sprite is of that kind (a tiled wall or
+        /// floor for Tiled), so it can be resized.
+        /// </summary>
+        public bool IsConstructable(UObjectContructorData.SpriteBaseTypeE type)
+        {
+            if (UobjRef == null || UobjRef.Face == null)
+                return false;
+            return type == UObjectContructorData.SpriteBaseTypeE.Tiled && UobjRef.Face is tk2dTiledSprite;
+        }
+
+        /// <summary>
+        /// Writes the place of a node into the target data it is saved and created from, after it
+        /// was placed or moved.
+        /// </summary>
         public void UpdateSpawnerData()
         {
-            throw new NotImplementedException("issue 8");
+            if (TargetMonoRef != null)
+                TargetMonoRef.GetTargetSpawnerData().Position = TargetMonoRef.transform.position;
         }
     }
 }

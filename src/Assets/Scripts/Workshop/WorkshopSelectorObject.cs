@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Assets.Scripts.Workshop
 {
     /// <summary>
-    /// Marks a palette prefab with the groups it is listed under.
+    /// Marks a palette prefab with the groups (bookmarks of the palette tabs) it is listed under.
     /// </summary>
     public class WorkshopSelectorObject : MonoBehaviour
     {
@@ -18,7 +18,16 @@ namespace Assets.Scripts.Workshop
             Template,
             Crowd,
             Equipment,
-            Special
+            Special,
+            Nodes,
+            Animals,
+            Decor,
+            Furniture,
+            Backyard,
+            Active,
+            Timing,
+            HideBody,
+            Damage
         }
 
         public List<TypeGroupE> listGroup = new List<TypeGroupE>();

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Assets.Scripts.Workshop
 {
@@ -33,14 +33,19 @@ namespace Assets.Scripts.Workshop
         public TypeSoundE TypeSound { get; set; }
         public List<WorkshopNodeData> NodesList = new List<WorkshopNodeData>();
 
+        /// <summary>
+        /// The full text of a dialog step; its Name is the text cut short.
+        /// </summary>
+        public string Dialog { get; private set; }
+
         public List<string> GetNodesNameList()
         {
-            throw new NotImplementedException("issue 8");
+            return NodesList.Select(e => e.Name).ToList();
         }
 
         public void SetDialog(string text)
         {
-            throw new NotImplementedException("issue 8");
+            Dialog = text;
         }
     }
 }

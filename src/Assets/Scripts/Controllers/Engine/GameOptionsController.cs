@@ -40,13 +40,21 @@ namespace Assets.Scripts.Controllers.Engine
         private int _voiceoverVolume = 100;
         private bool _streamSoundMode;
         private bool _twitchEnable;
+        private bool _twitchOfflineEnable;
+        private bool _twitchExpandedMode;
+        private bool _twitchChatEnable;
+        private bool _twitchPositionTop;
+        private string _twitchVoteDuration = "03:00";
+        private string _twitchPauseDuration = "03:00";
+        public string TwitchNickName = string.Empty;
+        public string TwitchOauth = string.Empty;
 
         /// <summary>
-        /// This build runs on Steam.
+        /// The build's store (Config.IsGOG): GOG Galaxy, else Steam.
         /// </summary>
         public bool IsGOG
         {
-            get { return false; }
+            get { return Config.Config.IsGOG; }
         }
 
         /// <summary>
@@ -125,16 +133,6 @@ namespace Assets.Scripts.Controllers.Engine
             _streamSoundMode = value;
         }
 
-        public string TwitchNickName
-        {
-            get { throw new NotImplementedException("issue 11"); }
-        }
-
-        public string TwitchOauth
-        {
-            get { throw new NotImplementedException("issue 11"); }
-        }
-
         /// <summary>
         /// Twitch play; off until the player turns it on in the Twitch options.
         /// </summary>
@@ -143,14 +141,104 @@ namespace Assets.Scripts.Controllers.Engine
             return _twitchEnable;
         }
 
-        public bool IsTwitchOfflineEnable()
+        public void SetTwitchEnable(bool value)
         {
-            throw new NotImplementedException("issue 11");
+            _twitchEnable = value;
         }
 
+        /// <summary>
+        /// Votes without the chat: the game votes by itself each round.
+        /// </summary>
+        public bool IsTwitchOfflineEnable()
+        {
+            return _twitchOfflineEnable;
+        }
+
+        public void SetTwitchOfflineEnable(bool value)
+        {
+            _twitchOfflineEnable = value;
+        }
+
+        /// <summary>
+        /// Server mode: the viewers get characters and commands through the application server.
+        /// </summary>
         public bool IsTwitchExpandedMode()
         {
-            throw new NotImplementedException("issue 11");
+            return _twitchExpandedMode;
+        }
+
+        public void SetTwitchExpandedMode(bool value)
+        {
+            _twitchExpandedMode = value;
+        }
+
+        /// <summary>
+        /// The votes and their winners are announced in the chat.
+        /// </summary>
+        public bool IsTwitchChatEnable()
+        {
+            return _twitchChatEnable;
+        }
+
+        public void SetTwitchChatEnable(bool value)
+        {
+            _twitchChatEnable = value;
+        }
+
+        /// <summary>
+        /// The vote panel sits at the top of the screen instead of the bottom.
+        /// </summary>
+        public bool IsTwitchPositionTopEnable()
+        {
+            return _twitchPositionTop;
+        }
+
+        public void SetTwitchPositionTop(bool value)
+        {
+            _twitchPositionTop = value;
+        }
+
+        /// <summary>
+        /// The length of a vote round as "mm:ss"; three minutes, the vote controller's own default,
+        /// until the player picks another.
+        /// </summary>
+        public string GetTwitchVoteDuration()
+        {
+            return _twitchVoteDuration;
+        }
+
+        public void SetTwitchVoteDuration(string value)
+        {
+            _twitchVoteDuration = value;
+        }
+
+        public int GetTwitchVoteDurationInt()
+        {
+            return ToSeconds(_twitchVoteDuration);
+        }
+
+        /// <summary>
+        /// The pause after a round's winner as "mm:ss".
+        /// </summary>
+        public string GetTwitchPauseDuration()
+        {
+            return _twitchPauseDuration;
+        }
+
+        public void SetTwitchPauseDuration(string value)
+        {
+            _twitchPauseDuration = value;
+        }
+
+        public int GetTwitchPauseDurationInt()
+        {
+            return ToSeconds(_twitchPauseDuration);
+        }
+
+        private static int ToSeconds(string duration)
+        {
+            var parts = duration.Split(':');
+            return int.Parse(parts[0]) * 60 + int.Parse(parts[1]);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Npc;
@@ -55,6 +56,7 @@ namespace Assets.Scripts.Controllers.Game
             _comboController = new ComboController();
             ObjectsContainer = GameObject.Find("AssetRoot/Level/Objects");
             _screenInventory = new ScreenInventory();
+            twitchPointCoinController = new TwitchPointCoinController();
             PlayerCanControll = true;
             PlayerCanAttack = true;
             Pause(false);
@@ -80,9 +82,11 @@ namespace Assets.Scripts.Controllers.Game
         public void QuitLevel(AppLoaderMainMenu.AppLoaderAction action, string sceneName)
         {
             Pause(false);
+            IsWorkshop = false;
             NpcController.DestroyAllNpc();
             UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
+            TwitchInteractionController.Instance.Destruct();
             AudioController.Instance.StopAllAudio();
             AppLoaderMainMenu.appLoaderAction = action;
             Application.LoadLevel(sceneName);
@@ -111,7 +115,17 @@ namespace Assets.Scripts.Controllers.Game
         /// </summary>
         public Dictionary<int, NpcStatusData.PlayerTypeE> localPlayersTypes = new Dictionary<int, NpcStatusData.PlayerTypeE>();
 
+        /// <summary>
+        /// The level's Twitch chat client.
+        /// </summary>
+        public TwitchIRC twitchIRC;
+
         public UpdateUserListController updateUserListController;
+
+        /// <summary>
+        /// The level's point coins, which viewers pick by typing their code; made by StartLevel.
+        /// </summary>
+        public TwitchPointCoinController twitchPointCoinController;
 
         /// <summary>
         /// The NPC the police are arresting.
@@ -203,7 +217,7 @@ namespace Assets.Scripts.Controllers.Game
         /// </summary>
         public static void InitStatemanTimer()
         {
-            throw new NotImplementedException("issue 10");
+            throw new NotImplementedException("issue 12");
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+using Assets.Scripts.Workshop.LevelManagement;
 
 namespace Assets.Scripts.Controllers.Game
 {
@@ -38,12 +38,8 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
-        /// The workshop level last loaded.
+        /// The workshop level last loaded; the workshop editor opens with it.
         /// </summary>
-        public static object LastLoadedData
-        {
-            get { throw new NotImplementedException("issue 8"); }
-            set { throw new NotImplementedException("issue 8"); }
-        }
+        public static WorkshopLevelData LastLoadedData;
     }
 }

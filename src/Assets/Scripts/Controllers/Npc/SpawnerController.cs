@@ -13,15 +13,25 @@ namespace Assets.Scripts.Controllers.Npc
     {
         public static readonly SpawnerController Instance = new SpawnerController();
 
+        /// <summary>
+        /// The games a workshop object or node is placed in; DontCheck places it in every game.
+        /// </summary>
         public enum GameTypeE
         {
-            DontCheck
+            DontCheck,
+            SinglePlayer,
+            LocalCoop
         }
 
         /// <summary>
         /// The spawners made in code (not placed in the level), destroyed by Destruct.
         /// </summary>
         private static readonly List<SpawnerNpc> _createdSpawners = new List<SpawnerNpc>();
+
+        /// <summary>
+        /// The NPC spawners placed in the workshop, destroyed by ClearWorkshopSpawners.
+        /// </summary>
+        private static readonly List<SpawnerNpc> _workshopSpawners = new List<SpawnerNpc>();
 
         /// <summary>
         /// Activates every active NPC spawner of the level scene (under AssetRoot/Level), in the
@@ -63,19 +73,44 @@ namespace Assets.Scripts.Controllers.Npc
             return spawner;
         }
 
+        /// <summary>
+        /// A workshop NPC spawner made from the data, at its place; it does not spawn until it is
+        /// activated.
+        /// </summary>
         public static SpawnerNpc CreateNpcSpawner(SpawnerNpcData data)
         {
-            throw new NotImplementedException("issue 8");
+            var spawner = new GameObject(data.Name).AddComponent<SpawnerNpc>();
+            spawner.transform.position = data.Position;
+            spawner.NpcAiType = data.NpcAiType;
+            spawner.NpcKey = data.NpcKey;
+            spawner.SpawnCycles = data.SpawnCycles;
+            spawner.StartBehavior = data.StartBehavior;
+            spawner.DefaultBehavior = data.DefaultBehavior;
+            _workshopSpawners.Add(spawner);
+            return spawner;
         }
 
+        /// <summary>
+        /// The game type of its name; a type never set (null or empty) is DontCheck.
+        /// </summary>
         public static GameTypeE GetGameType(string gameType)
         {
-            throw new NotImplementedException("issue 8");
+            if (string.IsNullOrEmpty(gameType))
+                return GameTypeE.DontCheck;
+            return (GameTypeE)Enum.Parse(typeof(GameTypeE), gameType);
         }
 
+        /// <summary>
+        /// Destroys the NPC spawners placed in the workshop.
+        /// </summary>
         public static void ClearWorkshopSpawners()
         {
-            throw new NotImplementedException("issue 8");
+            foreach (var spawner in _workshopSpawners)
+            {
+                if (spawner != null)
+                    Object.Destroy(spawner.gameObject);
+            }
+            _workshopSpawners.Clear();
         }
 
         /// <summary>

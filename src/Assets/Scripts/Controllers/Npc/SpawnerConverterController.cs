@@ -1,5 +1,3 @@
-using System;
-
 namespace Assets.Scripts.Controllers.Npc
 {
     /// <summary>
@@ -7,9 +5,21 @@ namespace Assets.Scripts.Controllers.Npc
     /// </summary>
     public static class SpawnerConverterController
     {
+        /// <summary>
+        /// Copies the spawner's name, place and NPC settings.
+        /// </summary>
         public static SpawnerNpcData ConvertSpawnerNpc(SpawnerNpc spawner)
         {
-            throw new NotImplementedException("issue 8");
+            return new SpawnerNpcData
+            {
+                Name = spawner.gameObject.name,
+                Position = spawner.transform.position,
+                NpcAiType = spawner.NpcAiType,
+                NpcKey = spawner.NpcKey,
+                SpawnCycles = spawner.SpawnCycles,
+                StartBehavior = spawner.StartBehavior,
+                DefaultBehavior = spawner.DefaultBehavior
+            };
         }
     }
 }

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Workshop;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
@@ -30,19 +30,34 @@ namespace Assets.Scripts.Controllers.Npc
         public ExternalBehavior StartBehavior;
         public ExternalBehavior DefaultBehavior;
 
+        private List<int> _trackIdList = new List<int>();
+        private WorkshopEditItemData.OnCompleteTracksE _onCompleteTracks;
+        private GameObject _wsLayer;
+
+        /// <summary>
+        /// The places the NPCs start from, SpawnCycles NPCs at each: the spawner itself, where
+        /// ActivateSpawn creates them.
+        /// </summary>
         public Transform[] Pathes
         {
-            get { throw new NotImplementedException("issue 8"); }
+            get { return new[] { transform }; }
         }
 
+        /// <summary>
+        /// What the NPCs do after the last step: stop, start the steps again, or fall back to
+        /// DefaultBehavior.
+        /// </summary>
         public WorkshopEditItemData.OnCompleteTracksE OnCompleteTracks
         {
-            get { throw new NotImplementedException("issue 8"); }
+            get { return _onCompleteTracks; }
         }
 
+        /// <summary>
+        /// The ids of the steps (paths, nodes, commands, dialogs of TrackController) in order.
+        /// </summary>
         public IEnumerable<int> TrackIdList
         {
-            get { throw new NotImplementedException("issue 8"); }
+            get { return _trackIdList; }
         }
 
         /// <summary>
@@ -57,24 +72,30 @@ namespace Assets.Scripts.Controllers.Npc
                 NpcController.CreateNpc(transform.position, prefab, NpcAiType, StartBehavior, DefaultBehavior);
         }
 
+        /// <summary>
+        /// Shows or hides the spawner's editor layer (prefab Workshop/WsNpcLayer, made a child of
+        /// the spawner when first shown): what the workshop shows and selects in place of its NPCs.
+        /// </summary>
         public void ShowWsLayer(bool show)
         {
-            throw new NotImplementedException("issue 8");
+            if (_wsLayer == null)
+                _wsLayer = GOManager.LoadFromResources("Workshop/WsNpcLayer", gameObject);
+            _wsLayer.SetActive(show);
         }
 
         public List<int> GetTrackIdList()
         {
-            throw new NotImplementedException("issue 8");
+            return new List<int>(_trackIdList);
         }
 
         public void SetTrackIdList(List<int> trackIds)
         {
-            throw new NotImplementedException("issue 8");
+            _trackIdList = new List<int>(trackIds);
         }
 
         public void SetOncompleteTrack(WorkshopEditItemData.OnCompleteTracksE onComplete)
         {
-            throw new NotImplementedException("issue 8");
+            _onCompleteTracks = onComplete;
         }
     }
 }

@@ -1,3 +1,6 @@
+using BehaviorDesigner.Runtime;
+using UnityEngine;
+
 namespace Assets.Scripts.Controllers.Npc
 {
     /// <summary>
@@ -5,6 +8,12 @@ namespace Assets.Scripts.Controllers.Npc
     /// </summary>
     public class SpawnerNpcData
     {
-
+        public string Name;
+        public Vector3 Position;
+        public NpcAiController.NpcAiTypeE NpcAiType;
+        public string NpcKey;
+        public int SpawnCycles;
+        public ExternalBehavior StartBehavior;
+        public ExternalBehavior DefaultBehavior;
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Controllers.Game;
@@ -47,15 +46,15 @@ namespace Assets.Scripts.Controllers.Npc
         }
 
         /// <summary>
-        /// Makes a target of the level from its data, with the next target id. The workshop's
-        /// editor layer (withWsLayer) comes with the workshop.
+        /// Makes a target of the level from its data, with the next target id; a workshop node
+        /// also gets its editor layer (withWsLayer).
         /// </summary>
         public static TargetMono CreateTarget(TargetSpawnerData data, bool withWsLayer)
         {
-            if (withWsLayer)
-                throw new NotImplementedException("issue 8");
             var target = new GameObject("Target").AddComponent<TargetMono>();
             target.Init(data);
+            if (withWsLayer)
+                target.WsTargetLayer = new WsTargetLayer(target);
             target.targetMonoId = ++_lastTargetId;
             _targets.Add(target);
             return target;
@@ -116,9 +115,12 @@ namespace Assets.Scripts.Controllers.Npc
                 target.CurrentNpc.BaseAiComp.AiPath.SearchPath(target.transform);
         }
 
+        /// <summary>
+        /// Forgets the target of the object; the object itself is left to its owner.
+        /// </summary>
         public static void RemoveTarget(GameObject target)
         {
-            throw new NotImplementedException("issue 8");
+            _targets.RemoveAll(e => e.gameObject == target);
         }
 
         /// <summary>

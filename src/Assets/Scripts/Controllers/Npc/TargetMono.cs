@@ -1,4 +1,3 @@
-using System;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Npc;
 using UnityEngine;
@@ -58,10 +57,10 @@ namespace Assets.Scripts.Controllers.Npc
             _masked = masked;
         }
 
-        public WsTargetLayer WsTargetLayer
-        {
-            get { throw new NotImplementedException("issue 8"); }
-        }
+        /// <summary>
+        /// The editor overlay of a workshop node; null for a target made without it.
+        /// </summary>
+        public WsTargetLayer WsTargetLayer { get; set; }
 
         /// <summary>
         /// The data the target was created from by TargetController.CreateTarget.

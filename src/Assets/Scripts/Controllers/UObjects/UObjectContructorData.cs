@@ -8,6 +8,14 @@ namespace Assets.Scripts.Controllers.UObjects
     /// </summary>
     public class UObjectContructorData
     {
+        /// <summary>
+        /// The kind of sprite a constructed object is drawn with.
+        /// </summary>
+        public enum SpriteBaseTypeE
+        {
+            Tiled
+        }
+
         public Vector2 Dimensions;
         public bool FlipX;
         public bool FlipY;

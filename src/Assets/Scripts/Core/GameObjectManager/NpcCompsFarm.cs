@@ -5,7 +5,8 @@ namespace Assets.Scripts.Core.GameObjectManager
 {
     /// <summary>
     /// Scene component holding the prefabs NPC effects are made from. A level scene holds it as
-    /// the prefab Stuff/NpcCompsFarm, whose fields point at the emitter prefabs under Emitters/.
+    /// the prefab Stuff/NpcCompsFarm, whose fields point at the emitter prefabs under Emitters/
+    /// and at the point coin's prefab.
     /// </summary>
     public class NpcCompsFarm : MonoBehaviour
     {
@@ -26,6 +27,12 @@ namespace Assets.Scripts.Core.GameObjectManager
         /// The drops of blood a victim leaves where it lies (NpcBase.ShowBloodTraceEmm).
         /// </summary>
         public ZennerelEmitter BloodTraceEmmiter;
+
+        /// <summary>
+        /// A point coin of the level (TwitchPointCoinController): its child "Label" shows the code
+        /// viewers type to pick it.
+        /// </summary>
+        public GameObject tsPointCoin;
 
         private void Awake()
         {

@@ -44,7 +44,7 @@ namespace Assets.Scripts.View.Menu
             SelectFirstActive();
         }
 
-        private void OnClickBack()
+        protected virtual void OnClickBack()
         {
             Hide();
             TitleScrn.optionsMenu.Show();

@@ -1,10 +1,7 @@
 using App.View;
-using App.View.Gui;
 using App.View.Screens;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Controllers.Game.Audio;
-using Assets.Scripts.Controllers.Singletons;
 using Assets.Scripts.Core;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;

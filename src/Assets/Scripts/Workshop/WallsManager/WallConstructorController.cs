@@ -1,20 +1,87 @@
-using System;
+using System.Collections.Generic;
+using Assets.Scripts.Core.GameObjectManager;
+using UnityEngine;
 
 namespace Assets.Scripts.Workshop.WallsManager
 {
     /// <summary>
-    /// Draws walls in the edited level.
+    /// Draws walls in the edited level with the wall chosen in the palette: the input controller's
+    /// wall construct mode starts a wall where the mouse is pressed, shows it in the gizmo while the
+    /// mouse is dragged and places it where the mouse is released.
     /// </summary>
     public static class WallConstructorController
     {
+        private static ScrollItemBase _wallSample;
+        private static Vector2 _startPoint;
+        private static tk2dSlicedSprite _gizmo;
+
         public static void SetWallSample(ScrollItemBase item)
         {
-            throw new NotImplementedException("issue 8");
+            _wallSample = item;
+        }
+
+        public static void StartDrawing(Vector2 point)
+        {
+            _startPoint = point;
+            UpdateDrawing(point);
+        }
+
+        /// <summary>
+        /// Shows the wall from the start point to this one in the gizmo (prefab Workshop/WSConstructGizmo).
+        /// </summary>
+        public static void UpdateDrawing(Vector2 point)
+        {
+            if (_gizmo == null)
+                _gizmo = GOManager.LoadFromResources("Workshop/WSConstructGizmo").GetComponent<tk2dSlicedSprite>();
+            var data = GetWallData(point);
+            _gizmo.gameObject.SetActive(true);
+            _gizmo.transform.position = data.Position;
+            _gizmo.dimensions = data.Dimmensions;
+        }
+
+        /// <summary>
+        /// Places the wall from the start point to this one and hides the gizmo.
+        /// </summary>
+        public static List<WorkshopEditItem> FinishDrawing(Vector2 point)
+        {
+            HideGizmo();
+            var sampleData = _wallSample.WallComp.WallData;
+            var wallData = GetWallData(point);
+            _wallSample.WallComp.WallData = wallData;
+            var items = _wallSample.SpawnItem(false);
+            _wallSample.WallComp.WallData = sampleData;
+            return items;
+        }
+
+        /// <summary>
+        /// The wall runs along the longer side of the drag, from the start point; the sample's
+        /// dimensions are its thickness (y of a horizontal wall, x of a vertical one) and its
+        /// shortest length.
+        /// </summary>
+        private static WallItemData GetWallData(Vector2 point)
+        {
+            var size = _wallSample.WallComp.WallData.Dimmensions;
+            var delta = point - _startPoint;
+            var data = new WallItemData { FlipX = _wallSample.WallComp.WallData.FlipX, FlipY = _wallSample.WallComp.WallData.FlipY };
+            if (Mathf.Abs(delta.x) >= Mathf.Abs(delta.y))
+            {
+                data.Direction = delta.x >= 0 ? WallItemData.DirectionE.Right : WallItemData.DirectionE.Left;
+                data.Dimmensions = new Vector2(Mathf.Max(Mathf.Abs(delta.x), size.x), size.y);
+                data.Position = new Vector2(Mathf.Min(_startPoint.x, point.x), _startPoint.y);
+            }
+            else
+            {
+                data.Direction = delta.y >= 0 ? WallItemData.DirectionE.Up : WallItemData.DirectionE.Down;
+                data.Dimmensions = new Vector2(size.x, Mathf.Max(Mathf.Abs(delta.y), size.y));
+                data.Position = new Vector2(_startPoint.x, Mathf.Min(_startPoint.y, point.y));
+            }
+            return data;
         }
 
         public static void HideGizmo()
         {
-            throw new NotImplementedException("issue 8");
+            if (_gizmo != null)
+                _gizmo.gameObject.SetActive(false);
         }
     }
 }

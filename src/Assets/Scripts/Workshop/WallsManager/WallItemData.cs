@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.WallsManager
@@ -5,6 +6,7 @@ namespace Assets.Scripts.Workshop.WallsManager
     /// <summary>
     /// The shape of a wall: direction, size, flips and position.
     /// </summary>
+    [Serializable]
     public class WallItemData
     {
         public enum DirectionE

@@ -107,7 +107,7 @@ namespace Assets.Scripts.Workshop.Windows
         private void AddHumanSpawner() {
             var itemSpawn = WindowsController.Instance.ToolSelectorWindow.GetFilteredItems(WorkshopSelectorObject.TypeGroupE.Crowd).FirstOrDefault(e => e.SpawnerNpcComp != null);
             if (itemSpawn != null) {
-                var items = itemSpawn.SpawnItem();
+                var items = itemSpawn.SpawnItem(false);
                 items.ForEach(e => {
                     // Only x and y are set, and the item keeps its own z depth.
                     e.Clip.transform.position = new UnityEngine.Vector3(320, 200, e.Clip.transform.position.z);
@@ -127,7 +127,7 @@ namespace Assets.Scripts.Workshop.Windows
             var itemSpawn = WindowsController.Instance.ToolSelectorWindow.GetFilteredItems(WorkshopSelectorObject.TypeGroupE.Equipment).FirstOrDefault(e =>
                 e.SpawnerObjComp != null && e.SpawnerObjComp.AiType == UObjectBase.ObjectAiTypeE.Telephone);
             if (itemSpawn != null) {
-                var items = itemSpawn.SpawnItem();
+                var items = itemSpawn.SpawnItem(false);
                 items.ForEach(e => {
                     e.Clip.transform.position = new UnityEngine.Vector3(320, 160, e.Clip.transform.position.z);
                     e.GetData().UpdateSpawnerData();
@@ -184,7 +184,7 @@ namespace Assets.Scripts.Workshop.Windows
             var itemSpawn = WindowsController.Instance.ToolSelectorWindow.GetFilteredItems(WorkshopSelectorObject.TypeGroupE.Special).FirstOrDefault(e =>
                 e.SpawnerNpcComp != null && e.SpawnerNpcComp.NpcAiType == NpcAiController.NpcAiTypeE.Player);
             if (itemSpawn != null) {
-                var items = itemSpawn.SpawnItem();
+                var items = itemSpawn.SpawnItem(false);
                 items.ForEach(e => {
                     e.Clip.transform.position = new UnityEngine.Vector3(320, 180, e.Clip.transform.position.z);
                     e.GetData().UpdateSpawnerData();

@@ -231,7 +231,7 @@ namespace Assets.Scripts.Workshop.Windows
 
             // Each step moves alpha by 0.1, so a full fade from 0 to 1 takes about ten steps, one
             // task per step.
-            if (_currPhase == ShowPhaseE.ShowIn && Clip.alpha < 1f)
+            if (_currPhase == ShowPhaseE.ShowIn)
             {
                 Clip.alpha = Clip.alpha + 0.1f;
 
@@ -240,8 +240,6 @@ namespace Assets.Scripts.Workshop.Windows
                 if (Clip.alpha >= 1f)
                 {
                     InvokePhaseAction();
-                    // If ShowIn is requested while alpha is already 1, no branch matches, so the
-                    // phase stays ShowIn and the callback is not run.
                     _currPhase = ShowPhaseE.Showed;
                 }
                 else
@@ -251,7 +249,7 @@ namespace Assets.Scripts.Workshop.Windows
                     _taskExecutor.AddInstantTask(new TaskAction(UpdatePhase));
                 }
             }
-            else if (_currPhase == ShowPhaseE.HideOut && Clip.alpha > 0f)
+            else if (_currPhase == ShowPhaseE.HideOut)
             {
                 Clip.alpha = Clip.alpha - 0.1f;
 
@@ -260,8 +258,6 @@ namespace Assets.Scripts.Workshop.Windows
                 if (Clip.alpha <= 0f)
                 {
                     InvokePhaseAction();
-                    // If HideOut is requested while alpha is already 0, no branch matches, so the
-                    // phase stays HideOut and the callback is not run.
                     _currPhase = ShowPhaseE.Hided;
                 }
                 else

@@ -1,4 +1,3 @@
-using System;
 using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using UnityEngine;
 
@@ -6,7 +5,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 {
     /// <summary>
     /// Takes the game's achievement events to the store's stats and achievements component beside
-    /// it.
+    /// it: Steam's, or GOG's in the GOG build.
     /// </summary>
     public class AchievementController : MonoBehaviour
     {
@@ -14,14 +13,12 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 
         public GOGStatsAndAchievements gogStatsAndAchievements;
 
-        private bool _achievementsInit;
-
         /// <summary>
-        /// Set once the store's stats have been loaded.
+        /// Set once Steam's stats have been loaded (SteamStatsAndAchievements.IsInit).
         /// </summary>
         public bool SetInitAchievements
         {
-            set { _achievementsInit = value; }
+            set { GetComponent<SteamStatsAndAchievements>().isInit = value; }
         }
 
         private void Awake()
@@ -35,7 +32,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         }
 
         /// <summary>
-        /// The event happened value times. Steam's stats only count up, so a negative value (a trap
+        /// The event happened value times. The stats only count up, so a negative value (a trap
         /// used, against PassLevelWithoutTraps) adds nothing.
         /// </summary>
         public void ProcessAchievement(SteamStatsAndAchievements.EClientGameState state, int value)
@@ -46,12 +43,13 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 
         public void ProcessAchievement(GOGStatsAndAchievements.EClientGameState state)
         {
-            throw new NotImplementedException("issue 10");
+            ProcessAchievement(state, 1);
         }
 
         public void ProcessAchievement(GOGStatsAndAchievements.EClientGameState state, int value)
         {
-            throw new NotImplementedException("issue 10");
+            for (int i = 0; i < value; i++)
+                gogStatsAndAchievements.OnGameStateChange(state);
         }
     }
 }

@@ -4,12 +4,14 @@ using System.Collections.Generic;
 namespace Assets.Scripts.Controllers.Game.SaveGame
 {
     /// <summary>
-    /// The campaign progress: which levels are open and the number of the level last started.
+    /// The campaign progress: which levels and bonus characters are open and the number of the
+    /// level last started.
     /// </summary>
     [Serializable]
     public class SaveGameData
     {
         private List<LevelManager.Levels> _openLevels = new List<LevelManager.Levels>();
+        private List<Controllers.Npc.NpcStatusData.PlayerTypeE> _openCharacters = new List<Controllers.Npc.NpcStatusData.PlayerTypeE>();
 
         public int CurrentLevelNum;
 
@@ -24,14 +26,18 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
                 _openLevels.Add(level);
         }
 
+        /// <summary>
+        /// The bonus characters won through achievements; Config.OpenCharacters opens them all.
+        /// </summary>
         public bool IsOpenCharacter(Controllers.Npc.NpcStatusData.PlayerTypeE character)
         {
-            throw new NotImplementedException("issue 10");
+            return Config.Config.OpenCharacters || _openCharacters.Contains(character);
         }
 
         public void OpenCharacter(Controllers.Npc.NpcStatusData.PlayerTypeE character)
         {
-            throw new NotImplementedException("issue 10");
+            if (!_openCharacters.Contains(character))
+                _openCharacters.Add(character);
         }
     }
 }

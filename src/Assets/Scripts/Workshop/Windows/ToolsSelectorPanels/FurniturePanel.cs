@@ -1,16 +1,20 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.Windows.ToolsSelectorPanels
 {
     /// <summary>
-    /// The furniture tab of the tool palette.
+    /// Furniture tab of the tool palette.
     /// </summary>
-    public class FurniturePanel : PanelBase
+    public class FurniturePanel : BookmarksPanel
     {
-        public FurniturePanel(GameObject clip, WindowBase window) : base(clip, window)
+        public FurniturePanel(GameObject clip, WindowBase window)
+            : base(clip, window)
         {
-            throw new NotImplementedException("issue 8");
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Decor, HintWindow.HintMessageTidE.Furniture_Decor);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Furniture, HintWindow.HintMessageTidE.Furniture_Furniture);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Equipment, HintWindow.HintMessageTidE.Furniture_Equipment);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Backyard, HintWindow.HintMessageTidE.Furniture_Backyard);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Template, HintWindow.HintMessageTidE.Furniture_Template);
         }
     }
 }

@@ -1,16 +1,20 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.Windows.ToolsSelectorPanels
 {
     /// <summary>
-    /// The people tab of the tool palette.
+    /// People tab of the tool palette.
     /// </summary>
-    public class PeoplePanel : PanelBase
+    public class PeoplePanel : BookmarksPanel
     {
-        public PeoplePanel(GameObject clip, WindowBase window) : base(clip, window)
+        public PeoplePanel(GameObject clip, WindowBase window)
+            : base(clip, window)
         {
-            throw new NotImplementedException("issue 8");
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Nodes, HintWindow.HintMessageTidE.People_Nodes);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Special, HintWindow.HintMessageTidE.People_Specil);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Crowd, HintWindow.HintMessageTidE.People_Crowd);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Animals, HintWindow.HintMessageTidE.People_Animals);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Template, HintWindow.HintMessageTidE.People_Template);
         }
     }
 }

@@ -1,21 +1,31 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.Windows.ToolsSelectorPanels
 {
     /// <summary>
-    /// The search field of the tool palette.
+    /// The search field of the tool palette: every change of its text filters the palette by name.
     /// </summary>
     public class SearchFilterPanel : PanelBase
     {
+        private UIInput _input;
+
         public SearchFilterPanel(GameObject clip, WindowBase window) : base(clip, window)
         {
-            throw new NotImplementedException("issue 8");
+            _input = Clip.GetComponent<UIInput>();
+            EventDelegate.Add(_input.onChange, OnChangeInput);
         }
 
+        private void OnChangeInput()
+        {
+            WindowsController.Instance.ToolSelectorWindow.ApplyFilter(_input.value);
+        }
+
+        /// <summary>
+        /// Empties the field; the change restores the current bookmark's items.
+        /// </summary>
         public void ClearFilter()
         {
-            throw new NotImplementedException("issue 8");
+            _input.value = string.Empty;
         }
     }
 }

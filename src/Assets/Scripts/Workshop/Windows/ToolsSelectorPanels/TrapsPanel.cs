@@ -1,16 +1,21 @@
-using System;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.Windows.ToolsSelectorPanels
 {
     /// <summary>
-    /// The traps tab of the tool palette.
+    /// Traps tab of the tool palette.
     /// </summary>
-    public class TrapsPanel : PanelBase
+    public class TrapsPanel : BookmarksPanel
     {
-        public TrapsPanel(GameObject clip, WindowBase window) : base(clip, window)
+        public TrapsPanel(GameObject clip, WindowBase window)
+            : base(clip, window)
         {
-            throw new NotImplementedException("issue 8");
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Active, HintWindow.HintMessageTidE.Trap_Active);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Timing, HintWindow.HintMessageTidE.Trap_Timing);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.HideBody, HintWindow.HintMessageTidE.Trap_HideBody);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Damage, HintWindow.HintMessageTidE.Trap_Damage);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Items, HintWindow.HintMessageTidE.Trap_Items);
+            AddBookmark(WorkshopSelectorObject.TypeGroupE.Template, HintWindow.HintMessageTidE.Trap_Template);
         }
     }
 }
