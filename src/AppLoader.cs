@@ -28,6 +28,7 @@ public static class AppLoader
         if (EnterPointMainMenu.appIsInit)
             return;
         ConfigDefines.Init();
+        ConfigDefines.CheckMinAssemblyVersion();
         GameOptionsController.LoadGameOptions();
         SaveGameController.Instance.LoadSaveGame();
         AudioController.Instance.Init();

@@ -1,10 +1,5 @@
-using Assets.Scripts.Core.AsyncTaskMgr;
-using Assets.Scripts.Core.SinglePlayer;
 using Assets.Scripts.Core.TaskManager;
-using Assets.Scripts.Core.TaskManager.Task;
-using Assets.Scripts.Managers.PlayerMgr;
 using Assets.Scripts.Workshop.LevelManagement;
-using ExitGames.Client.Photon;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

@@ -37,11 +37,15 @@ namespace Assets.Scripts.Config
 
         /// <summary>
         /// Run this only after both versions are set. With both at their default 0 the flag stays
-        /// false.
+        /// false. A build below the minimum opens its store page to update.
         /// </summary>
         public static void CheckMinAssemblyVersion()
         {
             _waitAssemblyVersion = Config.AssemblyVersion < Config.MinAssemblyVersion;
+            if (_waitAssemblyVersion)
+            {
+                GotoStoreFromUpdate();
+            }
         }
 
         /// <summary>
