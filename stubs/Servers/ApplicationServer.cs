@@ -153,6 +153,7 @@ namespace Servers
                     }
                     catch (IOException)
                     {
+                        // The client hung up.
                     }
                 }
             }

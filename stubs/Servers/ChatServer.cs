@@ -94,6 +94,7 @@ namespace Servers
             }
             catch (Exception)
             {
+                // The client hung up.
             }
             lock (_lock)
                 _clients.Remove(client);
@@ -146,6 +147,7 @@ namespace Servers
             }
             catch (Exception)
             {
+                // The client hung up.
             }
         }
 

@@ -217,7 +217,7 @@ namespace Assets.Scripts.Controllers.Game
         /// </summary>
         public static void InitStatemanTimer()
         {
-            throw new NotImplementedException("issue 12");
+            throw new NotImplementedException("the AdrenalinKiller class: nothing opens it or says how its timer runs");
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Assets.Scripts.Controllers.Game
 
         public static void SpawnKeyHighScrapperLift()
         {
-            throw new NotImplementedException("issue 12");
+            throw new NotImplementedException("level 25's scenario step: this build has no level 25, and nothing says where the key goes");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Assets.Scripts.Workshop.LevelManagement
     {
         public static void CompletePornStudioLevel()
         {
-            throw new NotImplementedException("issue 12");
+            throw new NotImplementedException("level 24's scenario step: this build has no level 24, and nothing says what completes it");
         }
     }
 }
