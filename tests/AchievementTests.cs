@@ -65,25 +65,18 @@ public class AchievementTests : IDisposable
         _game.Run("key Return", "key Return", "frames 2");
         Assert.False(SaveGameController.Instance.GetSaveGameData().IsOpenCharacter(NpcStatusData.PlayerTypeE.Policeman));
 
-        var log = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(log);
-        try
+        var log = GameRun.Log(() =>
         {
             AchievementController.Instance.ProcessAchievement(State.CompleteGame);
             _game.Run("frames 2");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
+        });
         bool achieved;
         SteamUserStats.GetAchievement("ACH_COMPLETE_GAME", out achieved);
         Assert.True(achieved);
         Assert.Equal(1, Stat("NumCompleteGame"));
         Assert.Equal(1, Stat("NumCompleteAllAchievements"));
         Assert.True(SaveGameController.Instance.GetSaveGameData().IsOpenCharacter(NpcStatusData.PlayerTypeE.Policeman));
-        Assert.Contains("Analytics: complete achievement ACH_COMPLETE_GAME", log.ToString());
+        Assert.Contains("Analytics: complete achievement ACH_COMPLETE_GAME", log);
     }
 
     [Fact]

@@ -169,20 +169,13 @@ public class ConfigTests : IDisposable
     {
         _game.Start();
         var manager = new GameObject("Photon").AddComponent<PhotonConnectionManager>();
-        var log = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(log);
-        try
+        var log = GameRun.Log(() =>
         {
             manager.SendMessage("OnCreatedRoom");
             manager.SendMessage("OnDisconnectedFromPhoton");
             manager.SendMessage("OnFailedToConnectToPhoton", "ExceptionOnConnect");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
+        });
         Assert.Equal("OnCreatedRoom\nDisconnected from Photon.\nOnFailedToConnectToPhoton. StatusCode: ExceptionOnConnect ServerAddress: \n",
-            log.ToString().Replace("\r", ""));
+            log.Replace("\r", ""));
     }
 }

@@ -55,18 +55,8 @@ public class GameFlowTests
             Assert.Equal("CONTINUE NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT *CLASSIC HIGH CRIMES (DLC)",
                 game.Buttons(Gui.TitleScrn.titleScreenMenu));
 
-            var log = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(log);
-            try
-            {
-                game.Run("key DownArrow", "key Return", "frames 1");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.Contains("Steam overlay: http://store.steampowered.com/app/554791", log.ToString());
+            var log = GameRun.Log(() => game.Run("key DownArrow", "key Return", "frames 1"));
+            Assert.Contains("Steam overlay: http://store.steampowered.com/app/554791", log);
             Assert.False(Gui.BoardScrn.IsShow());
 
             Steamworks.SteamApps.DlcInstalledForTests = true;

@@ -111,6 +111,25 @@ public class GameRun : IDisposable
         return string.Join(" ", texts);
     }
 
+    /// <summary>
+    /// What the action writes to the log (standard output).
+    /// </summary>
+    public static string Log(Action act)
+    {
+        var log = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            act();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
     public static AudioSource Sound(string name)
     {
         var go = GameObject.Find(name);

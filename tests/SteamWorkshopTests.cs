@@ -67,22 +67,6 @@ public class SteamWorkshopTests
         return Gui.WorkshopMainScrn.GetContainer().transform.Find("Info").GetComponent<tk2dTextMesh>().text;
     }
 
-    private static string Log(Action act)
-    {
-        var log = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(log);
-        try
-        {
-            act();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     [Fact]
     public void WorkshopOnTheTitleShowsTheShadowThenTheScreenWithTheLoadedListsAndBackReturns()
     {
@@ -168,7 +152,7 @@ public class SteamWorkshopTests
             Assert.Equal(1, (int)stored["VotesDown"]);
 
             Directory.Delete(ItemFolder(game, 3), true);
-            var log = Log(() => game.Run(Button + (FirstRow + 2), Button + VoteUp, "frames 2"));
+            var log = GameRun.Log(() => game.Run(Button + (FirstRow + 2), Button + VoteUp, "frames 2"));
             Assert.Contains("Workshop item 3 vote failed: k_EResultFileNotFound", log);
             Assert.Equal("Farm  +0 -3", Info());
 
@@ -215,16 +199,14 @@ public class SteamWorkshopTests
         using (var run = new WorkshopRun())
         {
             run.Open();
-            foreach (var tool in new[] { "Player", "Guest", "Telephone" })
-            {
-                WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == tool).Clip.SendMessage("OnClick");
-                run.Click(new Vector2(100 + 100 * WorkshopController.GetItemsList().Count, 100));
-            }
+            run.Place("Player", new Vector2(100, 100));
+            run.Place("Guest", new Vector2(200, 100));
+            run.Place("Telephone", new Vector2(300, 100));
             WorkshopController.GetItemsList().First(e => e.GetData().UobjRef != null).GetData().UobjRef.GetSpawnerData().GameType = "SinglePlayer";
 
             run.Run("key Escape", ui + "ExitWindowLocal/DragContent/PublishButton");
             SetTitle("My level", "Kill them all");
-            var log = Log(() => run.Run(ui + "SavePublishWindow/DragContent/OkButton", "frames 2"));
+            var log = GameRun.Log(() => run.Run(ui + "SavePublishWindow/DragContent/OkButton", "frames 2"));
             var id = WorkshopController.Instance.workshopUGCData.publishedFileId;
             Assert.NotEqual(0UL, id.m_PublishedFileId);
             Assert.Contains("Steam overlay: http://steamcommunity.com/workshop/workshoplegalagreement/?appid=480&originpublishedfileid=" + id, log);

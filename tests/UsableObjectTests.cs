@@ -73,22 +73,6 @@ public class UsableObjectTests : IDisposable
         return uobj.Clip.transform.Find("UObjSign").gameObject;
     }
 
-    private static string Log(Action action)
-    {
-        var log = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     [Fact]
     public void CreateUObjPlacesTheObjectOfItsTypeInItsContainerAtItsDepth()
     {
@@ -119,7 +103,7 @@ public class UsableObjectTests : IDisposable
         var poster = Create("Gas", ObjType.BillBoard, new Vector2(0, 75), true, 0f, layout);
         Assert.Equal(7f - 0.0001f - 0.01f, poster.Clip.transform.position.z, 5);
 
-        var log = Log(() => Assert.Null(Create("Nothing", ObjType.GasTrap, Vector2.zero)));
+        var log = GameRun.Log(() => Assert.Null(Create("Nothing", ObjType.GasTrap, Vector2.zero)));
         Assert.Contains("Clip is null: Objects/Nothing", log);
         Assert.Equal(3, UObjectsController.GetList().Count);
     }
@@ -144,7 +128,7 @@ public class UsableObjectTests : IDisposable
         Assert.Equal("GasTrap", GameController.Instance.GetStatusBarConroller().transform
             .Find("Player1/IteractionSign/Text").GetComponent<tk2dTextMesh>().text);
 
-        var log = Log(() => _game.Run("key Space"));
+        var log = GameRun.Log(() => _game.Run("key Space"));
         Assert.True(Guest(15, 40).StatusData.IsDead);
         Assert.Equal("Use", gas.Clip.GetComponent<tk2dSpriteAnimator>().CurrentClipName);
         Assert.Contains("eNewState=UseTrap", log);

@@ -46,19 +46,6 @@ public class WorkshopEditTests : IDisposable
     /// <summary>
     /// Clicks the palette's tool of that name, then clicks in the level where it is to stand.
     /// </summary>
-    private WorkshopEditItem Place(string tool, Vector2 at)
-    {
-        ClickTool(tool);
-        _run.Click(at);
-        return WorkshopController.GetItemsList().Last();
-    }
-
-    private static void ClickTool(string tool)
-    {
-        var entry = WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == tool);
-        entry.Clip.SendMessage("OnClick");
-    }
-
     private static Vector2 At(WorkshopEditItem item)
     {
         return item.Clip.transform.position;
@@ -105,9 +92,9 @@ public class WorkshopEditTests : IDisposable
     [Fact]
     public void EditSelectsMovesCopiesAndChangesThePlacedItems()
     {
-        var table = Place("Table", new Vector2(100, 100));
-        var table2 = Place("Table", new Vector2(140, 100));
-        var gas = Place("Gas", new Vector2(300, 200));
+        var table = _run.Place("Table", new Vector2(100, 100));
+        var table2 = _run.Place("Table", new Vector2(140, 100));
+        var gas = _run.Place("Gas", new Vector2(300, 200));
         Assert.Equal("0 0 0", Selected());
 
         _run.Click(At(table));
@@ -159,10 +146,10 @@ public class WorkshopEditTests : IDisposable
     [Fact]
     public void HiddenOrLockedLayersCannotBeSelected()
     {
-        var table = Place("Table", new Vector2(100, 100));
-        Place("Node", new Vector2(200, 100));
-        var guest = Place("Guest", new Vector2(300, 100));
-        Place("Gas", new Vector2(400, 100));
+        var table = _run.Place("Table", new Vector2(100, 100));
+        _run.Place("Node", new Vector2(200, 100));
+        var guest = _run.Place("Guest", new Vector2(300, 100));
+        _run.Place("Gas", new Vector2(400, 100));
         _run.Ctrl(KeyCode.L);
         const string rows = "AssetRoot/Gui/2D UI/LayersWindow/DragContent/ButtonsPanel/";
         _run.Run("click " + rows + "People/Show", "click " + rows + "Furniture/Lock");
@@ -185,7 +172,7 @@ public class WorkshopEditTests : IDisposable
     [Fact]
     public void DraggingACornerOfTheResizeGizmoResizesTheSelectedFloor()
     {
-        ClickTool("Floor");
+        WorkshopRun.ClickTool("Floor");
         _run.Drag(new Vector2(100, 100), new Vector2(148, 132));
         _run.Click(new Vector2(0, 0), 1);
         var floor = WorkshopController.GetItemsList().Single();
@@ -205,7 +192,7 @@ public class WorkshopEditTests : IDisposable
     [Fact]
     public void AWindowShownAgainWhileShownStillClosesByItsHotkey()
     {
-        var node = Place("Node", new Vector2(200, 100));
+        var node = _run.Place("Node", new Vector2(200, 100));
         _run.Ctrl(KeyCode.T);
         _run.Run("frames 12");
         _run.Click(At(node), 1);

@@ -31,13 +31,6 @@ public class WorkshopPathTests : IDisposable
         _run.Dispose();
     }
 
-    private WorkshopEditItem Place(string tool, Vector2 at)
-    {
-        WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == tool).Clip.SendMessage("OnClick");
-        _run.Click(at);
-        return WorkshopController.GetItemsList().Last();
-    }
-
     private static Vector2 At(WorkshopEditItem item)
     {
         return item.Clip.transform.position;
@@ -92,11 +85,11 @@ public class WorkshopPathTests : IDisposable
     [Fact]
     public void PathsFromSelectedNodesBecomeStepsOfSelectedSpawnersUntilTheirNodeOrPathIsDeleted()
     {
-        var n1 = Place("Node", new Vector2(100, 100));
-        var n2 = Place("Node", new Vector2(200, 100));
-        var n3 = Place("Node", new Vector2(300, 100));
-        var g1 = Place("Guest", new Vector2(100, 250));
-        var g2 = Place("Guest", new Vector2(200, 250));
+        var n1 = _run.Place("Node", new Vector2(100, 100));
+        var n2 = _run.Place("Node", new Vector2(200, 100));
+        var n3 = _run.Place("Node", new Vector2(300, 100));
+        var g1 = _run.Place("Guest", new Vector2(100, 250));
+        var g2 = _run.Place("Guest", new Vector2(200, 250));
         string name1 = n1.Clip.name, name2 = n2.Clip.name, name3 = n3.Clip.name;
 
         // Two nodes picked in the level make the path "Lobby"; its name is typed and saved.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Workshop;
@@ -57,6 +58,25 @@ public class WorkshopRun : GameRun, IDisposable
         var child = new GameObject(name);
         child.transform.SetParent(parent.transform, false);
         return child;
+    }
+
+    /// <summary>
+    /// Clicks the tool of that name in the palette.
+    /// </summary>
+    public static void ClickTool(string tool)
+    {
+        WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == tool).Clip.SendMessage("OnClick");
+    }
+
+    /// <summary>
+    /// Places a tool from the palette as a person does: a click on the tool, then a click in the
+    /// level; returns the item placed last.
+    /// </summary>
+    public WorkshopEditItem Place(string tool, Vector2 at)
+    {
+        ClickTool(tool);
+        Click(at);
+        return WorkshopController.GetItemsList().Last();
     }
 
     /// <summary>

@@ -40,14 +40,6 @@ public class WorkshopSaveTests : IDisposable
         _run.Run("click " + Ui + path);
     }
 
-    private WorkshopEditItem Place(string tool, Vector2 at)
-    {
-        var entry = WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == tool);
-        entry.Clip.SendMessage("OnClick");
-        _run.Click(at);
-        return WorkshopController.GetItemsList().Last();
-    }
-
     private static Transform[] MessageRows()
     {
         return GameObject.Find(Ui + "WarningWindow/DragContent/Vertical/Scroll View").transform.Cast<Transform>()
@@ -117,7 +109,7 @@ public class WorkshopSaveTests : IDisposable
         Click("WarningWindow/DragContent/CloseWindowButton");
         Click("ExitWindowLocal/DragContent/BackButton");
 
-        Place("Player", new Vector2(100, 300));
+        _run.Place("Player", new Vector2(100, 300));
         WorkshopController.GetItemsList().Single(e => e.GetSource().GetName() == "Guest").GetData().NpcSpawnerRef.SpawnCycles = 101;
         _run.Run("key Escape");
         Click("ExitWindowLocal/DragContent/PublishButton");
@@ -134,11 +126,11 @@ public class WorkshopSaveTests : IDisposable
     [Fact]
     public void SavingWritesTheLevelFileAndOpeningItAgainRestoresItsItemsPathsAndSettings()
     {
-        Place("Player", new Vector2(100, 100));
-        var guest = Place("Guest", new Vector2(200, 100));
-        Place("Telephone", new Vector2(300, 100));
-        var node = Place("Node", new Vector2(400, 100));
-        WindowsController.Instance.ToolSelectorWindow.GetAllItemsList().First(e => e.GetName() == "Wall").Clip.SendMessage("OnClick");
+        _run.Place("Player", new Vector2(100, 100));
+        var guest = _run.Place("Guest", new Vector2(200, 100));
+        _run.Place("Telephone", new Vector2(300, 100));
+        var node = _run.Place("Node", new Vector2(400, 100));
+        WorkshopRun.ClickTool("Wall");
         _run.Drag(new Vector2(100, 200), new Vector2(20, 210));
         _run.Click(new Vector2(0, 0), 1);
 
@@ -188,9 +180,9 @@ public class WorkshopSaveTests : IDisposable
     {
         SaveGameController.Instance.CreateSaveGame();
         GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
-        Place("Player", new Vector2(100, 100));
-        Place("Guest", new Vector2(200, 100));
-        Place("Trash", new Vector2(300, 100));
+        _run.Place("Player", new Vector2(100, 100));
+        _run.Place("Guest", new Vector2(200, 100));
+        _run.Place("Trash", new Vector2(300, 100));
         var items = Items();
         var launcher = GameObject.Find(Ui + "LevelLauncher");
 

@@ -63,7 +63,8 @@ public class tk2dSprite : tk2dBaseSprite
 {
 }
 
-public class tk2dTiledSprite : tk2dBaseSprite
+// The stand-in's common part of the tiled and the sliced sprite: a quad of its dimensions from its anchor.
+public abstract class tk2dDimensionedSprite : tk2dBaseSprite
 {
     [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
     [SerializeField] Anchor _anchor = Anchor.LowerLeft;
@@ -89,30 +90,12 @@ public class tk2dTiledSprite : tk2dBaseSprite
     }
 }
 
-public class tk2dSlicedSprite : tk2dBaseSprite
+public class tk2dTiledSprite : tk2dDimensionedSprite
 {
-    [SerializeField] Vector2 _dimensions = new Vector2(50, 50);
-    [SerializeField] Anchor _anchor = Anchor.LowerLeft;
+}
 
-    public Vector2 dimensions
-    {
-        get { return _dimensions; }
-        set
-        {
-            _dimensions = value;
-            tk2dQuad.Build(this, _dimensions, _anchor);
-        }
-    }
-
-    public Anchor anchor
-    {
-        get { return _anchor; }
-        set
-        {
-            _anchor = value;
-            tk2dQuad.Build(this, _dimensions, _anchor);
-        }
-    }
+public class tk2dSlicedSprite : tk2dDimensionedSprite
+{
 }
 
 // The quad of a sliced or tiled sprite: a new mesh each time, as a copy of the object shares the mesh it was made with.

@@ -138,7 +138,8 @@ namespace App.View.Screens
         }
 
         /// <summary>
-        /// Shows the list's first items on the rows and the chosen item's title, votes, marks and
+        /// Run every frame while the screen shows, so that replies arriving later show up: the list's
+        /// first items on the rows and the chosen item's title, votes, marks and
         /// description; its actions can be used only while it is in the list, Edit and Play only once
         /// it is installed.
         /// </summary>
@@ -188,13 +189,11 @@ namespace App.View.Screens
         {
             _list = list;
             _chosenId = new PublishedFileId_t(0);
-            UpdateItems();
         }
 
         private void OnClickItem(int slot)
         {
             _chosenId = _items[slot].publishedFileId;
-            UpdateItems();
         }
 
         private void OnClickNewLevel()
@@ -257,13 +256,11 @@ namespace App.View.Screens
         private void OnClickVoteUp()
         {
             WorkshopContentController.UpVoteItem(_chosenId);
-            UpdateItems();
         }
 
         private void OnClickVoteDown()
         {
             WorkshopContentController.DownVoteItem(_chosenId);
-            UpdateItems();
         }
 
         private void OnClickLegalAgreement()

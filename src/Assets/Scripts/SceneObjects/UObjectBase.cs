@@ -291,8 +291,9 @@ namespace Assets.Scripts.SceneObjects
             GOManager.SetParent(dynamicContainer ? UObjectsController.GetDynamicContainer() : UObjectsController.GetStaticContainer(), Clip);
             if (layout != null)
             {
-                Clip.AddComponent<ObjectLayout>().Init(layout);
-                Clip.GetComponent<ObjectLayout>().FixZIndex();
+                var itemLayout = Clip.AddComponent<ObjectLayout>();
+                itemLayout.Init(layout);
+                itemLayout.FixZIndex();
             }
             else
             {
