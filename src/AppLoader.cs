@@ -46,7 +46,8 @@ public static class AppLoader
 
     /// <summary>
     /// Starts the level named by the scene's EnterPoint: its state, music and ambience, the game
-    /// screen in the scene's AssetRoot/Gui, and the NPCs of the level's spawners. The workshop's
+    /// screen in the scene's AssetRoot/Gui, the NPCs of the level's spawners and then the scene's
+    /// fog of war, when its FogOfWarController has one. The workshop's
     /// scene (level OpenAirWorkshop) starts the editor instead.
     /// </summary>
     public static void Init()
@@ -74,6 +75,9 @@ public static class AppLoader
         NpcController.Init();
         UObjectsController.Init();
         SpawnerController.Init();
+        var fog = Object.FindObjectOfType<FogOfWarController>();
+        if (fog != null && fog.WarFog != FogOfWarController.FogType.No)
+            fog.Init(fog.WarFog);
         StartTwitch(enterPoint);
     }
 

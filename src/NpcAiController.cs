@@ -86,9 +86,9 @@ public class NpcAiController
                 AudioController.Instance.SetFixedListenerParent(
                 npcBase.GetNpcCompsData().Clip.gameObject);
                 UpdatePlayerToType(player);
-                // GetSaveGameData() is dereferenced here without a null check, so the null test on
-                // the next condition never protects this call. A missing save throws here first.
-                UpdatePlayerEffectsToLevel(player, SaveGameController.Instance.GetSaveGameData().CurrentLevelNum);
+                // The workshop's play mode may run with no save.
+                if (SaveGameController.Instance.GetSaveGameData() != null)
+                    UpdatePlayerEffectsToLevel(player, SaveGameController.Instance.GetSaveGameData().CurrentLevelNum);
                 
 
                 if (SaveGameController.Instance.GetSaveGameData() != null

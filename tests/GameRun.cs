@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.FrameManager;
@@ -37,6 +38,8 @@ public class GameRun : IDisposable
         FrameCreator.CleanFixed();
         FrameCreator.CleanLateUpdate();
         AudioController.Instance.ResetController();
+        GameController.Instance.localPlayersTypes.Clear();
+        GameController.Instance.GameType = GameController.GameTypeE.SinglePlayer;
         typeof(TwitchInteractionController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)
             .SetValue(null, new TwitchInteractionController());
         Program.Start(DataPath(), PersistentDataPath);
@@ -51,6 +54,14 @@ public class GameRun : IDisposable
     {
         Start();
         Run("key Return", "key Return", "frames 1");
+        ChooseLevel(buildLevel, "key Return");
+    }
+
+    /// <summary>
+    /// Chooses a level on the board with the keys; its scene holds what PlayLevel's does.
+    /// </summary>
+    public void ChooseLevel(Action<GameObject> buildLevel, params string[] keys)
+    {
         Program.SceneContent = name =>
         {
             var root = new GameObject("AssetRoot");
@@ -62,7 +73,8 @@ public class GameRun : IDisposable
         };
         try
         {
-            Run("key Return", "frames 1");
+            Run(keys);
+            Run("frames 1");
         }
         finally
         {

@@ -27,7 +27,6 @@ public class LevelPropsTests : IDisposable
 
     public LevelPropsTests()
     {
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
         _game.PlayLevel(level =>
         {
             var objects = Add(level, "Objects", Vector2.zero).AddComponent<ObjectController>();
@@ -72,7 +71,6 @@ public class LevelPropsTests : IDisposable
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
         TargetController.DestroyAllTarget();
-        GameController.Instance.localPlayersTypes.Remove(1);
         _game.Dispose();
     }
 

@@ -18,17 +18,11 @@ public class NpcPathTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
 
-    public NpcPathTests()
-    {
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Girl;
-    }
-
     public void Dispose()
     {
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
         TargetController.DestroyAllTarget();
-        GameController.Instance.localPlayersTypes.Remove(1);
         GameController.Instance.SetPoliceArrestNpc(null);
         GameController.Instance.CopMaxChaseTimer = 0;
         _game.Dispose();

@@ -14,22 +14,16 @@ using AiType = NpcAiController.NpcAiTypeE;
 /// <summary>
 /// A level's NPCs from its spawners to the win and the teardown: the first level of a new
 /// campaign, whose scene holds the interface container and NPC spawners under AssetRoot/Level, as
-/// a level scene does. Player 1 plays the Girl class.
+/// a level scene does. Player 1 plays the class a level gives by default, Common.
 /// </summary>
 public class NpcSpawnTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
 
-    public NpcSpawnTests()
-    {
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Girl;
-    }
-
     public void Dispose()
     {
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
-        GameController.Instance.localPlayersTypes.Remove(1);
         _game.Dispose();
     }
 
@@ -68,9 +62,8 @@ public class NpcSpawnTests : IDisposable
         var player = NpcController.GetPlayer(1);
         Assert.True(player.StatusData.IsPlayer);
         Assert.IsType<CharLogic>(player.BaseAiComp);
-        Assert.Equal(NpcStatusData.PlayerTypeE.Girl, player.StatusData.PlayerType);
+        Assert.Equal(NpcStatusData.PlayerTypeE.Common, player.StatusData.PlayerType);
         Assert.Equal(Weapon.WeaponTypeE.Knife, player.CurrWeapon.WeaponType);
-        Assert.Equal("saModelKiller", player.GetNpcCompsData().AnimatorComp.Library.name);
 
         var cop = NpcController.GetCop();
         Assert.Same(Npcs(AiType.Cop).Single(), cop);

@@ -24,17 +24,11 @@ public class UsableObjectTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
 
-    public UsableObjectTests()
-    {
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
-    }
-
     public void Dispose()
     {
         UObjectsController.DestroyAllUObject();
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
-        GameController.Instance.localPlayersTypes.Remove(1);
         _game.Dispose();
     }
 

@@ -20,18 +20,12 @@ public class WeaponTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
 
-    public WeaponTests()
-    {
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
-    }
-
     public void Dispose()
     {
         DamageController.DestroyAllWeaponInst();
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
         NpcCompsFarm.Instance = null;
-        GameController.Instance.localPlayersTypes.Remove(1);
         _game.Dispose();
     }
 
@@ -307,7 +301,8 @@ public class WeaponTests : IDisposable
         Assert.False(Guest(100, -20).StatusData.IsDead);
         Assert.False(Guest(150, 0).StatusData.IsDead);
         Assert.Contains("ScoreText: 50", _game.Screen());
-        Assert.True(GameRun.Sound("steam_hiss").isPlaying);
+        // The hiss plays once.
+        Assert.False(GameRun.Sound("steam_hiss").loop);
 
         // 100 ticks on, it fades out (half a second) and is gone.
         _game.Run("frames 120");

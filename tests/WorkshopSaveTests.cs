@@ -30,7 +30,6 @@ public class WorkshopSaveTests : IDisposable
     {
         _run.Dispose();
         WorkshopController.Instance.workshopUGCData = new WorkshopController.WorkshopUGCData();
-        GameController.Instance.localPlayersTypes.Remove(1);
         NpcController.GetNpcCacheDict().Clear();
         TrackController.GetTrackList().Clear();
     }
@@ -178,8 +177,6 @@ public class WorkshopSaveTests : IDisposable
     [Fact]
     public void PlayingTheLevelSpawnsItsPeopleAndEscapeReturnsToTheEditorWithTheItemsAsTheyWere()
     {
-        SaveGameController.Instance.CreateSaveGame();
-        GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
         _run.Place("Player", new Vector2(100, 100));
         _run.Place("Guest", new Vector2(200, 100));
         _run.Place("Trash", new Vector2(300, 100));
@@ -202,5 +199,7 @@ public class WorkshopSaveTests : IDisposable
         _run.Run("frames 20");
         Assert.Equal(Phase.Showed, WindowsController.Instance.ToolSelectorWindow.GetViewPhase());
         Assert.True(launcher.activeSelf);
+        // Played with no campaign save, and none is made.
+        Assert.False(File.Exists(Path.Combine(_run.PersistentDataPath, "saveGame.data")));
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.UObjects;
+using Assets.Scripts.Item;
 using Assets.Scripts.Npc;
 using Assets.Scripts.Weapons;
 using UnityEngine;
@@ -12,7 +14,8 @@ namespace Assets.Scripts.Char
     /// The AI component of a player character: the player's input drives it. While the players
     /// have control it reads the keyboard into the player's ControllData each frame and, unless
     /// the character is out of control (stunned), moves the player, attacks with its weapon, uses
-    /// the objects in range and carries a body while the pick-body key is held.
+    /// the objects in range and its item, and carries a body while the pick-body key is held. A
+    /// dead or arrested player takes no input.
     /// </summary>
     public class CharLogic : NpcBaseAi
     {
@@ -21,16 +24,36 @@ namespace Assets.Scripts.Char
         /// </summary>
         private const float WalkSpeed = 150f;
 
+        /// <summary>
+        /// The weapon each item is used with.
+        /// </summary>
+        private static readonly Dictionary<ItemTemplate.ItemTidE, Weapon.WeaponTypeE> ItemWeapons =
+            new Dictionary<ItemTemplate.ItemTidE, Weapon.WeaponTypeE>
+            {
+                { ItemTemplate.ItemTidE.NinjaSmokeGranade, Weapon.WeaponTypeE.ThrowGrenadeSmokeNinja },
+                { ItemTemplate.ItemTidE.HellsingHolyWater, Weapon.WeaponTypeE.HollyWaterBottle }
+            };
+
         private KeyboardInputMapper _keyboard;
 
+        /// <summary>
+        /// With two players on one keyboard, each reads its own keys of the controls page through
+        /// a mapper of its own: player 1 the main keys, player 2 the alternative ones.
+        /// </summary>
         private void Start()
         {
             _keyboard = FindObjectOfType<KeyboardInputMapper>();
+            if (!KeyboardInputMapperData.TwoPlayersOnKeyboard)
+                return;
+            _keyboard = gameObject.AddComponent<KeyboardInputMapper>();
+            _keyboard.ChangeKeyboardContext(Npc.PlayerId == 1
+                ? KeyboardInputMapperData.KeyboardInputKeyE.Main
+                : KeyboardInputMapperData.KeyboardInputKeyE.Alt);
         }
 
         private void Update()
         {
-            if (!GameController.Instance.PlayerCanControll)
+            if (!GameController.Instance.PlayerCanControll || Npc.StatusData.IsDead || Npc.StatusData.IsArrested)
                 return;
             var data = Npc.GetNpcControllData();
             ReadKeyboard(data);
@@ -39,9 +62,15 @@ namespace Assets.Scripts.Char
 
             Move(data);
             if (data.Attack && GameController.Instance.PlayerCanAttack)
+            {
+                Npc.CurrWeapon.VictimsCount = 0;
                 DamageController.PlayDamageInPosition(Npc.GetReyCastPosition(), Npc.CurrWeapon, Npc);
+            }
             if (data.Use)
                 UObjectsController.UseAllInRange(Npc);
+            Weapon.WeaponTypeE itemWeapon;
+            if (data.UseItem && ItemWeapons.TryGetValue(Npc.GetInventory().GetCurrentItem(), out itemWeapon))
+                DamageController.PlayDamageInPosition(Npc.GetReyCastPosition(), new Weapon(itemWeapon), Npc);
 
             if (data.PickBody && Npc.StatusData.CarriedBody == null)
                 PickBody();

@@ -205,7 +205,8 @@ namespace Assets.Scripts.Npc
         /// <summary>
         /// Marks the character dead. A civilian counted among the level's remaining NPCs takes
         /// itself off the counter (NpcController.ChangeNpcCounter), and the last one wins the
-        /// level. Killing a dead character again does nothing.
+        /// level; the last player in play to die loses it. Killing a dead character again does
+        /// nothing.
         /// </summary>
         public void Kill()
         {
@@ -214,6 +215,8 @@ namespace Assets.Scripts.Npc
             StatusData.IsDead = true;
             if (ParamsData.IsAffectedOnCounter())
                 NpcController.ChangeNpcCounter(-1);
+            if (StatusData.IsPlayer && NpcController.CheckIsPlayerLast())
+                GameController.Instance.LooseGame();
         }
 
         /// <summary>

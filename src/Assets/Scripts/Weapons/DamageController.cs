@@ -446,7 +446,7 @@ namespace Assets.Scripts.Weapons
         /// </summary>
         private static void MeleeAttack(Weapon weapon, Vector3 attackerPos, NpcBase attackerNpc = null)
         {
-            AudioController.Instance.PlayAudio(weapon.SoundString, AudioController.ChannelTypeE.Weapons);
+            AudioController.Instance.PlayAudio(weapon.SoundString, AudioController.ChannelTypeE.Weapons, false);
             AudioController.Instance.SetSoundProps(weapon.SoundString, attackerPos, weapon.Radius, weapon.Radius * .75f);
             // 512 is a layer bitmask, so only that layer is searched for NPCs.
             var cols = Physics.OverlapSphere(attackerPos, weapon.Radius, 512);
@@ -557,7 +557,7 @@ namespace Assets.Scripts.Weapons
                         }
                     }
                     
-                    AudioController.Instance.PlayAudio(weapon.SoundString, AudioController.ChannelTypeE.Weapons);
+                    AudioController.Instance.PlayAudio(weapon.SoundString, AudioController.ChannelTypeE.Weapons, false);
                     AudioController.Instance.SetSoundProps(weapon.SoundString, attackerPos, weapon.Radius,
                         weapon.Radius*.75f);
                     AddDamageToNpc(victimNpc, weapon);

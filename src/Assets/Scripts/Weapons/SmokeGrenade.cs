@@ -78,7 +78,7 @@ namespace Assets.Scripts.Weapons
         private void LaunchAudio()
         {
             var player = NpcController.GetPlayer(GetUserId());        
-            AudioController.Instance.PlayAudio(AudioController.Instance.S_EXPLOSION_GAS,AudioController.ChannelTypeE.Effects);
+            AudioController.Instance.PlayAudio(AudioController.Instance.S_EXPLOSION_GAS,AudioController.ChannelTypeE.Effects,false);
             // The sound is placed at the player rather than the grenade, with this clip passed in
             // as well.
             AudioController.Instance.SetSoundProps(AudioController.Instance.S_EXPLOSION_GAS, player.GetNpcCompsData().Clip.transform.position, 100f, 50f,Clip);

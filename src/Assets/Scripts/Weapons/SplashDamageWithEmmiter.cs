@@ -70,7 +70,7 @@ namespace Assets.Scripts.Weapons
     private void LaunchAudio()
     {
       var player = NpcController.GetPlayer(GetUserId());
-      AudioController.Instance.PlayAudio(AudioController.Instance.S_STEAM_HISS, AudioController.ChannelTypeE.Effects);
+      AudioController.Instance.PlayAudio(AudioController.Instance.S_STEAM_HISS, AudioController.ChannelTypeE.Effects, false);
       AudioController.Instance.SetSoundProps(AudioController.Instance.S_STEAM_HISS, player.GetNpcCompsData().Clip.transform.position,
                     100f,
                     50f,

@@ -85,7 +85,7 @@ namespace Assets.Scripts.Weapons
       if (player != null && player.GetNpcCompsData().Clip != null &&
           Vector3.Distance(player.GetNpcCompsData().Clip.transform.position, Clip.transform.position) < 100f)
       {
-        AudioController.Instance.PlayAudio(AudioController.Instance.S_EXPLOSION, AudioController.ChannelTypeE.Effects);
+        AudioController.Instance.PlayAudio(AudioController.Instance.S_EXPLOSION, AudioController.ChannelTypeE.Effects, false);
         AudioController.Instance.SetSoundProps(AudioController.Instance.S_EXPLOSION, Clip.transform.position,
                       150f,
                       50f,

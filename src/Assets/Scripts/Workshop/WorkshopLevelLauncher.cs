@@ -5,6 +5,7 @@ using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.Localization;
 using Assets.Scripts.Core.TaskManager;
+using Assets.Scripts.Weapons;
 using Assets.Scripts.Workshop.LevelManagement;
 using Assets.Scripts.Workshop.Windows;
 using UnityEngine;
@@ -68,6 +69,7 @@ namespace Assets.Scripts.Workshop
             _taskExecutor.AddInstantTask(new TaskAction(() =>
             {
                 NpcController.DestroyAllNpc();
+                DamageController.DestroyAllWeaponInst();
                 Gui.GameScrn.Destruct();
                 Gui.GamePauseScrn.Destruct();
             }));

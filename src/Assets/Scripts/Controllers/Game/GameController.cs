@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Engine;
+using Assets.Scripts.Controllers.Game.SaveGame;
 using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Npc;
+using Assets.Scripts.Weapons;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.Game
@@ -59,12 +62,26 @@ namespace Assets.Scripts.Controllers.Game
             twitchPointCoinController = new TwitchPointCoinController();
             PlayerCanControll = true;
             PlayerCanAttack = true;
+            var players = GameType == GameTypeE.LocalCoop ? 2 : 1;
+            for (var playerId = 1; playerId <= players; playerId++)
+            {
+                if (!localPlayersTypes.ContainsKey(playerId))
+                    localPlayersTypes[playerId] = NpcStatusData.PlayerTypeE.Common;
+            }
+            KeyboardInputMapperData.TwoPlayersOnKeyboard = GameType == GameTypeE.LocalCoop;
             Pause(false);
         }
 
+        /// <summary>
+        /// The level is lost (the timer ran out, or the last player is dead or arrested) unless it
+        /// has ended already; the players no longer take input.
+        /// </summary>
         public void LooseGame()
         {
+            if (IsWinGame || IsLoosedGame)
+                return;
             IsLoosedGame = true;
+            NpcController.CanPlayerControll(false);
         }
 
         /// <summary>
@@ -84,6 +101,8 @@ namespace Assets.Scripts.Controllers.Game
             Pause(false);
             IsWorkshop = false;
             NpcController.DestroyAllNpc();
+            DamageController.DestroyAllWeaponInst();
+            FogOfWarController.IsInited = false;
             UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
             TwitchInteractionController.Instance.Destruct();
@@ -137,9 +156,24 @@ namespace Assets.Scripts.Controllers.Game
             PoliceArrestNpc = npc;
         }
 
+        /// <summary>
+        /// The level is won unless it has ended already: the level timer stops, and in the campaign
+        /// the next level of the board's content opens in the save, which is written.
+        /// </summary>
         public void WinGame()
         {
+            if (IsWinGame || IsLoosedGame)
+                return;
             IsWinGame = true;
+            Gui.GameScrn.levelTimer.SetManualTimer(true);
+            var save = SaveGameController.Instance.GetSaveGameData();
+            if (save == null || IsWorkshopPlayMode)
+                return;
+            var levels = BoardSceeen.GetLevels(BoardSceeen.currentContent);
+            var next = levels.IndexOf(LevelManager.Level) + 1;
+            if (next > 0 && next < levels.Count)
+                save.OpenLevel(levels[next]);
+            SaveGameController.Instance.SaveGame();
         }
 
         /// <summary>

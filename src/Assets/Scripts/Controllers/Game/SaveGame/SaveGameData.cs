@@ -15,9 +15,12 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
 
         public int CurrentLevelNum;
 
+        /// <summary>
+        /// The levels won open; Config.OpenLevels opens them all.
+        /// </summary>
         public bool IsLevelOpen(LevelManager.Levels level)
         {
-            return _openLevels.Contains(level);
+            return Config.Config.OpenLevels || _openLevels.Contains(level);
         }
 
         public void OpenLevel(LevelManager.Levels level)
