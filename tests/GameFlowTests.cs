@@ -33,7 +33,11 @@ public class GameFlowTests
             Assert.Equal(Board, game.Buttons(Gui.BoardScrn));
             Assert.Contains("InfoSignChange/Title: SELECT LEVEL", game.Screen());
 
-            game.Run("key Escape", "frames 1", "key Return");
+            game.Run("key Escape", "frames 1");
+            Assert.Equal("*CONTINUE NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT", game.Buttons(Gui.TitleScrn.titleScreenMenu));
+            game.Run("key DownArrow", "key DownArrow");
+            Assert.Equal("CONTINUE NEW GAME *LOCAL COOP WORKSHOP OPTIONS QUIT", game.Buttons(Gui.TitleScrn.titleScreenMenu));
+            game.Run("key UpArrow", "key Return");
             Assert.True(Gui.TitleScrn.rewriteSaveGamePopUp.IsShow());
             Assert.Contains("MessageTitleText/Label: START NEW GAME", game.Screen());
             game.Run("key Escape");
@@ -51,7 +55,9 @@ public class GameFlowTests
         using (var game = StartWithSave())
         {
             game.Start();
-            game.Run("key Return", "key Return");
+            game.Run("key Return", "key Return", "key Escape");
+            Assert.Equal("*CONTINUE NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT", game.Buttons(Gui.TitleScrn.titleScreenMenu));
+            game.Run("key Return");
             Assert.Equal("CONTINUE NEW GAME LOCAL COOP WORKSHOP OPTIONS QUIT *CLASSIC HIGH CRIMES (DLC)",
                 game.Buttons(Gui.TitleScrn.titleScreenMenu));
 

@@ -56,6 +56,9 @@ public class OptionsTests
             game.Run("key DownArrow", "key LeftArrow");
             Assert.Equal("90", Value(3));
             Assert.Equal(90, GameOptionsController.Instance.GetSoundVolume());
+            game.Run("key Escape", "key LeftArrow", "key Escape");
+            Assert.Equal("90", Value(3));
+            Assert.Equal(Title, game.Buttons(Gui.TitleScrn.titleScreenMenu));
 
             game.Start();
             game.Run("key Return", "key DownArrow", "key DownArrow", "key Return", "key Return");
@@ -114,6 +117,8 @@ public class OptionsTests
             game.Start();
             game.Run("key Return");
             Assert.Contains("Button5/Label: ВЫХОД", game.Screen());
+            game.Run("key DownArrow", "key DownArrow", "key Return", "key Return");
+            Assert.Equal(new[] { "ВЫКЛ", "ВЫКЛ" }, new[] { Value(1), Value(5) });
         }
     }
 

@@ -142,6 +142,7 @@ public class TwitchChatTests : IDisposable
         Engine.OpenURLHandler = urls.Add;
         OpenPopup();
         Assert.True(Gui.TitleScrn.twitchConfigPopup.IsShow());
+        Assert.Contains(Popup + "TextMesh: LET YOUR TWITCH VIEWERS VOTE IN CHAT", _game.Screen());
         _game.Run("click " + Fields + "EnableToggle", "click " + Fields + "AnnounceEventsToggle",
             "click " + Fields + "TwitchOnTopToggle");
         _game.Run("type " + Fields + "TwitchNameInput StreamerOne", "type " + Fields + "OAuthInput oauth:abc");

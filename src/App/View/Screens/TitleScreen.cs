@@ -74,6 +74,7 @@ namespace App.View.Screens
         private void ShowTitleMenu()
         {
             titleScreenMenu.Show();
+            titleScreenMenu.UpdateSaveButtons();
             MenuInputManager.Instance.SetMenuContext(titleScreenMenu);
             titleScreenMenu.SelectFirstActive();
         }

@@ -96,6 +96,7 @@ namespace Assets.Scripts.Controllers.Game
                 if (menuAction.action == MenuActionE.Back)
                 {
                     _submenuContext.ExitSubmenu();
+                    _submenuContext = null;
                     return;
                 }
             }

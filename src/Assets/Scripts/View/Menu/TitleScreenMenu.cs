@@ -37,18 +37,7 @@ namespace Assets.Scripts.View.Menu
         protected override void CreateButtons()
         {
             var button = new GestureButton(_menuButtonsGO[0], OnClickContinue, null, null, null, null);
-            // Continue is enabled only when a save exists and the first level is open in it; the
-            // same test gates local co-op.
-            button.SetActivate(SaveGameController.Instance.SaveGameDataExists() && SaveGameController.Instance.GetSaveGameData().IsLevelOpen(LevelManager.Levels.Lvl01));
             button.SetLabel(Lang.Transl("Continue").ToUpper());
-            if (button.Active)
-            {
-                button.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            }
-            else
-            {
-                button.SetLabelColors(Gui.GuiTextNA, Gui.GuiTextNABG);
-            }
             _menuButtons.Add(button);
 
             // The campaign choice starts out flagged as shown; HideButton clears the flag and
@@ -70,16 +59,7 @@ namespace Assets.Scripts.View.Menu
             _menuButtons.Add(gestureButton);
 
             var multiplayerButton = new GestureButton(_menuButtonsGO[2], OnClickMultiplayer, null, null, null, null);
-            multiplayerButton.SetActivate(SaveGameController.Instance.SaveGameDataExists() && SaveGameController.Instance.GetSaveGameData().IsLevelOpen(LevelManager.Levels.Lvl01));
             multiplayerButton.SetLabel(Lang.Transl("Local coop").ToUpper());
-            if (multiplayerButton.Active)
-            {
-                multiplayerButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            }
-            else
-            {
-                multiplayerButton.SetLabelColors(Gui.GuiTextNA, Gui.GuiTextNABG);
-            }
             _menuButtons.Add(multiplayerButton);
 
             var button2 = new GestureButton(_menuButtonsGO[3], OnClickWorkshop, null, null, null, null);
@@ -104,6 +84,28 @@ namespace Assets.Scripts.View.Menu
             buttonsCreated = true;
             // Creation is guarded by buttonsCreated, so this runs once per menu instance.
             UpdateMenu(false);
+        }
+
+        /// <summary>
+        /// Continue is enabled only when a save exists and the first level is open in it; the same
+        /// test gates local co-op. The title screen decides them each time it shows the menu, as a
+        /// new game makes the save while the menu stays.
+        /// </summary>
+        public void UpdateSaveButtons()
+        {
+            var saved = SaveGameController.Instance.SaveGameDataExists() && SaveGameController.Instance.GetSaveGameData().IsLevelOpen(LevelManager.Levels.Lvl01);
+            foreach (var button in new[] { _menuButtons[0], _menuButtons[4] })
+            {
+                button.SetActivate(saved);
+                if (saved)
+                {
+                    button.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+                }
+                else
+                {
+                    button.SetLabelColors(Gui.GuiTextNA, Gui.GuiTextNABG);
+                }
+            }
         }
 
         private void OnClickMainCampaign()
@@ -194,8 +196,8 @@ namespace Assets.Scripts.View.Menu
             GameController.Instance.GameType = GameController.GameTypeE.SinglePlayer;
             if (!GameOptionsController.Instance.IsGOG)
             {
-                _menuButtonsGO[6].SetActive(true);
-                _menuButtonsGO[7].SetActive(true);
+                _menuButtons[1].SetVisible(true);
+                _menuButtons[2].SetVisible(true);
                 _regime = true;
                 // When the cursor sits on Continue (index 0) it moves to the next button, normally
                 // the classic campaign.
@@ -206,8 +208,8 @@ namespace Assets.Scripts.View.Menu
             }
             else if (Controllers.Game.AchievementController.AchievementController.Instance.gogStatsAndAchievements.HasDLC2())
             {
-                _menuButtonsGO[6].SetActive(true);
-                _menuButtonsGO[7].SetActive(true);
+                _menuButtons[1].SetVisible(true);
+                _menuButtons[2].SetVisible(true);
                 _regime = true;
                 if (activeButtonIndex == 0)
                 {

@@ -17,7 +17,7 @@ namespace Assets.Scripts.View.Menu
             InitChilds(clip);
             availableValueList.AddRange(values);
             ReadCurrentValueFromGameOptions();
-            SetNewLabel(currentValue.ToUpper());
+            SetNewLabel(currentValue);
             var left = new GestureButton(_menuButtonsGO[0], delegate { PreviousValue(); });
             left.SetLabel(Lang.Transl(string.Empty).ToUpper());
             _menuButtons.Add(left);
@@ -41,7 +41,7 @@ namespace Assets.Scripts.View.Menu
 
         public override void UpdateLabel()
         {
-            SetNewLabel(currentValue.ToUpper());
+            SetNewLabel(currentValue);
         }
 
         protected override void Back()
