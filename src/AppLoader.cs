@@ -1,3 +1,4 @@
+using System.Collections;
 using App.View;
 using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Audio;
@@ -28,7 +29,6 @@ public static class AppLoader
         if (EnterPointMainMenu.appIsInit)
             return;
         ConfigDefines.Init();
-        ConfigDefines.CheckMinAssemblyVersion();
         GameOptionsController.LoadGameOptions();
         SaveGameController.Instance.LoadSaveGame();
         AudioController.Instance.Init();
@@ -41,7 +41,18 @@ public static class AppLoader
         var achievements = services.AddComponent<AchievementController>();
         if (GameOptionsController.Instance.IsGOG)
             achievements.gogStatsAndAchievements = services.AddComponent<GOGStatsAndAchievements>();
+        achievements.StartCoroutine(CheckMinAssemblyVersion());
         EnterPointMainMenu.appIsInit = true;
+    }
+
+    /// <summary>
+    /// Checks the minimum version on the first frame, once the scene's ConfigScript has set
+    /// Config.AssemblyVersion in its Start.
+    /// </summary>
+    private static IEnumerator CheckMinAssemblyVersion()
+    {
+        yield return null;
+        ConfigDefines.CheckMinAssemblyVersion();
     }
 
     /// <summary>

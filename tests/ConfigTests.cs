@@ -147,20 +147,28 @@ public class ConfigTests : IDisposable
     }
 
     [Fact]
-    public void ABuildBelowTheMinimumVersionOpensItsStorePage()
+    public void ABuildBelowTheMinimumVersionOfItsConfigScriptOpensItsStorePageAtTheStart()
     {
         var urls = new List<string>();
-        Engine.OpenURLHandler = urls.Add;
         Config.GamePageKong = "http://127.0.0.1/game";
-        Config.AssemblyVersion = 2;
-        Config.MinAssemblyVersion = 2;
-        ConfigDefines.CheckMinAssemblyVersion();
-        Assert.True(ConfigDefines.WaitAssemblyVersion());
-        Assert.Empty(urls);
+        Program.SceneContent = name =>
+        {
+            Engine.OpenURLHandler = urls.Add;
+            new GameObject("Config").AddComponent<ConfigScript>().AssemblyVersion = 12;
+        };
+        try
+        {
+            Config.MinAssemblyVersion = 10;
+            _game.Start();
+            Assert.Empty(urls);
 
-        Config.MinAssemblyVersion = 3;
-        ConfigDefines.CheckMinAssemblyVersion();
-        Assert.False(ConfigDefines.WaitAssemblyVersion());
+            Config.MinAssemblyVersion = 13;
+            _game.Start();
+        }
+        finally
+        {
+            Program.SceneContent = null;
+        }
         Assert.Equal(new[] { "http://127.0.0.1/game" }, urls);
     }
 

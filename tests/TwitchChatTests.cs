@@ -196,7 +196,7 @@ public class TwitchChatTests : IDisposable
     }
 
     [Fact]
-    public void ViewersVoteOnceEachTheWinnerFiresAndThePauseHolds()
+    public void ViewersVoteOnceEachWithTheirFirstOptionTheWinnerFiresAndThePauseHolds()
     {
         PlayTwitchLevel(false);
         Until(() => Said("streamer").Length == 2);
@@ -213,6 +213,7 @@ public class TwitchChatTests : IDisposable
             alice.Say("2");
             bob.Say(second);
             alice.Say("3");
+            carol.Say("hello");
             carol.Say("3");
             Until(() => Progress().SequenceEqual(new[] { "0%", "66%", "33%" }));
             Assert.False(Shown(second));
@@ -238,15 +239,29 @@ public class TwitchChatTests : IDisposable
     }
 
     [Fact]
-    public void OfflineModeVotesByItselfWithoutTheChat()
+    public void OfflineModeVotesByItselfForAnyOptionWithoutTheChat()
     {
         PlayTwitchLevel(true);
         var voted = Array.IndexOf(Progress(), "100%");
         Assert.NotEqual(-1, voted);
         var levelEvent = EventOf(Titles()[voted]);
-        _game.Run("frames 3620");
+        // The time bar empties over the options' one minute round.
+        _game.Run("frames 3590");
+        Assert.InRange(GameObject.Find("AssetRoot/Gui/TwitchInteractionPanel/Clip/ProgressBar").transform.localScale.x, 0f, 0.01f);
+        _game.Run("frames 30");
         Assert.Equal("EVENT ACTIVATED!", Panel("Info"));
         Assert.True(Shown(levelEvent));
+
+        // Each start seeds the stand-in's Random, so the rounds draw the same votes every run.
+        var votes = new List<int> { voted };
+        while (votes.Count < 6)
+        {
+            while (Panel("Info") != "VOTE NOW!")
+                _game.Run("frames 60");
+            votes.Add(Array.IndexOf(Progress(), "100%"));
+            _game.Run("frames 3660");
+        }
+        Assert.Contains(2, votes);
         Assert.Empty(_chat.Lines());
     }
 

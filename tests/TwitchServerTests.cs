@@ -115,7 +115,7 @@ public class TwitchServerTests : IDisposable
     }
 
     [Fact]
-    public void ConnectStartsTheSessionUpdatesListTheViewersEveryTwoSecondsAndATransportErrorResetsIt()
+    public void ConnectStartsTheSessionUpdatesListTheViewersEveryTwoSecondsATransportErrorResetsItAndMainMenuEndsIt()
     {
         PlayTwitchLevel();
         Until(ServerInteractionController.IsConnected);
@@ -135,6 +135,12 @@ public class TwitchServerTests : IDisposable
         StartServer(Config.SecretKey);
         ServerInteractionController.ChangeConnectionAction(ServerInteractionController.ServerConnectionActionE.Connect);
         Until(ServerInteractionController.IsConnected);
+
+        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        var requests = _server.Requests().Length;
+        Frames(600);
+        Thread.Sleep(100);
+        Assert.Equal(requests, _server.Requests().Length);
     }
 
     [Fact]

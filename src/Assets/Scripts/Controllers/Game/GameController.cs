@@ -87,6 +87,7 @@ namespace Assets.Scripts.Controllers.Game
             UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
             TwitchInteractionController.Instance.Destruct();
+            ServerInteractionController.Destruct();
             AudioController.Instance.StopAllAudio();
             AppLoaderMainMenu.appLoaderAction = action;
             Application.LoadLevel(sceneName);

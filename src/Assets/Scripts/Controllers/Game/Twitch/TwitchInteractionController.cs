@@ -18,8 +18,7 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 		public TwitchInteractionPanel twitchInteractionPanel;
 		
 		/// <summary>
-		/// These defaults apply only until Init replaces them from the options, and Init does that
-		/// after the first StartNewRound.
+		/// These defaults apply only until Init replaces them from the options.
 		/// </summary>
 		private int ROUND_TIME = 3*60*60;
 		private int PAUSE_TIME = 3*60*60;
@@ -84,6 +83,8 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 				IsInit = true;
 				currentState = TwitchInteractionStateE.no;
 
+				ROUND_TIME = GameOptionsController.Instance.GetTwitchVoteDurationInt()*60;
+				PAUSE_TIME = GameOptionsController.Instance.GetTwitchPauseDurationInt()*60;
 				StartNewRound ();
 
 				if(GameOptionsController.Instance.IsTwitchChatEnable()){
@@ -91,8 +92,6 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 					GameController.Instance.twitchIRC.SendMessage ("Place your votes in the chat! Use 1, 2, or 3 to vote");
 				}
 
-				ROUND_TIME = GameOptionsController.Instance.GetTwitchVoteDurationInt()*60;
-				PAUSE_TIME = GameOptionsController.Instance.GetTwitchPauseDurationInt()*60;
 				if(!offlineMode){
 					FrameCreator.AddNormal (CheckReconection, 0.5f, false);
 					FrameCreator.AddNormal (CheckConnectionFrame, 0.5f, false);
@@ -170,10 +169,10 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 			twitchInteractionPanel.SetActionTitle(2, tempAction.GetName(), tempAction.GetAltCommand());
 			twitchInteractionPanel.UpdateProgress(2, 0,0);		
 
-			// Random.Range with int bounds excludes the upper bound, so the offline vote always
-			// goes to option 1 or 2, never 3.
+			// Random.Range with int bounds excludes the upper bound, so the offline vote goes to
+			// option 1, 2 or 3.
 			if(offlineMode){
-				int x = UnityEngine.Random.Range(1,3);
+				int x = UnityEngine.Random.Range(1,4);
 				AddCommand("default", x.ToString ());
 			}
 		}
@@ -322,17 +321,15 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 			// "default".
 			if(!offlineMode && votedInCurrentRound.Contains(nick)){
 				return;
-			}else{
-				// This is reached only for new nicks or offline votes, so Hashtable.Add never
-				// meets a duplicate key here except for a repeated offline nick.
-				votedInCurrentRound.Add(nick, nick);
 			}
 			
 			foreach (TwitchAction item in activeList) {
-				// A vote matches either the slot number or the action's full name.
+				// A vote matches either the slot number or the action's full name; only a line that
+				// matches uses up the nick's vote.
 				if (item.GetAltCommand().Equals(command) || item.GetName().Equals (command)) {
 					totalVotes ++;
 					item.AddVote();
+					votedInCurrentRound[nick] = nick;
 				}
 			}
 
