@@ -9,7 +9,7 @@ using Xunit;
 
 public class GameFlowTests
 {
-    private const string Board = "*LVL01 LVL02ROOF LVL02NEON LVL03RANCHO LVL04SAWMILLP LVL05VEGAS DEVLVL06YACHT DEVLVL07MIAMI BACK";
+    private const string Board = "*LVL01 LVL02ROOF LVL02NEON LVL03RANCHO LVL04SAWMILLP LVL05VEGAS DEVLVL06YACHT DEVLVL07MIAMI PLAYER 1: COMMON BACK";
 
     /// <summary>
     /// Starts a new campaign by keys, leaving the board open.
@@ -74,7 +74,7 @@ public class GameFlowTests
             {
                 Steamworks.SteamApps.DlcInstalledForTests = false;
             }
-            Assert.Equal("*DLC2SKYSCRAPPER BACK", game.Buttons(Gui.BoardScrn));
+            Assert.Equal("*DLC2SKYSCRAPPER PLAYER 1: COMMON BACK", game.Buttons(Gui.BoardScrn));
             Assert.Equal(BoardSceeen.BoardScreenContentE.DLC2, BoardSceeen.currentContent);
 
             game.Run("key Escape", "frames 1", "key Return", "key Return", "frames 1");

@@ -88,7 +88,7 @@ public class LevelTests : IDisposable
         // MAIN MENU, CONTINUE, CLASSIC: the second level is open and plays in the same run.
         _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
         _game.Run("key Return", "key Return", "frames 1", "key DownArrow", "key DownArrow");
-        Assert.EndsWith("*BACK", _game.Buttons(Gui.BoardScrn));
+        Assert.EndsWith("*PLAYER 1: COMMON BACK", _game.Buttons(Gui.BoardScrn));
         _game.ChooseLevel(PlayerAndGuest, "key UpArrow", "key Return");
         Assert.Equal(LevelManager.Levels.Lvl02Roof, LevelManager.Level);
         Assert.NotNull(NpcController.GetPlayer(1));
@@ -105,7 +105,7 @@ public class LevelTests : IDisposable
             _game.Run("key Return", "key Return", "frames 1", "key DownArrow");
             Assert.StartsWith("LVL01 *LVL02ROOF", _game.Buttons(Gui.BoardScrn));
             _game.Run("key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow");
-            Assert.EndsWith("*DEVLVL07MIAMI BACK", _game.Buttons(Gui.BoardScrn));
+            Assert.EndsWith("*DEVLVL07MIAMI PLAYER 1: COMMON BACK", _game.Buttons(Gui.BoardScrn));
         }
         finally
         {

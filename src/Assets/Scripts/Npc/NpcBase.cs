@@ -8,6 +8,8 @@ using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Core.ParticlesSystem;
 using Assets.Scripts.Weapons;
 using UnityEngine;
+using Achievements = Assets.Scripts.Controllers.Game.AchievementController.AchievementController;
+using State = Assets.Scripts.Controllers.Game.AchievementController.SteamStatsAndAchievements.EClientGameState;
 
 namespace Assets.Scripts.Npc
 {
@@ -212,6 +214,12 @@ namespace Assets.Scripts.Npc
         {
             if (StatusData.IsDead)
                 return;
+            if (StatusData.IsPlayer)
+                Achievements.Instance.ProcessGameEvent(State.Die);
+            else if (StatusData.IsStuned)
+                Achievements.Instance.ProcessGameEvent(State.KillStuned);
+            if (!StatusData.IsPlayer && StatusData.IsCallingCops)
+                Achievements.Instance.ProcessGameEvent(State.KillCallingCop);
             StatusData.IsDead = true;
             if (ParamsData.IsAffectedOnCounter())
                 NpcController.ChangeNpcCounter(-1);

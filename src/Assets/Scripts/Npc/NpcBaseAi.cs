@@ -5,6 +5,8 @@ using System;
 using Assets.Scripts.Controllers.Npc;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
+using Achievements = Assets.Scripts.Controllers.Game.AchievementController.AchievementController;
+using State = Assets.Scripts.Controllers.Game.AchievementController.SteamStatsAndAchievements.EClientGameState;
 
 namespace Assets.Scripts.Npc
 {
@@ -118,6 +120,7 @@ namespace Assets.Scripts.Npc
         /// </summary>
         public void HideBody()
         {
+            Achievements.Instance.ProcessGameEvent(State.HideBody);
             Npc.StatusData.IsCovered = true;
             Npc.GetNpcCompsData().Clip.SetActive(false);
         }

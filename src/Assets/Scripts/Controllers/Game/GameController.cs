@@ -10,6 +10,8 @@ using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Npc;
 using Assets.Scripts.Weapons;
 using UnityEngine;
+using Achievements = Assets.Scripts.Controllers.Game.AchievementController.AchievementController;
+using State = Assets.Scripts.Controllers.Game.AchievementController.SteamStatsAndAchievements.EClientGameState;
 
 namespace Assets.Scripts.Controllers.Game
 {
@@ -44,6 +46,8 @@ namespace Assets.Scripts.Controllers.Game
 
         public bool IsLoosedGame;
 
+        private float _levelStartTime;
+
         /// <summary>
         /// Starts the level that LevelManager names, with its interface under guiContainer; the
         /// players may move and attack.
@@ -70,11 +74,15 @@ namespace Assets.Scripts.Controllers.Game
             }
             KeyboardInputMapperData.TwoPlayersOnKeyboard = GameType == GameTypeE.LocalCoop;
             Pause(false);
+            _levelStartTime = Time.time;
+            Achievements.Instance.TrapUsedInLevel = false;
+            Achievements.Instance.ProcessGameEvent(State.PlayGame);
         }
 
         /// <summary>
         /// The level is lost (the timer ran out, or the last player is dead or arrested) unless it
-        /// has ended already; the players no longer take input.
+        /// has ended already; the players no longer take input. A loss with one civilian left to
+        /// kill counts as LoseLevelWith1Alive.
         /// </summary>
         public void LooseGame()
         {
@@ -82,6 +90,8 @@ namespace Assets.Scripts.Controllers.Game
                 return;
             IsLoosedGame = true;
             NpcController.CanPlayerControll(false);
+            if (NpcController.Instance.NpcCount == 1)
+                Achievements.Instance.ProcessGameEvent(State.LoseLevelWith1Alive);
         }
 
         /// <summary>
@@ -158,8 +168,10 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
-        /// The level is won unless it has ended already: the level timer stops, and in the campaign
-        /// the next level of the board's content opens in the save, which is written.
+        /// The level is won unless it has ended already: the level timer stops, the won level counts
+        /// as passed without traps when none was used, and in 3 minutes when it was; in the campaign
+        /// the next level of the board's content opens in the save, which is written, and the last
+        /// level of the main board completes the game.
         /// </summary>
         public void WinGame()
         {
@@ -167,6 +179,10 @@ namespace Assets.Scripts.Controllers.Game
                 return;
             IsWinGame = true;
             Gui.GameScrn.levelTimer.SetManualTimer(true);
+            if (!Achievements.Instance.TrapUsedInLevel)
+                Achievements.Instance.ProcessGameEvent(State.PassLevelWithoutTraps);
+            if (Time.time - _levelStartTime <= 3 * 60)
+                Achievements.Instance.ProcessGameEvent(State.CompleteLevelIn3Min);
             var save = SaveGameController.Instance.GetSaveGameData();
             if (save == null || IsWorkshopPlayMode)
                 return;
@@ -174,6 +190,8 @@ namespace Assets.Scripts.Controllers.Game
             var next = levels.IndexOf(LevelManager.Level) + 1;
             if (next > 0 && next < levels.Count)
                 save.OpenLevel(levels[next]);
+            else if (next == levels.Count && BoardSceeen.currentContent == BoardSceeen.BoardScreenContentE.MainContent)
+                Achievements.Instance.ProcessGameEvent(State.CompleteGame);
             SaveGameController.Instance.SaveGame();
         }
 
@@ -207,6 +225,7 @@ namespace Assets.Scripts.Controllers.Game
         public void AddKilled()
         {
             KilledCount++;
+            Achievements.Instance.ProcessGameEvent(State.Kill);
         }
 
         /// <summary>

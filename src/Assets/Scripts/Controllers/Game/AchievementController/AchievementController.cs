@@ -1,3 +1,5 @@
+using System;
+using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using UnityEngine;
 
@@ -12,6 +14,12 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         public static AchievementController Instance;
 
         public GOGStatsAndAchievements gogStatsAndAchievements;
+
+        /// <summary>
+        /// Set by a used trap's -1 against PassLevelWithoutTraps; a level's start clears it, and a
+        /// level won without it counts as passed without traps.
+        /// </summary>
+        public bool TrapUsedInLevel;
 
         /// <summary>
         /// Set once Steam's stats have been loaded (SteamStatsAndAchievements.IsInit).
@@ -33,10 +41,11 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 
         /// <summary>
         /// The event happened value times. The stats only count up, so a negative value (a trap
-        /// used, against PassLevelWithoutTraps) adds nothing.
+        /// used, against PassLevelWithoutTraps) adds nothing but marks the level.
         /// </summary>
         public void ProcessAchievement(SteamStatsAndAchievements.EClientGameState state, int value)
         {
+            TrapUsedInLevel |= value < 0;
             for (int i = 0; i < value; i++)
                 GetComponent<SteamStatsAndAchievements>().OnGameStateChange(state);
         }
@@ -48,8 +57,21 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 
         public void ProcessAchievement(GOGStatsAndAchievements.EClientGameState state, int value)
         {
+            TrapUsedInLevel |= value < 0;
             for (int i = 0; i < value; i++)
                 gogStatsAndAchievements.OnGameStateChange(state);
+        }
+
+        /// <summary>
+        /// A game event, to the store of the running build as uobjectscontroller.cs reports it:
+        /// Steam's, or GOG's stat of the same name in the GOG build.
+        /// </summary>
+        public void ProcessGameEvent(SteamStatsAndAchievements.EClientGameState state)
+        {
+            if (!GameOptionsController.Instance.IsGOG)
+                ProcessAchievement(state);
+            else
+                ProcessAchievement((GOGStatsAndAchievements.EClientGameState)Enum.Parse(typeof(GOGStatsAndAchievements.EClientGameState), state.ToString()));
         }
     }
 }

@@ -37,10 +37,15 @@ namespace Assets.Scripts.Controllers.Game.SaveGame
             return Config.Config.OpenCharacters || _openCharacters.Contains(character);
         }
 
+        /// <summary>
+        /// Opens the character and writes the save, so it is still open at the next start.
+        /// </summary>
         public void OpenCharacter(Controllers.Npc.NpcStatusData.PlayerTypeE character)
         {
-            if (!_openCharacters.Contains(character))
-                _openCharacters.Add(character);
+            if (_openCharacters.Contains(character))
+                return;
+            _openCharacters.Add(character);
+            SaveGameController.Instance.SaveGame();
         }
     }
 }

@@ -14,7 +14,19 @@ namespace Assets.Scripts.Controllers.Game.AchievementController.GOG
         public enum EClientGameState
         {
             UseTrap,
-            PassLevelWithoutTraps
+            PassLevelWithoutTraps,
+            PlayGame,
+            Kill,
+            HideBody,
+            Kill5PeopleInRow,
+            Kill10PeopleInRow,
+            Kill15PeopleInRow,
+            Die,
+            KillCallingCop,
+            CompleteGame,
+            LoseLevelWith1Alive,
+            KillStuned,
+            CompleteLevelIn3Min
         }
 
         /// <summary>
