@@ -80,11 +80,11 @@ public class WarningWindow : WindowBase {
     }
 
     /// <summary>
-    /// Recounts the level and appends one message for each broken rule, without clearing first.
-    /// Callers clear beforehand or messages pile up. It returns true when any critical message is
-    /// listed.
+    /// Clears the list, recounts the level and lists one message for each broken rule. It returns
+    /// true when any critical message is listed.
     /// </summary>
     public bool CheckCountItemsFromStart() {
+        ClearAllMessages();
         WorkshopController.CalculateItemsCount();
         var listTids = new List<WarningItem.MessageTidE>();
         if (WorkshopController.GetPeopleCount() > 100) {

@@ -51,6 +51,14 @@ public class GameRun : IDisposable
     {
         Start();
         Run("key Return", "key Return", "frames 1");
+        EnterLevel(buildLevel, "key Return", "frames 1");
+    }
+
+    /// <summary>
+    /// Runs the commands that open a level, whose scene holds what PlayLevel's does.
+    /// </summary>
+    public void EnterLevel(Action<GameObject> buildLevel, params string[] commands)
+    {
         Program.SceneContent = name =>
         {
             var root = new GameObject("AssetRoot");
@@ -62,7 +70,7 @@ public class GameRun : IDisposable
         };
         try
         {
-            Run("key Return", "frames 1");
+            Run(commands);
         }
         finally
         {

@@ -24,11 +24,12 @@ using ObjType = Assets.Scripts.SceneObjects.UObjectBase.ObjectAiTypeE;
 public class LevelPropsTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
+    private readonly Action<GameObject> _buildLevel;
 
     public LevelPropsTests()
     {
         GameController.Instance.localPlayersTypes[1] = NpcStatusData.PlayerTypeE.Common;
-        _game.PlayLevel(level =>
+        _buildLevel = level =>
         {
             var objects = Add(level, "Objects", Vector2.zero).AddComponent<ObjectController>();
             var dynamicZ = Add(objects.gameObject, "DynamicZ", Vector2.zero);
@@ -63,7 +64,8 @@ public class LevelPropsTests : IDisposable
             var police = level.transform.Find("CopSpawner").gameObject;
             police.name = "PoliceBoatHor";
             police.SetActive(false);
-        });
+        };
+        _game.PlayLevel(_buildLevel);
     }
 
     public void Dispose()
@@ -114,8 +116,13 @@ public class LevelPropsTests : IDisposable
     }
 
     [Fact]
-    public void TheThiefScattersTheCashAndItsEmittersStopWhenHeGoesOut()
+    public void TheThiefScattersTheCashAgainAfterAReturnToTheLevelAndItsEmittersStopWhenHeGoesOut()
     {
+        ThiefFunc.CashScattered();
+        Assert.Equal("cash_1a", Find("Objects/DynamicZ/Repository/Cash_a").GetComponent<tk2dSprite>().CurrentSprite.name);
+        // Pause, QUIT, MAIN MENU, then CONTINUE, CLASSIC and the level on the board.
+        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.EnterLevel(_buildLevel, "key Return", "key Return", "frames 1", "key Return", "frames 1");
         var cashA = Find("Objects/DynamicZ/Repository/Cash_a");
         var cashB = Find("Objects/DynamicZ/Repository/Cash_b");
 

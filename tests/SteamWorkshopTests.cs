@@ -147,6 +147,9 @@ public class SteamWorkshopTests
             Assert.Equal("Disco  +3 -0  VOTED UP", Info());
             game.Run(Button + VoteDown, "frames 1");
             Assert.Equal("Disco  +2 -1  VOTED DOWN", Info());
+            // A subscribe loads the lists again; the vote is still known, so voting down again counts nothing.
+            game.Run(Button + Subscribe, "frames 3", Button + VoteDown, "frames 1");
+            Assert.Equal("Disco  +2 -1  VOTED DOWN  INSTALLED", Info());
             var stored = StoredItem(game, 2);
             Assert.Equal(2, (int)stored["VotesUp"]);
             Assert.Equal(1, (int)stored["VotesDown"]);
@@ -199,12 +202,16 @@ public class SteamWorkshopTests
         using (var run = new WorkshopRun())
         {
             run.Open();
+            // PUBLISH NEW on an empty level lists what is missing, the second time as the first.
+            const string exit = ui + "ExitWindowLocal/DragContent/";
+            run.Run("key Escape", "frames 12", exit + "PublishButton", exit + "PublishButton", exit + "BackButton", "frames 12");
+            Assert.Equal(3, WindowsController.Instance.WarningWindow.MessageCount());
             run.Place("Player", new Vector2(100, 100));
             run.Place("Guest", new Vector2(200, 100));
             run.Place("Telephone", new Vector2(300, 100));
             WorkshopController.GetItemsList().First(e => e.GetData().UobjRef != null).GetData().UobjRef.GetSpawnerData().GameType = "SinglePlayer";
 
-            run.Run("key Escape", ui + "ExitWindowLocal/DragContent/PublishButton");
+            run.Run("key Escape", exit + "PublishButton");
             SetTitle("My level", "Kill them all");
             var log = GameRun.Log(() => run.Run(ui + "SavePublishWindow/DragContent/OkButton", "frames 2"));
             var id = WorkshopController.Instance.workshopUGCData.publishedFileId;

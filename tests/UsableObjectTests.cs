@@ -50,6 +50,7 @@ public class UsableObjectTests : IDisposable
             container.transform.SetParent(level.transform, false);
             new GameObject("DynamicZ").transform.SetParent(container.transform, false);
             new GameObject("StaticZ").transform.SetParent(container.transform, false);
+            new GameObject("Objects").transform.SetParent(level.transform, false);
             GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
             foreach (var position in guests.Concat(new[] { new Vector2(1000, 1000) }))
                 GameRun.AddSpawner(level, "Guest", AiType.Normal, position);
@@ -130,8 +131,20 @@ public class UsableObjectTests : IDisposable
 
         var log = GameRun.Log(() => _game.Run("key Space"));
         Assert.True(Guest(15, 40).StatusData.IsDead);
+        Assert.False(NpcController.GetPlayer(1).StatusData.IsDead);
         Assert.Equal("Use", gas.Clip.GetComponent<tk2dSpriteAnimator>().CurrentClipName);
         Assert.Contains("eNewState=UseTrap", log);
+    }
+
+    [Fact]
+    public void TheElectricBoxLaysItsSlickWhichKillsTheGuestOnIt()
+    {
+        PlayLevel(new Vector2(0, -20));
+        Create("ElectricBox", ObjType.ElectricBoxTrap, new Vector2(20, 15));
+        _game.Run("frames 20", "key Space", "frames 20");
+        Assert.NotNull(GameObject.Find("AssetRoot/Level/Objects/ElectricitySlickInst(Clone)"));
+        Assert.True(Guest(0, -20).StatusData.IsDead);
+        Assert.False(NpcController.GetPlayer(1).StatusData.IsDead);
     }
 
     [Fact]

@@ -144,6 +144,18 @@ public class WorkshopEditTests : IDisposable
     }
 
     [Fact]
+    public void ADoubleClickOnAGuestSelectsTheGuestsOnly()
+    {
+        _run.Place("Player", new Vector2(100, 100));
+        var guest = _run.Place("Guest", new Vector2(200, 100));
+        _run.Place("Guest", new Vector2(300, 100));
+        _run.Run("frames 20");
+        _run.Click(At(guest));
+        _run.Click(At(guest));
+        Assert.Equal("0 1 1", Selected());
+    }
+
+    [Fact]
     public void HiddenOrLockedLayersCannotBeSelected()
     {
         var table = _run.Place("Table", new Vector2(100, 100));

@@ -135,6 +135,14 @@ namespace Steamworks
         public bool m_bVoteUp;
     }
 
+    public struct GetUserItemVoteResult_t
+    {
+        public PublishedFileId_t m_nPublishedFileId;
+        public EResult m_eResult;
+        public bool m_bVotedUp;
+        public bool m_bVotedDown;
+    }
+
     public struct DownloadItemResult_t
     {
         public AppId_t m_unAppID;
@@ -496,6 +504,19 @@ namespace Steamworks
                 m_nPublishedFileId = nPublishedFileID,
                 m_eResult = result,
                 m_bVoteUp = bVoteUp
+            });
+        }
+
+        // The local user's vote on the item, as SetUserItemVote keeps it.
+        public static SteamAPICall_t GetUserItemVote(PublishedFileId_t nPublishedFileID)
+        {
+            var item = Load(nPublishedFileID.m_PublishedFileId);
+            return CallResult<GetUserItemVoteResult_t>.Post(new GetUserItemVoteResult_t
+            {
+                m_nPublishedFileId = nPublishedFileID,
+                m_eResult = item == null ? EResult.k_EResultFileNotFound : EResult.k_EResultOK,
+                m_bVotedUp = item != null && item.UserVote == 1,
+                m_bVotedDown = item != null && item.UserVote == -1
             });
         }
 

@@ -348,7 +348,7 @@ namespace Assets.Scripts.SceneObjects
             if (body != null && (weapon.WeaponType == Weapon.WeaponTypeE.HideBody ||
                                  weapon.WeaponType == Weapon.WeaponTypeE.KillAndHideBodyAfterFallAndCarriedBody))
                 body.BaseAiComp.HideBody();
-            else if (weapon.DamageType != Weapon.DamageTypeE.No)
+            else if (weapon.DamageType != Weapon.DamageTypeE.No || weapon.InstList.Count > 0)
                 DamageController.PlayDamageInPosition(GetRaycastPosition(), weapon, null);
 
             var animator = Clip.GetComponent<tk2dSpriteAnimator>();
@@ -369,6 +369,9 @@ namespace Assets.Scripts.SceneObjects
                 _weapon = TrapWeapons.TryGetValue(aiType, out type)
                     ? new Weapon(type)
                     : new Weapon(Weapon.WeaponTypeE.Fist) { DamageType = Weapon.DamageTypeE.No };
+                // Every player is added to the mask so a trap never damages a player.
+                foreach (var player in NpcController.GetAllPlayersList())
+                    _weapon.MaskId.Add(NpcController.GetNpcInstanceId(player));
                 if (Owner != null)
                 {
                     _weapon.PlayerOwner = true;

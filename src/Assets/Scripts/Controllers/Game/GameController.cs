@@ -86,6 +86,7 @@ namespace Assets.Scripts.Controllers.Game
             NpcController.DestroyAllNpc();
             UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
+            Objects.ThiefFunc.Reset();
             TwitchInteractionController.Instance.Destruct();
             AudioController.Instance.StopAllAudio();
             AppLoaderMainMenu.appLoaderAction = action;

@@ -6,13 +6,14 @@ namespace Assets.Scripts.Controllers.Npc
     public static class SpawnerConverterController
     {
         /// <summary>
-        /// Copies the spawner's name, place and NPC settings.
+        /// Copies the spawner's place and NPC settings; its NPC key becomes the name, so that the
+        /// spawners of one NPC share it.
         /// </summary>
         public static SpawnerNpcData ConvertSpawnerNpc(SpawnerNpc spawner)
         {
             return new SpawnerNpcData
             {
-                Name = spawner.gameObject.name,
+                Name = spawner.NpcKey,
                 Position = spawner.transform.position,
                 NpcAiType = spawner.NpcAiType,
                 NpcKey = spawner.NpcKey,

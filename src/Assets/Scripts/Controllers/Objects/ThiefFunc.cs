@@ -55,7 +55,7 @@ namespace Assets.Scripts.Controllers.Objects
 			SpriteManager.SetSprite(cashB, "scGameItems", "cash_1b");
 			
 			// Emitters are cached in static fields and only overwritten when a CashEm child
-			// exists, so a missing child keeps the previous emitter.
+			// exists, so a missing child keeps the level's previous emitter.
 			if (_emmA != null)
 			{
 				_emmA.PlayEmitter();	
@@ -66,6 +66,17 @@ namespace Assets.Scripts.Controllers.Objects
 				_emmB.PlayEmitter();	
 			}
 
+		}
+
+		/// <summary>
+		/// Forgets the level's scatter and its emitters, as its level is left.
+		/// </summary>
+		public static void Reset()
+		{
+			_isActed = false;
+			_isActed2 = false;
+			_emmA = null;
+			_emmB = null;
 		}
 
 		public static void ThiefGoOut()

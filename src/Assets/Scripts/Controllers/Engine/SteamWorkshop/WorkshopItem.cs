@@ -3,7 +3,7 @@ using Steamworks;
 namespace Assets.Scripts.Controllers.Engine.SteamWorkshop
 {
     /// <summary>
-    /// One Workshop level of a loaded list: its details, the local user's vote made in this list and,
+    /// One Workshop level of a loaded list: its details, the local user's vote on it and,
     /// once downloaded, the folder it is installed in (null before).
     /// </summary>
     public class WorkshopItem

@@ -107,6 +107,14 @@ namespace Assets.Scripts.Controllers.Engine.SteamWorkshop
                 votesDown = details.m_unVotesDown
             };
             item.folder = GetInstallFolder(item.publishedFileId);
+            // The user's own vote marks the item, so that voting the same way again counts nothing.
+            CallResult<GetUserItemVoteResult_t>.Create((result, ioFailure) =>
+            {
+                if (ioFailure || result.m_eResult != EResult.k_EResultOK)
+                    return;
+                item.votedUp = result.m_bVotedUp;
+                item.votedDown = result.m_bVotedDown;
+            }).Set(SteamUGC.GetUserItemVote(item.publishedFileId));
             return item;
         }
 
