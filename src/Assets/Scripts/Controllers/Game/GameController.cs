@@ -115,6 +115,7 @@ namespace Assets.Scripts.Controllers.Game
             FogOfWarController.IsInited = false;
             UObjectsController.DestroyAllUObject();
             TargetController.DestroyAllTarget();
+            Objects.ThiefFunc.Reset();
             TwitchInteractionController.Instance.Destruct();
             ServerInteractionController.Destruct();
             AudioController.Instance.StopAllAudio();
