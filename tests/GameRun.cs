@@ -7,6 +7,7 @@ using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.FrameManager;
+using Assets.Scripts.SceneObjects;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -93,6 +94,29 @@ public class GameRun : IDisposable
         spawner.NpcKey = key;
         spawner.NpcAiType = type;
         spawner.SpawnCycles = cycles;
+    }
+
+    /// <summary>
+    /// A node spawner of the level at the position: a node named after it.
+    /// </summary>
+    public static void AddNodeSpawner(GameObject level, string name, Vector2 position)
+    {
+        var spawner = new GameObject(name + "Spawner").AddComponent<SpawnerTarget>();
+        spawner.transform.SetParent(level.transform, false);
+        spawner.transform.position = position;
+        spawner.Name = name;
+    }
+
+    /// <summary>
+    /// An object spawner of the level at the position: the object Objects/name of that type.
+    /// </summary>
+    public static void AddObjectSpawner(GameObject level, string name, UObjectBase.ObjectAiTypeE type, Vector2 position)
+    {
+        var spawner = new GameObject(name + "Spawner").AddComponent<SpawnerObject>();
+        spawner.transform.SetParent(level.transform, false);
+        spawner.transform.position = position;
+        spawner.Name = name;
+        spawner.AiType = type;
     }
 
     public void Run(params string[] commands)

@@ -98,12 +98,12 @@ public class NpcPathTests : IDisposable
     [Fact]
     public void SetNpcTargetWalksTheNpcThereAndIntoALockedAreaThroughItsTeleportNode()
     {
-        PlayLevel(Spawner("Guest", AiType.Normal, Vector2.zero));
+        PlayLevel(Spawner("Guest", AiType.Normal, Vector2.zero), level => GameRun.AddNodeSpawner(level, "Bar", new Vector2(300, 0)));
         var guest = Npc(AiType.Normal);
+        var target = TargetController.GetAllTargets().Single(e => e.name.StartsWith("Bar"));
         AddTeleport("StairsUp", new Vector2(200, 0), new Vector2(200, 150));
 
-        NpcController.SetNpcTarget(guest, new Vector2(300, 0));
-        var target = guest.GetCurrentTarget();
+        Assert.True(NpcController.SetNpcTarget(guest, target.gameObject));
         Assert.Same(guest, target.CurrentNpc);
         var points = WalkUntilArrived(guest, 400);
         Assert.All(points, e => Assert.Equal(0f, e.y, 3));

@@ -38,8 +38,14 @@ public class UsableObjectTests : IDisposable
     /// </summary>
     private void PlayLevel(params Vector2[] guests)
     {
+        PlayLevel(level => { }, guests);
+    }
+
+    private void PlayLevel(Action<GameObject> objects, params Vector2[] guests)
+    {
         _game.PlayLevel(level =>
         {
+            objects(level);
             var container = new GameObject("UObjectsContainer");
             container.transform.SetParent(level.transform, false);
             new GameObject("DynamicZ").transform.SetParent(container.transform, false);
@@ -106,8 +112,8 @@ public class UsableObjectTests : IDisposable
     [Fact]
     public void ThePlayerInRangeSetsOffTheTrapWhichKillsTheGuestNearItAndTheUseIsReported()
     {
-        PlayLevel(new Vector2(15, 40));
-        var gas = Create("Gas", ObjType.GasTrap, new Vector2(15, 0));
+        PlayLevel(level => GameRun.AddObjectSpawner(level, "Gas", ObjType.GasTrap, new Vector2(15, 0)), new Vector2(15, 40));
+        var gas = UObjectsController.GetUObjFromListByType(ObjType.GasTrap);
         var lockedDoor = Create("Trash", ObjType.DoorWithColiderLocked, new Vector2(-60, 0), true, 0f, null,
             ItemTemplate.ItemTidE.CopPlayerHandCuffs);
 
@@ -133,8 +139,7 @@ public class UsableObjectTests : IDisposable
     [Fact]
     public void TheElectricBoxLaysItsSlickWhichKillsTheGuestOnIt()
     {
-        PlayLevel(new Vector2(0, -20));
-        Create("ElectricBox", ObjType.ElectricBoxTrap, new Vector2(20, 15));
+        PlayLevel(level => GameRun.AddObjectSpawner(level, "ElectricBox", ObjType.ElectricBoxTrap, new Vector2(20, 15)), new Vector2(0, -20));
         _game.Run("frames 20", "key Space", "frames 20");
         Assert.NotNull(GameObject.Find("AssetRoot/Level/Objects/ElectricitySlickInst(Clone)"));
         Assert.True(Guest(0, -20).StatusData.IsDead);

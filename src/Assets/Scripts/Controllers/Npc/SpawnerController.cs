@@ -34,14 +34,19 @@ namespace Assets.Scripts.Controllers.Npc
         private static readonly List<SpawnerNpc> _workshopSpawners = new List<SpawnerNpc>();
 
         /// <summary>
-        /// Activates every active NPC spawner of the level scene (under AssetRoot/Level), in the
-        /// order of the hierarchy. Runs after NpcController.Init.
+        /// Activates every active spawner of the level scene (under AssetRoot/Level), in the order
+        /// of the hierarchy: the nodes and the objects first, then the NPCs, as the workshop's play
+        /// mode finds them. Runs after NpcController.Init and UObjectsController.Init.
         /// </summary>
         public static void Init()
         {
             var level = GOManager.GetChildByName(GameObject.Find("AssetRoot"), "Level");
             if (level == null)
                 return;
+            foreach (var spawner in level.GetComponentsInChildren<SpawnerTarget>())
+                spawner.ActivateSpawnCycle(false);
+            foreach (var spawner in level.GetComponentsInChildren<SpawnerObject>())
+                spawner.ActivateSpawnCycle();
             foreach (var spawner in level.GetComponentsInChildren<SpawnerNpc>())
                 spawner.ActivateSpawn();
         }
