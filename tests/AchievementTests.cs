@@ -5,11 +5,16 @@ using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Game.AchievementController;
 using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using Assets.Scripts.Controllers.Game.SaveGame;
+using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Item;
+using Assets.Scripts.SceneObjects;
+using Assets.Scripts.Weapons;
 using Galaxy.Api;
 using Steamworks;
 using UnityEngine;
 using Xunit;
+using AiType = NpcAiController.NpcAiTypeE;
 using State = Assets.Scripts.Controllers.Game.AchievementController.SteamStatsAndAchievements.EClientGameState;
 
 /// <summary>
@@ -28,6 +33,8 @@ public class AchievementTests : IDisposable
 
     public void Dispose()
     {
+        NpcController.DestroyAllNpc();
+        NpcController.GetNpcCacheDict().Clear();
         Config.IsGOG = false;
         IApps.DlcInstalledForTests = false;
         SteamUserStats.ResetAllStats(true);
@@ -56,6 +63,93 @@ public class AchievementTests : IDisposable
         _game.Run("frames 1");
         Assert.Equal(8, Stat("NumUseTraps"));
         Assert.Equal(0, Stat("NumPassLevelWithoutTraps"));
+    }
+
+    private static void PlayerAndGuests(GameObject level, int guests)
+    {
+        GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
+        GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(15, 0), guests);
+    }
+
+    /// <summary>
+    /// Pause, QUIT, MAIN MENU, then CONTINUE and CLASSIC: the board.
+    /// </summary>
+    private void BackToTheBoard()
+    {
+        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.Run("key Return", "key Return", "frames 1");
+    }
+
+    [Fact]
+    public void AWonLevelCountsItsGameAndKillsAndWithoutATrapItPassesWithoutTraps()
+    {
+        SteamUserStats.SetStat("NumKills", 997);
+        SteamUserStats.SetStat("NumGames", 6);
+        SteamUserStats.SetStat("NumPassLevelWithoutTraps", 2);
+        _game.PlayLevel(level => PlayerAndGuests(level, 2));
+        _game.Run("key E", "frames 1", "key E", "frames 2");
+        Assert.True(GameController.Instance.IsWinGame);
+        Assert.Equal(999, Stat("NumKills"));
+        Assert.Equal(7, Stat("NumGames"));
+        Assert.Equal(3, Stat("NumPassLevelWithoutTraps"));
+
+        // A level won with a trap used does not.
+        BackToTheBoard();
+        _game.ChooseLevel(level =>
+        {
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(15, 40));
+            var container = new GameObject("UObjectsContainer");
+            container.transform.SetParent(level.transform, false);
+            new GameObject("DynamicZ").transform.SetParent(container.transform, false);
+            GameRun.AddObjectSpawner(level, "Gas", UObjectBase.ObjectAiTypeE.GasTrap, new Vector2(15, 0));
+        }, "key Return");
+        _game.Run("frames 20", "key Space", "frames 2");
+        Assert.True(GameController.Instance.IsWinGame);
+        Assert.Equal(8, Stat("NumGames"));
+        Assert.Equal(3, Stat("NumPassLevelWithoutTraps"));
+    }
+
+    [Fact]
+    public void FiveKillsInARowCountTheirAchievement()
+    {
+        _game.PlayLevel(level => PlayerAndGuests(level, 6));
+        _game.Run("key E", "key E", "key E", "key E", "frames 1");
+        Assert.Equal(0, Stat("NumKill5PeopleInRow"));
+        _game.Run("key E", "frames 2");
+        Assert.Equal(1, Stat("NumKill5PeopleInRow"));
+    }
+
+    [Fact]
+    public void WinningTheLastLevelCompletesTheGameAndItsPolicemanStaysOpenToBePickedOnTheBoard()
+    {
+        Config.OpenLevels = true;
+        try
+        {
+            _game.Start();
+            _game.Run("key Return", "key Return", "frames 1");
+            for (var i = 0; i < 7; i++)
+                _game.Run("key DownArrow");
+            _game.ChooseLevel(level => PlayerAndGuests(level, 1), "key Return");
+            Assert.Equal(LevelManager.Levels.DevLvl07Miami, LevelManager.Level);
+            _game.Run("key E", "frames 2");
+        }
+        finally
+        {
+            Config.OpenLevels = false;
+        }
+        bool achieved;
+        SteamUserStats.GetAchievement("ACH_COMPLETE_GAME", out achieved);
+        Assert.True(achieved);
+
+        _game.Start();
+        _game.Run("key Return", "key Return", "key Return", "frames 1");
+        _game.ChooseClass(NpcStatusData.PlayerTypeE.Policeman);
+        _game.ChooseLevel(level => PlayerAndGuests(level, 1), "key Return");
+        var player = NpcController.GetPlayer(1);
+        Assert.Equal(NpcStatusData.PlayerTypeE.Policeman, player.StatusData.PlayerType);
+        Assert.Equal(Weapon.WeaponTypeE.Knife, player.CurrWeapon.WeaponType);
+        Assert.Equal(ItemTemplate.ItemTidE.CopPlayerHandCuffs, player.GetInventory().GetCurrentItem());
     }
 
     [Fact]
@@ -105,5 +199,16 @@ public class AchievementTests : IDisposable
         _game.Run("key Return", "key Return");
         Assert.Equal("CONTINUE NEW GAME LOCAL COOP ACHIEVEMENTS OPTIONS QUIT *CLASSIC HIGH CRIMES (DLC)",
             _game.Buttons(Gui.TitleScrn.titleScreenMenu));
+    }
+
+    [Fact]
+    public void TheGogBuildCountsTheEventsOfPlayInGalaxysStats()
+    {
+        Config.IsGOG = true;
+        _game.PlayLevel(level => PlayerAndGuests(level, 2));
+        _game.Run("key E", "frames 1", "key E", "frames 2");
+        Assert.Equal(1, GalaxyInstance.Stats().GetStatInt("PlayGame"));
+        Assert.Equal(2, GalaxyInstance.Stats().GetStatInt("Kill"));
+        Assert.Equal(1, GalaxyInstance.Stats().GetStatInt("PassLevelWithoutTraps"));
     }
 }

@@ -39,6 +39,8 @@ public class GameRun : IDisposable
         FrameCreator.CleanFixed();
         FrameCreator.CleanLateUpdate();
         AudioController.Instance.ResetController();
+        NpcController.DestroyAllNpc();
+        NpcController.GetNpcCacheDict().Clear();
         GameController.Instance.localPlayersTypes.Clear();
         GameController.Instance.GameType = GameController.GameTypeE.SinglePlayer;
         typeof(TwitchInteractionController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)
@@ -94,6 +96,15 @@ public class GameRun : IDisposable
         spawner.NpcKey = key;
         spawner.NpcAiType = type;
         spawner.SpawnCycles = cycles;
+    }
+
+    /// <summary>
+    /// On the board, clicks player 1's class button until it shows the class.
+    /// </summary>
+    public void ChooseClass(NpcStatusData.PlayerTypeE type)
+    {
+        for (var i = 0; i < 6 && !Screen().Contains("Button8/Label: PLAYER 1: " + type.ToString().ToUpper()); i++)
+            Run("click BoardScreen(Clone)/Menu/Buttons/Button8");
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
@@ -26,6 +27,7 @@ public class WeaponTests : IDisposable
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
         NpcCompsFarm.Instance = null;
+        Config.OpenCharacters = false;
         _game.Dispose();
     }
 
@@ -35,14 +37,28 @@ public class WeaponTests : IDisposable
     /// </summary>
     private void PlayLevel(params Vector2[] guests)
     {
-        _game.PlayLevel(level =>
+        PlayLevelAs(NpcStatusData.PlayerTypeE.Common, guests);
+    }
+
+    /// <summary>
+    /// Opens the level as PlayLevel does, player 1 switched on the board to a bonus character
+    /// (Config.OpenCharacters opens them all).
+    /// </summary>
+    private void PlayLevelAs(NpcStatusData.PlayerTypeE type, params Vector2[] guests)
+    {
+        Config.OpenCharacters = true;
+        _game.Start();
+        _game.Run("key Return", "key Return", "frames 1");
+        _game.ChooseClass(type);
+        _game.ChooseLevel(level =>
         {
             new GameObject("Objects").transform.SetParent(level.transform, false);
             Object.Instantiate(Resources.Load("Stuff/NpcCompsFarm"));
             GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
             foreach (var position in guests.Concat(new[] { new Vector2(1000, 1000) }))
                 GameRun.AddSpawner(level, "Guest", AiType.Normal, position);
-        });
+        }, "key Return");
+        Assert.Equal(type, Player.StatusData.PlayerType);
     }
 
     private static NpcBase Player
@@ -93,18 +109,24 @@ public class WeaponTests : IDisposable
         Assert.True(behind.StatusData.IsDead);
         Assert.Contains("ScoreText: 80", _game.Screen());
         Assert.Contains("ComboText: COMBO X2", _game.Screen());
+        Assert.False(GameRun.Sound("knife_kill").loop);
+    }
 
-        // The Woodman's chainsaw splashes blood over its victim.
-        Player.StatusData.IsFlipped = false;
-        Player.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Saw);
-        far.SetPostion(new Vector3(20, 0, 90));
+    [Fact]
+    public void TheWoodmansChainsawSplashesBloodAndEachStrokeCountsItsOwnVictims()
+    {
+        PlayLevelAs(NpcStatusData.PlayerTypeE.Woodman, new Vector2(20, 0), new Vector2(20, 0), new Vector2(20, 0), new Vector2(20, 0));
         _game.Run("key E");
-        Assert.True(far.StatusData.IsDead);
         var blood = Instance("BloodSmash").GetComponent<ZennerelEmitter>();
         Assert.Equal(new Vector2(20, 0), (Vector2)blood.transform.position);
         Assert.True(blood.GetEmmState());
         _game.Run("frames 2");
         Assert.True(blood.CurrentParticleCount > 0);
+
+        // Four single strokes are no multiple kill.
+        _game.Run("key E", "key E", "key E");
+        Assert.Equal(4, NpcController.GetNpcList().Count(e => e.StatusData.IsDead));
+        Assert.DoesNotContain("MULTIPLE KILL", _game.Screen());
     }
 
     [Fact]
@@ -261,13 +283,15 @@ public class WeaponTests : IDisposable
     }
 
     [Fact]
-    public void TheNinjaSmokeGrenadeBlindsNpcsAndHidesThePlayerInItsCloudThenClears()
+    public void TheNinjaThrowsHisSmokeGrenadeWithTheItemKeyItBlindsNpcsAndHidesThePlayerInItsCloudThenClears()
     {
-        PlayLevel(new Vector2(40, 0), new Vector2(100, 0));
+        PlayLevelAs(NpcStatusData.PlayerTypeE.Ninja, new Vector2(40, 0), new Vector2(100, 0));
         Player.ParamsData.SetLastForce(Vector3.right);
+        _game.Run("frames 20");
+        Assert.Contains("Player1/ItemSign/Text: NINJASMOKEGRANADE", _game.Screen());
 
-        DamageController.PlayDamageInPosition(Player.GetReyCastPosition(),
-            new Weapon(Weapon.WeaponTypeE.ThrowGrenadeSmokeNinja), Player);
+        // The item key throws the held grenade.
+        _game.Run("key F");
         var grenade = Instance("SmokeGrenadeInst");
         Assert.Equal(Vector3.right * 500f * Time.fixedDeltaTime, grenade.GetComponent<Rigidbody>().velocity);
         // The grenade stays where it lands (no dynamics); the player has stepped away from it.

@@ -180,8 +180,7 @@ namespace Assets.Scripts.Controllers.Game
                 return;
             IsWinGame = true;
             Gui.GameScrn.levelTimer.SetManualTimer(true);
-            if (!Achievements.Instance.TrapUsedInLevel)
-                Achievements.Instance.ProcessGameEvent(State.PassLevelWithoutTraps);
+            Achievements.Instance.WinLevel();
             if (Time.time - _levelStartTime <= 3 * 60)
                 Achievements.Instance.ProcessGameEvent(State.CompleteLevelIn3Min);
             var save = SaveGameController.Instance.GetSaveGameData();

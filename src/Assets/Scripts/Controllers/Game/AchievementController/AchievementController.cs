@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game.AchievementController.GOG;
 using UnityEngine;
@@ -60,6 +61,22 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
             TrapUsedInLevel |= value < 0;
             for (int i = 0; i < value; i++)
                 gogStatsAndAchievements.OnGameStateChange(state);
+        }
+
+        /// <summary>
+        /// A won level counts as passed without traps unless a trap was used in it. The trap that
+        /// won it reports its use after its kill, so the level is judged on the next frame.
+        /// </summary>
+        public void WinLevel()
+        {
+            StartCoroutine(PassLevel());
+        }
+
+        private IEnumerator PassLevel()
+        {
+            yield return null;
+            if (!TrapUsedInLevel)
+                ProcessGameEvent(SteamStatsAndAchievements.EClientGameState.PassLevelWithoutTraps);
         }
 
         /// <summary>
