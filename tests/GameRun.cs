@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Reflection;
 using App.View;
+using Assets.Scripts.Config;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
@@ -49,6 +51,22 @@ public class GameRun : IDisposable
     }
 
     /// <summary>
+    /// Points the Twitch chat at the stand-in's port and starts the game with Twitch on for the
+    /// streamer "streamer"; the caller sets the other options and saves them.
+    /// </summary>
+    public GameOptionsController StartWithTwitch(int chatPort)
+    {
+        Config.TwitchChatServer = "127.0.0.1";
+        Config.TwitchChatPort = chatPort;
+        Start();
+        var options = GameOptionsController.Instance;
+        options.SetTwitchEnable(true);
+        options.TwitchNickName = "streamer";
+        options.TwitchOauth = "oauth:secret";
+        return options;
+    }
+
+    /// <summary>
     /// Starts a new campaign and opens its first level from the board, whose scene holds
     /// AssetRoot/Gui and AssetRoot/Level/NpcContainer; buildLevel adds what else the level's scene
     /// holds under AssetRoot/Level.
@@ -57,6 +75,18 @@ public class GameRun : IDisposable
     {
         Start();
         Run("key Return", "key Return", "frames 1");
+        ChooseLevel(buildLevel, "key Return");
+    }
+
+    /// <summary>
+    /// Starts a campaign, then, started again, opens the first level from the board in LOCAL COOP.
+    /// </summary>
+    public void PlayCoopLevel(Action<GameObject> buildLevel)
+    {
+        Start();
+        Run("key Return", "key Return", "frames 1");
+        Start();
+        Run("key Return", "key DownArrow", "key DownArrow", "key Return", "frames 1");
         ChooseLevel(buildLevel, "key Return");
     }
 

@@ -38,16 +38,12 @@ public class LevelTests : IDisposable
     [Fact]
     public void InCoopEachPlayerMovesByItsOwnKeysAndTheLastPlayerKilledLosesTheLevel()
     {
-        _game.Start();
-        _game.Run("key Return", "key Return", "frames 1");
-        _game.Start();
-        _game.Run("key Return", "key DownArrow", "key DownArrow", "key Return", "frames 1");
-        _game.ChooseLevel(level =>
+        _game.PlayCoopLevel(level =>
         {
             GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
             GameRun.AddSpawner(level, "Player", AiType.Player, new Vector2(0, 100));
             GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(300, 0));
-        }, "key Return");
+        });
         var one = NpcController.GetPlayer(1);
         var two = NpcController.GetPlayer(2);
         Assert.Equal(NpcStatusData.PlayerTypeE.Common, one.StatusData.PlayerType);

@@ -174,10 +174,7 @@ public class NpcSpawnTests : IDisposable
         Assert.Equal(0, NpcController.GetNpcCount());
         Assert.Empty(NpcController.GetSpecList());
         Assert.Null(NpcController.GetCop());
-        var marker = new NpcBase();
-        marker.Init((GameObject)Resources.Load("Npc/Guest"));
-        typeof(NpcController).GetMethod("AddToNpcTodict", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(NpcController.Instance, new object[] { marker });
+        var marker = NpcController.CreateNpc(Vector2.zero, (GameObject)Resources.Load("Npc/Guest"), AiType.Normal, null, null);
         marker.StatusData.IsTarget = true;
         _game.Run("frames 30");
         Assert.True(marker.StatusData.IsTarget);

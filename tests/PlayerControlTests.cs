@@ -1,47 +1,21 @@
 using System;
-using System.Collections.Generic;
-using System.Reflection;
-using Assets.Scripts.Char;
+using System.Linq;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Npc;
-using Assets.Scripts.Weapons;
 using StandIn;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
+using AiType = NpcAiController.NpcAiTypeE;
 
 /// <summary>
 /// The player in a level: the keys drive its CharLogic, and every 0.22 s / 0.3 s NpcController
-/// puts its prompts on the status bar of the level screen.
+/// puts its prompts on the status bar of the level screen. The level's scene holds the players'
+/// and the guests' spawners, and one more guest far away, so that no kill here ends the level.
 /// </summary>
 public class PlayerControlTests : IDisposable
 {
     private readonly GameRun _game = new GameRun();
-
-    /// <summary>
-    /// Opens level 1 with the scene objects NpcController looks for.
-    /// </summary>
-    public PlayerControlTests()
-    {
-        _game.Start();
-        Program.SceneContent = name =>
-        {
-            var root = new GameObject("AssetRoot");
-            new GameObject("Gui").transform.SetParent(root.transform, false);
-            var level = new GameObject("Level");
-            level.transform.SetParent(root.transform, false);
-            new GameObject("NpcContainer").transform.SetParent(level.transform, false);
-        };
-        try
-        {
-            Program.LoadScene("Lvl01");
-        }
-        finally
-        {
-            Program.SceneContent = null;
-        }
-    }
 
     public void Dispose()
     {
@@ -49,31 +23,35 @@ public class PlayerControlTests : IDisposable
         _game.Dispose();
     }
 
-    /// <summary>
-    /// A character from its prefab Npc/&lt;key&gt;, registered as NpcController.CreateNpc does; a
-    /// player gets its CharLogic and a knife as NpcAiController gives a common player, a guest the
-    /// plain NPC AI.
-    /// </summary>
-    private static NpcBase AddCharacter(string key, Vector2 position, bool isPlayer)
+    private static Action<GameObject> Spawners(Vector2[] players, Vector2[] guests)
     {
-        var npc = new NpcBase();
-        npc.Init(Resources.Load<GameObject>("Npc/" + key));
-        npc.SetPostion(new Vector3(position.x, position.y, 90));
-        if (isPlayer)
+        return level =>
         {
-            npc.BaseAiComp = npc.GetNpcCompsData().Clip.AddComponent<CharLogic>();
-            NpcController.SetPlayer(npc);
-            npc.SetPlayer();
-            npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Knife);
-        }
-        else
-        {
-            npc.BaseAiComp = npc.GetNpcCompsData().Clip.AddComponent<NpcBaseAi>();
-        }
-        npc.BaseAiComp.Init(npc);
-        typeof(NpcController).GetMethod("AddToNpcTodict", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(NpcController.Instance, new object[] { npc });
-        return npc;
+            foreach (var position in players)
+                GameRun.AddSpawner(level, "Player", AiType.Player, position);
+            foreach (var position in guests.Concat(new[] { new Vector2(1000, 1000) }))
+                GameRun.AddSpawner(level, "Guest", AiType.Normal, position);
+        };
+    }
+
+    private void PlayLevel(params Vector2[] guests)
+    {
+        _game.PlayLevel(Spawners(new[] { Vector2.zero }, guests));
+    }
+
+    private static NpcBase Guest(float x, float y)
+    {
+        return NpcController.GetNpcList().Single(e => !e.StatusData.IsPlayer && e.GetReyCastPosition() == new Vector3(x, y, 90));
+    }
+
+    /// <summary>
+    /// A dead guest's body at the position.
+    /// </summary>
+    private static NpcBase Body(float x, float y)
+    {
+        var body = Guest(x, y);
+        NpcController.KillNpc(body);
+        return body;
     }
 
     private static GameObject Sign(int playerId, string sign)
@@ -96,8 +74,9 @@ public class PlayerControlTests : IDisposable
     [Fact]
     public void KeysMoveThePlayerStabWithItsKnifeAndUseTheObjectsInRange()
     {
-        var player = AddCharacter("Player", new Vector2(0, 0), true);
-        var guest = AddCharacter("Guest", new Vector2(60, 0), false);
+        PlayLevel(new Vector2(60, 0));
+        var player = NpcController.GetPlayer(1);
+        var guest = Guest(60, 0);
 
         // 150 units a second: 20 frames of 1/60 s walk 50 units.
         Hold(KeyCode.D, 20);
@@ -119,10 +98,9 @@ public class PlayerControlTests : IDisposable
     [Fact]
     public void NearABodyThePlayerGetsThePickSignAndItTurnsGreenAndAimingMarksTheKillTarget()
     {
-        AddCharacter("Player", new Vector2(0, 0), true);
-        var body = AddCharacter("Guest", new Vector2(-12, 0), false);
-        body.StatusData.IsDead = true;
-        var guest = AddCharacter("Guest", new Vector2(15, 0), false);
+        PlayLevel(new Vector2(-12, 0), new Vector2(15, 0));
+        var body = Body(-12, 0);
+        var guest = Guest(15, 0);
         Assert.False(Sign(1, "BodySign").activeSelf);
 
         _game.Run("frames 20");
@@ -148,9 +126,9 @@ public class PlayerControlTests : IDisposable
     [Fact]
     public void TheHeldPickKeyCarriesTheBodyAlongAndReleasingItDropsIt()
     {
-        var player = AddCharacter("Player", new Vector2(0, 0), true);
-        var body = AddCharacter("Guest", new Vector2(10, 0), false);
-        body.StatusData.IsDead = true;
+        PlayLevel(new Vector2(10, 0));
+        var player = NpcController.GetPlayer(1);
+        var body = Body(10, 0);
         _game.Run("frames 20");
 
         Engine.HoldKey(KeyCode.R);
@@ -171,20 +149,20 @@ public class PlayerControlTests : IDisposable
     [Fact]
     public void InCoopEachPlayerGetsItsOwnPickSignAndPicksUpTheBodyNearIt()
     {
-        // Both players read the one keyboard; the second player's body comes first in
-        // NpcController's list, and the first player passes it over.
-        var first = AddCharacter("Player", new Vector2(0, 0), true);
-        var second = AddCharacter("Player", new Vector2(100, 0), true);
-        var secondsBody = AddCharacter("Guest", new Vector2(110, 0), false);
-        var firstsBody = AddCharacter("Guest", new Vector2(10, 0), false);
-        secondsBody.StatusData.IsDead = true;
-        firstsBody.StatusData.IsDead = true;
+        // The second player's body comes first in NpcController's list, and the first player passes
+        // it over; each picks with its own key, the first R, the second L.
+        _game.PlayCoopLevel(Spawners(new[] { Vector2.zero, new Vector2(100, 0) }, new[] { new Vector2(110, 0), new Vector2(10, 0) }));
+        var secondsBody = Body(110, 0);
+        var firstsBody = Body(10, 0);
         _game.Run("frames 20");
         Assert.True(Sign(1, "BodySign").activeSelf);
         Assert.True(Sign(2, "BodySign").activeSelf);
 
-        Hold(KeyCode.R, 1);
-        Assert.Same(firstsBody, first.StatusData.CarriedBody);
-        Assert.Same(secondsBody, second.StatusData.CarriedBody);
+        Hold(KeyCode.R, 2);
+        Assert.Same(firstsBody, NpcController.GetPlayer(1).StatusData.CarriedBody);
+        Assert.Null(NpcController.GetPlayer(2).StatusData.CarriedBody);
+        Engine.HoldKey(KeyCode.R);
+        Hold(KeyCode.L, 2);
+        Assert.Same(secondsBody, NpcController.GetPlayer(2).StatusData.CarriedBody);
     }
 }

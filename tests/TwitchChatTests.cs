@@ -59,15 +59,9 @@ public class TwitchChatTests : IDisposable
     /// </summary>
     private void PlayTwitchLevel(bool offline)
     {
-        Config.TwitchChatServer = "127.0.0.1";
-        Config.TwitchChatPort = _chat.Port;
-        _game.Start();
-        var options = GameOptionsController.Instance;
-        options.SetTwitchEnable(true);
+        var options = _game.StartWithTwitch(_chat.Port);
         options.SetTwitchOfflineEnable(offline);
         options.SetTwitchChatEnable(true);
-        options.TwitchNickName = "streamer";
-        options.TwitchOauth = "oauth:secret";
         options.SetTwitchVoteDuration("01:00");
         options.SetTwitchPauseDuration("01:00");
         options.SaveGameOptions();

@@ -65,14 +65,8 @@ public class TwitchServerTests : IDisposable
     /// </summary>
     private void PlayTwitchLevel()
     {
-        Config.TwitchChatServer = "127.0.0.1";
-        Config.TwitchChatPort = _chat.Port;
-        _game.Start();
-        var options = GameOptionsController.Instance;
-        options.SetTwitchEnable(true);
+        var options = _game.StartWithTwitch(_chat.Port);
         options.SetTwitchExpandedMode(true);
-        options.TwitchNickName = "streamer";
-        options.TwitchOauth = "oauth:token";
         options.SaveGameOptions();
         _game.PlayLevel(level =>
         {
