@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Workshop;
 using UnityEngine;
@@ -159,5 +161,52 @@ public class WorkshopPathTests : IDisposable
         Assert.Equal("Hall, PAUSE 1, PAUSE 5, PAUSE 10, FLIP LEFT, FLIP RIGHT, DIALOG", Rows(Selector));
         Assert.Equal("PAUSE 5, FLIP LEFT, Welcome to...", StepsOf(g1));
         Assert.Equal("PAUSE 5, FLIP LEFT, Welcome to...", StepsOf(g2));
+    }
+
+    [Fact]
+    public void InPlayModeAGuestWalksItsPathWaitsTurnsAndRepeatsItsSteps()
+    {
+        var n1 = _run.Place("Node", new Vector2(100, 100));
+        var n2 = _run.Place("Node", new Vector2(300, 100));
+        var guest = _run.Place("Guest", new Vector2(200, 250));
+        _run.Click(At(n1));
+        _run.Click(At(n2), 0, KeyCode.LeftControl);
+        _run.Click(At(n2), 1);
+        Click(Menu + "TrackCreatorButton");
+        Find<UIInput>(Creator + "Input").value = "Stroll";
+        Click(Creator + "SaveButton");
+        _run.Click(At(guest));
+        _run.Click(At(guest), 1);
+        Click(Menu + "TrackEditorButton");
+        ClickRow(Selector, "Stroll", "AddButton");
+        ClickRow(Selector, "PAUSE 1", "AddButton");
+        ClickRow(Selector, "FLIP LEFT", "AddButton");
+        Find<UIPopupList>(Steps + "PopupList").value = "Repeat";
+        Click(Steps + "CloseWindowButton");
+        Vector2 p1 = n1.GetData().TargetMonoRef.transform.position, p2 = n2.GetData().TargetMonoRef.transform.position;
+
+        // Played, frame by frame: at the first node, at the second, a second's wait there, the
+        // turn, then the path again.
+        Click("LevelLauncher/PlayButton");
+        var npc = NpcController.GetNpcList().Single();
+        var at = new List<Vector2>();
+        var flipped = new List<bool>();
+        for (var i = 0; i < 600; i++)
+        {
+            _run.Run("frames 1");
+            at.Add(npc.GetReyCastPosition());
+            flipped.Add(npc.StatusData.IsFlipped);
+        }
+        Func<Vector2, int, int> reached = (node, from) =>
+        {
+            var frame = at.FindIndex(from, e => Vector2.Distance(e, node) <= 2f);
+            Assert.True(frame >= 0, "not at " + node + " after frame " + from);
+            return frame;
+        };
+        var second = reached(p2, reached(p1, 0));
+        var turn = flipped.IndexOf(true);
+        Assert.InRange(turn - second, 60, 64);
+        Assert.All(at.GetRange(second, turn - second), e => Assert.True(Vector2.Distance(e, p2) <= 2f));
+        reached(p2, reached(p1, turn));
     }
 }

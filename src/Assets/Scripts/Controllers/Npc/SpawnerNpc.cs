@@ -1,5 +1,8 @@
+using System.Collections;
 using System.Collections.Generic;
+using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Core.GameObjectManager;
+using Assets.Scripts.Npc;
 using Assets.Scripts.Workshop;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
@@ -61,15 +64,75 @@ namespace Assets.Scripts.Controllers.Npc
         }
 
         /// <summary>
-        /// Creates the spawner's NPCs at its place, each with the spawner's AI type. A key with no
-        /// prefab creates none.
+        /// The voices a Loud dialog step plays (fields of AudioController).
+        /// </summary>
+        private static readonly string[] DialogSounds = { "S_GIRL_BOY_1", "S_GIRL_BOY_2" };
+
+        /// <summary>
+        /// Creates the spawner's NPCs at its place, each with the spawner's AI type, and sets each
+        /// carrying out the spawner's steps. A key with no prefab creates none.
         /// </summary>
         public void ActivateSpawn()
         {
             NpcController.AddToNpcCacheDict(NpcKey);
             var prefab = NpcController.GetNpcCacheDict()[NpcKey];
             for (var i = 0; i < SpawnCycles; i++)
-                NpcController.CreateNpc(transform.position, prefab, NpcAiType, StartBehavior, DefaultBehavior);
+            {
+                var npc = NpcController.CreateNpc(transform.position, prefab, NpcAiType, StartBehavior, DefaultBehavior);
+                if (npc != null && _trackIdList.Count > 0)
+                    npc.BaseAiComp.StartCoroutine(RunTracks(npc));
+            }
+        }
+
+        /// <summary>
+        /// Runs on the NPC, so its steps end with it: a path or node walks it to each node in turn
+        /// (skipping a node it cannot be sent to), a pause waits its seconds, a flip turns it, a
+        /// dialog shows its text and, when Loud, plays a voice; then OnCompleteTracks.
+        /// </summary>
+        private IEnumerator RunTracks(NpcBase npc)
+        {
+            do
+            {
+                foreach (var track in _trackIdList.ConvertAll(TrackController.GetTrack))
+                {
+                    var nodes = track.TypeTrack == WorkshopTrackData.TypeTrackE.Node ? new List<string> { track.Name } : track.GetNodesNameList();
+                    foreach (var node in nodes)
+                    {
+                        if (!NpcController.SetNpcTarget(npc, node, true))
+                            continue;
+                        var arrived = false;
+                        npc.BaseAiComp.AiPath.OnPathCompleteAction = () => arrived = true;
+                        while (!arrived)
+                            yield return null;
+                    }
+                    switch (track.TypeTrack)
+                    {
+                        case WorkshopTrackData.TypeTrackE.Pause1:
+                            yield return new WaitForSeconds(1);
+                            break;
+                        case WorkshopTrackData.TypeTrackE.Pause5:
+                            yield return new WaitForSeconds(5);
+                            break;
+                        case WorkshopTrackData.TypeTrackE.Pause10:
+                            yield return new WaitForSeconds(10);
+                            break;
+                        case WorkshopTrackData.TypeTrackE.FlipLeft:
+                        case WorkshopTrackData.TypeTrackE.FlipRight:
+                            npc.StatusData.IsFlipped = track.TypeTrack == WorkshopTrackData.TypeTrackE.FlipLeft;
+                            break;
+                        case WorkshopTrackData.TypeTrackE.Dialog:
+                            NpcController.PlayCharDialog(npc, track.Dialog, false);
+                            if (track.TypeSound == WorkshopTrackData.TypeSoundE.Loud)
+                                NpcController.PlaySoundDialog(npc, DialogSounds, false);
+                            break;
+                    }
+                }
+                // A round of steps that take no time still gives the frame back before repeating.
+                yield return null;
+            }
+            while (_onCompleteTracks == WorkshopEditItemData.OnCompleteTracksE.Repeat);
+            if (_onCompleteTracks == WorkshopEditItemData.OnCompleteTracksE.Default)
+                npc.BaseAiComp.LaunchDefaultBeh();
         }
 
         /// <summary>
