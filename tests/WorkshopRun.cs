@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
-using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Workshop;
 using StandIn;
 using UnityEngine;
@@ -137,9 +136,8 @@ public class WorkshopRun : GameRun, IDisposable
     }
 
     /// <summary>
-    /// Quits the workshop; the workshop and play modes, the workshop item and the NPC prefabs that
-    /// play mode loaded (which the world's reset destroys) are forgotten too, as a new start of
-    /// the game has none of them.
+    /// Quits the workshop; the workshop and play modes and the workshop item are forgotten too, as
+    /// a new start of the game has none of them.
     /// </summary>
     public new void Dispose()
     {
@@ -149,7 +147,6 @@ public class WorkshopRun : GameRun, IDisposable
         }
         finally
         {
-            NpcController.GetNpcCacheDict().Clear();
             GameController.Instance.IsWorkshopPlayMode = false;
             GameController.Instance.IsWorkshop = false;
             WorkshopController.Instance.workshopUGCData = new WorkshopController.WorkshopUGCData();

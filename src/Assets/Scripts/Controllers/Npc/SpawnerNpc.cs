@@ -64,11 +64,6 @@ namespace Assets.Scripts.Controllers.Npc
         }
 
         /// <summary>
-        /// The voices a Loud dialog step plays (fields of AudioController).
-        /// </summary>
-        private static readonly string[] DialogSounds = { "S_GIRL_BOY_1", "S_GIRL_BOY_2" };
-
-        /// <summary>
         /// Creates the spawner's NPCs at its place, each with the spawner's AI type, and sets each
         /// carrying out the spawner's steps. A key with no prefab creates none.
         /// </summary>
@@ -87,7 +82,7 @@ namespace Assets.Scripts.Controllers.Npc
         /// <summary>
         /// Runs on the NPC, so its steps end with it: a path or node walks it to each node in turn
         /// (skipping a node it cannot be sent to), a pause waits its seconds, a flip turns it, a
-        /// dialog shows its text and, when Loud, plays a voice; then OnCompleteTracks.
+        /// dialog shows its text, a quiet one to the players near; then OnCompleteTracks.
         /// </summary>
         private IEnumerator RunTracks(NpcBase npc)
         {
@@ -121,9 +116,8 @@ namespace Assets.Scripts.Controllers.Npc
                             npc.StatusData.IsFlipped = track.TypeTrack == WorkshopTrackData.TypeTrackE.FlipLeft;
                             break;
                         case WorkshopTrackData.TypeTrackE.Dialog:
-                            NpcController.PlayCharDialog(npc, track.Dialog, false);
-                            if (track.TypeSound == WorkshopTrackData.TypeSoundE.Loud)
-                                NpcController.PlaySoundDialog(npc, DialogSounds, false);
+                            // A quiet line is heard only by players near the NPC.
+                            NpcController.PlayCharDialog(npc, track.Dialog, track.TypeSound == WorkshopTrackData.TypeSoundE.Stilly);
                             break;
                     }
                 }
