@@ -50,7 +50,8 @@ namespace Assets.Scripts.Controllers.Game
 
         /// <summary>
         /// Starts the level that LevelManager names, with its interface under guiContainer; the
-        /// players may move and attack.
+        /// players may move and attack, each local player with no class chosen plays Common, and
+        /// in local co-op the two share the keyboard. The level counts as a game played.
         /// </summary>
         public void StartLevel(GameObject guiContainer)
         {
