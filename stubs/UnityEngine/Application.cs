@@ -1,6 +1,5 @@
 // Engine stand-in: plain replacements for Unity's Application and SystemInfo; level loading, quitting and URLs go to StandIn.Engine's handlers.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -8,16 +7,6 @@ using StandIn;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform
-    {
-        OSXEditor,
-        OSXPlayer,
-        WindowsPlayer,
-        WindowsEditor,
-        LinuxPlayer,
-        LinuxEditor
-    }
-
     public enum SystemLanguage
     {
         Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
@@ -28,22 +17,14 @@ namespace UnityEngine
 
     public static class Application
     {
-        static readonly List<string> levelsSeen = new List<string>();
-
         public static string dataPath { get; internal set; }
         public static string persistentDataPath { get; internal set; }
-        public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-        public static string version { get { return "1.0"; } }
-        public static string unityVersion { get { return "4.6.0f3"; } }
         public static int targetFrameRate { get; set; }
         public static bool runInBackground { get; set; }
 
-        // The index of a level is the order in which it was first loaded (the first scene is 0).
-        public static int loadedLevel { get { return levelsSeen.IndexOf(loadedLevelName); } }
         public static string loadedLevelName { get; private set; }
 
         static Application()
@@ -55,7 +36,6 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            levelsSeen.Clear();
             loadedLevelName = string.Empty;
             targetFrameRate = -1;
             runInBackground = false;
@@ -73,7 +53,6 @@ namespace UnityEngine
 
         internal static void HandOverLevel(string name)
         {
-            if (!levelsSeen.Contains(name)) levelsSeen.Add(name);
             loadedLevelName = name;
             if (Engine.SceneLoader != null) Engine.SceneLoader(name);
         }

@@ -1,13 +1,6 @@
 // Engine stand-in: plain replacements for Unity's audio classes; state is kept, no sound is played.
 namespace UnityEngine
 {
-    public enum AudioRolloffMode
-    {
-        Logarithmic,
-        Linear,
-        Custom
-    }
-
     public class AudioClip : Object
     {
         public float length { get; private set; }
@@ -21,7 +14,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        bool paused;
         bool playing;
         int playFrame;
         float playTime;
@@ -30,7 +22,6 @@ namespace UnityEngine
         public float volume { get; set; }
         public float pitch { get; set; }
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; }
         // A clip that does not loop ends once its length has passed, but not before the frame in
         // which it started is over.
@@ -47,7 +38,6 @@ namespace UnityEngine
         public float minDistance { get; set; }
         public float maxDistance { get; set; }
         public float dopplerLevel { get; set; }
-        public AudioRolloffMode rolloffMode { get; set; }
         public int priority { get; set; }
 
         public AudioSource()
@@ -66,14 +56,12 @@ namespace UnityEngine
             playing = true;
             playFrame = Time.frameCount;
             playTime = Time.time;
-            paused = false;
             time = 0f;
         }
 
         public void Stop()
         {
             playing = false;
-            paused = false;
             time = 0f;
         }
 
@@ -81,19 +69,8 @@ namespace UnityEngine
         {
             if (!isPlaying) return;
             playing = false;
-            paused = true;
         }
 
-        public void UnPause()
-        {
-            if (!paused) return;
-            playing = true;
-            paused = false;
-        }
-
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
     }
 

@@ -1,5 +1,4 @@
 // Engine stand-in: plain replacement for Unity's Input and KeyCode; key and mouse state is fed by StandIn.Engine.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -40,80 +39,13 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> tapped = new HashSet<KeyCode>();
-        static readonly Dictionary<string, KeyCode> names = new Dictionary<string, KeyCode>();
-
-        static Input()
-        {
-            for (int i = 0; i < 26; i++) names[((char)('a' + i)).ToString()] = KeyCode.A + i;
-            for (int i = 0; i < 10; i++)
-            {
-                names[i.ToString()] = KeyCode.Alpha0 + i;
-                names["[" + i + "]"] = KeyCode.Keypad0 + i;
-            }
-            for (int i = 1; i <= 12; i++) names["f" + i] = KeyCode.F1 + (i - 1);
-            for (int i = 0; i <= 6; i++) names["mouse " + i] = KeyCode.Mouse0 + i;
-            names["backspace"] = KeyCode.Backspace;
-            names["tab"] = KeyCode.Tab;
-            names["return"] = KeyCode.Return;
-            names["escape"] = KeyCode.Escape;
-            names["space"] = KeyCode.Space;
-            names["delete"] = KeyCode.Delete;
-            names["enter"] = KeyCode.KeypadEnter;
-            names["up"] = KeyCode.UpArrow;
-            names["down"] = KeyCode.DownArrow;
-            names["right"] = KeyCode.RightArrow;
-            names["left"] = KeyCode.LeftArrow;
-            names["insert"] = KeyCode.Insert;
-            names["home"] = KeyCode.Home;
-            names["end"] = KeyCode.End;
-            names["page up"] = KeyCode.PageUp;
-            names["page down"] = KeyCode.PageDown;
-            names["right shift"] = KeyCode.RightShift;
-            names["left shift"] = KeyCode.LeftShift;
-            names["right ctrl"] = KeyCode.RightControl;
-            names["left ctrl"] = KeyCode.LeftControl;
-            names["right alt"] = KeyCode.RightAlt;
-            names["left alt"] = KeyCode.LeftAlt;
-        }
-
-        static KeyCode Named(string name)
-        {
-            KeyCode key;
-            if (name != null && names.TryGetValue(name.ToLowerInvariant(), out key)) return key;
-            throw new ArgumentException("Input Key named: " + name + " is unknown");
-        }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetKey(string name) { return GetKey(Named(name)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(Named(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(Named(name)); }
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
         public static Vector3 mousePosition { get; internal set; }
-        public static bool anyKey { get { return held.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
-
-        public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
-
-        public static float GetAxisRaw(string axisName)
-        {
-            if (axisName == "Horizontal") return Axis(KeyCode.RightArrow, KeyCode.D, KeyCode.LeftArrow, KeyCode.A);
-            if (axisName == "Vertical") return Axis(KeyCode.UpArrow, KeyCode.W, KeyCode.DownArrow, KeyCode.S);
-            throw new ArgumentException("Input Axis " + axisName + " is not setup.");
-        }
-
-        static float Axis(KeyCode plus, KeyCode plusAlt, KeyCode minus, KeyCode minusAlt)
-        {
-            float v = 0f;
-            if (held.Contains(plus) || held.Contains(plusAlt)) v += 1f;
-            if (held.Contains(minus) || held.Contains(minusAlt)) v -= 1f;
-            return v;
-        }
 
         internal static void Press(KeyCode key)
         {
@@ -126,16 +58,12 @@ namespace UnityEngine
             if (held.Add(key)) down.Add(key);
         }
 
-        internal static void Release(KeyCode key)
-        {
-            if (held.Remove(key)) up.Add(key);
-        }
+        internal static void Release(KeyCode key) { held.Remove(key); }
 
-        // After a frame: "down" and "up" last one frame; a tapped key is released and reads as "up" in the next frame.
+        // After a frame: "down" lasts one frame; a tapped key is released.
         internal static void EndFrame()
         {
             down.Clear();
-            up.Clear();
             foreach (KeyCode key in tapped) Release(key);
             tapped.Clear();
         }
@@ -144,7 +72,6 @@ namespace UnityEngine
         {
             held.Clear();
             down.Clear();
-            up.Clear();
             tapped.Clear();
             mousePosition = Vector3.zero;
         }

@@ -8,20 +8,6 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
-    }
-
     public class Object
     {
         static int lastId;
@@ -31,8 +17,6 @@ namespace UnityEngine
 
         // Set once the object is gone: from then on it compares equal to null.
         internal bool destroyed;
-
-        public HideFlags hideFlags { get; set; }
 
         public virtual string name
         {
@@ -112,12 +96,6 @@ namespace UnityEngine
         {
             Transform t = SourceTransform(original);
             return t == null ? CopyAsset(original) : CopyHierarchy(original, t, t.position, t.rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Transform t = SourceTransform(original);
-            return t == null ? CopyAsset(original) : CopyHierarchy(original, t, position, rotation);
         }
 
         static Transform SourceTransform(Object original)

@@ -24,7 +24,7 @@ namespace UnityEngine
 
     public struct ContactPoint
     {
-        public Collider otherCollider { get; internal set; }
+        public Collider otherCollider { get; }
     }
 
     public class Rigidbody : Component

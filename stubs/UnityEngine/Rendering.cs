@@ -1,15 +1,11 @@
-// Engine stand-in: plain replacements for Unity's renderers, meshes, materials, textures, sprites, cameras, screen, immediate-mode GUI and gizmos; nothing is drawn.
+// Engine stand-in: plain replacements for Unity's renderers, meshes, materials, textures, cameras, screen and immediate-mode GUI; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Renderer : Component
     {
-        Material materialField;
-        bool materialIsOwn;
-
         public bool enabled { get; set; }
-        public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; }
 
         public Renderer()
@@ -34,34 +30,7 @@ namespace UnityEngine
             }
         }
 
-        public Material sharedMaterial
-        {
-            get { return materialField; }
-            set
-            {
-                materialField = value;
-                materialIsOwn = false;
-            }
-        }
-
-        // As in Unity, reading material gives this renderer its own copy of the shared material.
-        public Material material
-        {
-            get
-            {
-                if (!materialIsOwn)
-                {
-                    materialField = materialField == null ? new Material(Shader.Find("Default")) : new Material(materialField);
-                    materialIsOwn = true;
-                }
-                return materialField;
-            }
-            set
-            {
-                materialField = value;
-                materialIsOwn = true;
-            }
-        }
+        public Material sharedMaterial { get; set; }
     }
 
     public class MeshRenderer : Renderer
@@ -150,21 +119,12 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color { get; set; }
-        public Texture mainTexture { get; set; }
         public Shader shader { get; set; }
 
         public Material(Shader shader)
         {
             this.shader = shader;
             color = Color.white;
-        }
-
-        public Material(Material source)
-        {
-            name = source.name;
-            shader = source.shader;
-            color = source.color;
-            mainTexture = source.mainTexture;
         }
     }
 
@@ -181,10 +141,6 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
-    }
-
-    public class Sprite : Object
-    {
     }
 
     public class Camera : Behaviour
@@ -254,11 +210,6 @@ namespace UnityEngine
             fullScreen = fullscreen;
         }
 
-        public static Resolution currentResolution
-        {
-            get { return new Resolution { width = width, height = height, refreshRate = 60 }; }
-        }
-
         // The modes of a plain 16:9 monitor.
         public static Resolution[] resolutions
         {
@@ -277,13 +228,5 @@ namespace UnityEngine
     public static class GUILayout
     {
         public static void Label(string text) { }
-    }
-
-    public static class Gizmos
-    {
-        public static Color color { get; set; }
-
-        public static void DrawLine(Vector3 from, Vector3 to) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
     }
 }

@@ -50,8 +50,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
         public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
 
         public static Object[] LoadAll(string path, Type systemTypeInstance)
@@ -69,8 +67,6 @@ namespace UnityEngine
             }
             return found.ToArray();
         }
-
-        public static void UnloadUnusedAssets() { }
 
         // A prefab asked for by one of its root's component types gives that component, as in Unity.
         static Object AsType(Object asset, Type type)

@@ -52,13 +52,13 @@ namespace StandIn
             PlayerPrefs.Invalidate();
         }
 
-        // Runs whole frames: time, Start, FixedUpdate steps, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, Destroy, key states.
+        // Runs whole frames: time, Start, FixedUpdate steps, Update, coroutines, LateUpdate, Destroy, key states.
         public static void Step(int frames = 1)
         {
             for (int i = 0; i < frames; i++) World.Frame(FrameStep);
         }
 
-        // Down (GetKeyDown and GetKey) during the next frame, then released (GetKeyUp in the frame after).
+        // Down (GetKeyDown and GetKey) during the next frame, then released.
         public static void PressKey(KeyCode key) { Input.Press(key); }
 
         public static void HoldKey(KeyCode key) { Input.Hold(key); }
@@ -71,11 +71,7 @@ namespace StandIn
         public static void PressMouse(int button) { Input.Press(KeyCode.Mouse0 + button); }
 
         // Destroys, now, every scene object not kept by DontDestroyOnLoad (running OnDisable/OnDestroy); prefab templates stay.
-        public static void ClearScene()
-        {
-            World.Clear(false);
-            Time.LevelLoaded();
-        }
+        public static void ClearScene() { World.Clear(false); }
 
         // Every live scene GameObject, roots each followed by their descendants, active or not; templates are not included.
         public static IEnumerable<GameObject> AllObjects() { return World.AllSceneObjects(); }

@@ -7,18 +7,14 @@ namespace UnityEngine
         internal static double fixedTimeD;
         internal static bool inFixedStep;
         static double realtime;
-        static double levelLoadTime;
         static float delta;
-        static float unscaledDelta;
         static float scale = 1f;
 
         public static float time { get { return (float)(inFixedStep ? fixedTimeD : timeD); } }
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : delta; } }
-        public static float unscaledDeltaTime { get { return unscaledDelta; } }
         public static float fixedDeltaTime { get; set; }
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)realtime; } }
-        public static float timeSinceLevelLoad { get { return (float)(timeD - levelLoadTime); } }
 
         public static float timeScale
         {
@@ -30,8 +26,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            timeD = fixedTimeD = realtime = levelLoadTime = 0.0;
-            delta = unscaledDelta = 0f;
+            timeD = fixedTimeD = realtime = 0.0;
+            delta = 0f;
             scale = 1f;
             fixedDeltaTime = 0.02f;
             frameCount = 0;
@@ -41,12 +37,9 @@ namespace UnityEngine
         internal static void BeginFrame(float step)
         {
             frameCount++;
-            unscaledDelta = step;
             delta = step * scale;
             timeD += delta;
             realtime += step;
         }
-
-        internal static void LevelLoaded() { levelLoadTime = timeD; }
     }
 }

@@ -6,15 +6,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    internal sealed class Invocation
-    {
-        internal MonoBehaviour owner;
-        internal MethodInfo method;
-        internal double at;
-        internal float rate;
-        internal bool cancelled;
-    }
-
     internal static class World
     {
         internal static readonly List<GameObject> roots = new List<GameObject>();
@@ -22,7 +13,6 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, double>> pendingDestroys = new List<KeyValuePair<Object, double>>();
         static string pendingLevel;
         static bool inFrame;
@@ -106,7 +96,7 @@ namespace UnityEngine
                 mb.enableFired = false;
                 Messages.Invoke(mb, "OnDisable");
             }
-            StopCoroutines(mb, co => true);
+            StopCoroutines(mb);
         }
 
         internal static void EnabledChanged(Behaviour b)
@@ -154,7 +144,7 @@ namespace UnityEngine
                     Messages.Invoke(mb, "OnDisable");
                 }
                 if (mb.awakened) Messages.Invoke(mb, "OnDestroy");
-                Retire(mb);
+                StopCoroutines(mb);
             }
             c.owner.components.Remove(c);
             c.destroyed = true;
@@ -196,15 +186,9 @@ namespace UnityEngine
                 {
                     c.destroyed = true;
                     MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null) Retire(mb);
+                    if (mb != null) StopCoroutines(mb);
                 }
             }
-        }
-
-        static void Retire(MonoBehaviour mb)
-        {
-            StopCoroutines(mb, co => true);
-            CancelInvokes(mb, null);
         }
 
         // ---- scene clearing ----
@@ -220,7 +204,6 @@ namespace UnityEngine
             behaviours.Clear();
             pendingStart.Clear();
             coroutines.Clear();
-            invokes.Clear();
             pendingDestroys.Clear();
             pendingLevel = null;
         }
@@ -242,7 +225,6 @@ namespace UnityEngine
                     try
                     {
                         CallAll("FixedUpdate");
-                        RunCoroutines(CoroutinePhase.FixedUpdate);
                     }
                     finally
                     {
@@ -250,10 +232,8 @@ namespace UnityEngine
                     }
                 }
                 CallAll("Update");
-                RunInvokes();
-                RunCoroutines(CoroutinePhase.Update);
+                RunCoroutines();
                 CallAll("LateUpdate");
-                RunCoroutines(CoroutinePhase.EndOfFrame);
                 RunDestroys();
             }
             finally
@@ -316,7 +296,7 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -328,16 +308,16 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine(mb, routine, methodName);
+            Coroutine co = new Coroutine(mb, routine);
             coroutines.Add(co);
             co.Advance();
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> match)
+        static void StopCoroutines(MonoBehaviour mb)
         {
             foreach (Coroutine co in coroutines)
-                if (ReferenceEquals(co.owner, mb) && match(co)) co.done = true;
+                if (ReferenceEquals(co.owner, mb)) co.done = true;
         }
 
         // A coroutine waiting on another one goes on as soon as that one ends.
@@ -347,51 +327,11 @@ namespace UnityEngine
                 if (!co.done && ReferenceEquals(co.waitingOn, finished)) co.Advance();
         }
 
-        static void RunCoroutines(CoroutinePhase phase)
+        static void RunCoroutines()
         {
             coroutines.RemoveAll(c => c.done);
             foreach (Coroutine co in coroutines.ToArray())
-                if (!co.done && co.IsReady(phase)) co.Advance();
-        }
-
-        // ---- Invoke ----
-
-        internal static void AddInvoke(MonoBehaviour mb, string methodName, float delay, float rate)
-        {
-            MethodInfo m = Messages.Find(mb.GetType(), methodName, 0);
-            if (m == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + methodName + " couldn't be called.");
-                return;
-            }
-            invokes.Add(new Invocation { owner = mb, method = m, at = Time.timeD + delay, rate = rate });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour mb, string methodName)
-        {
-            foreach (Invocation inv in invokes)
-                if (ReferenceEquals(inv.owner, mb) && (methodName == null || inv.method.Name == methodName)) inv.cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string methodName)
-        {
-            foreach (Invocation inv in invokes)
-                if (!inv.cancelled && ReferenceEquals(inv.owner, mb) && (methodName == null || inv.method.Name == methodName)) return true;
-            return false;
-        }
-
-        static void RunInvokes()
-        {
-            foreach (Invocation inv in invokes.ToArray())
-            {
-                while (!inv.cancelled && inv.at <= Time.timeD)
-                {
-                    if (inv.rate > 0f) inv.at += inv.rate;
-                    else inv.cancelled = true;
-                    Messages.Call(inv.owner, inv.method, null);
-                }
-            }
-            invokes.RemoveAll(i => i.cancelled);
+                if (!co.done && co.IsReady()) co.Advance();
         }
     }
 

@@ -3,6 +3,5 @@ namespace InControl
 {
     public class InputDevice
     {
-        public string Name = string.Empty;
     }
 }

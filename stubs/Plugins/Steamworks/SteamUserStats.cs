@@ -68,11 +68,6 @@ namespace Steamworks
             return callback;
         }
 
-        public void Unregister()
-        {
-            Registered.Remove(this);
-        }
-
         internal static void Post(T param)
         {
             SteamAPI.Queue(() =>
