@@ -11,7 +11,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -44,10 +43,8 @@ namespace Servers
         public ApplicationServer(int port, string secretKey)
         {
             _key = secretKey;
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
+            _listener = Loopback.Listen(port, Accept);
             Url = "http://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port + "/";
-            new Thread(Serve) { IsBackground = true }.Start();
         }
 
         // The address to set as Config.ApplicationServer.
@@ -132,29 +129,17 @@ namespace Servers
             ((JArray)_pending[section]).Add(item);
         }
 
-        void Serve()
+        void Accept(TcpClient client)
         {
-            while (true)
+            using (client)
             {
-                TcpClient client;
                 try
                 {
-                    client = _listener.AcceptTcpClient();
+                    Handle(client.GetStream());
                 }
-                catch (Exception)
+                catch (IOException)
                 {
-                    return;
-                }
-                using (client)
-                {
-                    try
-                    {
-                        Handle(client.GetStream());
-                    }
-                    catch (IOException)
-                    {
-                        // The client hung up.
-                    }
+                    // The client hung up.
                 }
             }
         }

@@ -31,10 +31,8 @@ namespace Servers
 
         public ChatServer(int port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
+            _listener = Loopback.Listen(port, Accept);
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-            new Thread(Serve) { IsBackground = true }.Start();
         }
 
         // The port to set as Config.TwitchChatPort (the host is 127.0.0.1).
@@ -60,24 +58,12 @@ namespace Servers
             }
         }
 
-        void Serve()
+        void Accept(TcpClient tcp)
         {
-            while (true)
-            {
-                TcpClient tcp;
-                try
-                {
-                    tcp = _listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                var client = new Client { Tcp = tcp, Writer = new StreamWriter(tcp.GetStream(), new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true } };
-                lock (_lock)
-                    _clients.Add(client);
-                new Thread(() => Read(client)) { IsBackground = true }.Start();
-            }
+            var client = new Client { Tcp = tcp, Writer = new StreamWriter(tcp.GetStream(), new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true } };
+            lock (_lock)
+                _clients.Add(client);
+            new Thread(() => Read(client)) { IsBackground = true }.Start();
         }
 
         void Read(Client client)

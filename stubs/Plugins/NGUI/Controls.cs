@@ -34,24 +34,28 @@ public class UIButton : MonoBehaviour
     }
 }
 
-public class UIToggle : MonoBehaviour
+// The stand-in's own base (not NGUI API) of the controls whose value runs onChange when it changes.
+public abstract class UIValueControl<T> : MonoBehaviour
 {
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    bool _value;
+    protected T _value;
 
-    public bool value
+    public T value
     {
         get { return _value; }
         set
         {
-            if (_value == value)
+            if (EqualityComparer<T>.Default.Equals(_value, value))
                 return;
             _value = value;
             EventDelegate.Execute(onChange);
         }
     }
+}
 
+public class UIToggle : UIValueControl<bool>
+{
     // A click flips the toggle, as NGUI's camera clicking it does.
     private void OnClick()
     {
@@ -60,47 +64,22 @@ public class UIToggle : MonoBehaviour
     }
 }
 
-public class UIInput : MonoBehaviour
+public class UIInput : UIValueControl<string>
 {
     // Returns the character to add, or '\0' to reject it.
     public delegate char OnValidate(string text, int charIndex, char addedChar);
 
     public OnValidate onValidate;
-    public List<EventDelegate> onChange = new List<EventDelegate>();
     public string defaultText = string.Empty;
 
-    string _value = string.Empty;
-
-    public string value
+    public UIInput()
     {
-        get { return _value; }
-        set
-        {
-            if (_value == value)
-                return;
-            _value = value;
-            EventDelegate.Execute(onChange);
-        }
+        _value = string.Empty;
     }
 }
 
-public class UIPopupList : MonoBehaviour
+public class UIPopupList : UIValueControl<string>
 {
-    public List<EventDelegate> onChange = new List<EventDelegate>();
-
-    string _value;
-
-    public string value
-    {
-        get { return _value; }
-        set
-        {
-            if (_value == value)
-                return;
-            _value = value;
-            EventDelegate.Execute(onChange);
-        }
-    }
 }
 
 public class UIScrollBar : MonoBehaviour

@@ -71,6 +71,20 @@ namespace App.View.Interface
         {
         }
 
+        /// <summary>
+        /// Sets up the button at index with its translated label in the popups' colours and adds it
+        /// to the menu.
+        /// </summary>
+        protected GestureButton AddButton(int index, string label, Action onClick)
+        {
+            var button = new GestureButton(_menuButtonsGO[index], onClick);
+            button.SetLabel(Lang.Transl(label).ToUpper());
+            button.SetLabelColors(Color.white, GuiPupUpUltramarineShadow);
+            button.SetActiveLabelColors(Color.white, GuiPupUpUltramarineShadow);
+            _menuButtons.Add(button);
+            return button;
+        }
+
         protected override void DestructChilds()
         {
             this.UpdateMenu(true);

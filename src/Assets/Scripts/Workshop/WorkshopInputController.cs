@@ -324,11 +324,11 @@ namespace Assets.Scripts.Workshop
                     }
                     break;
                 case CursorPhaseE.WallConstruct:
-                    UpdateConstruct(mouse, WallConstructorController.StartDrawing, WallConstructorController.UpdateDrawing,
+                    UpdateConstruct(mouse, WallConstructorController.UpdateDrawing,
                         e => WallConstructorController.FinishDrawing(e), EnterWallConstructMode);
                     break;
                 case CursorPhaseE.FloorConstruct:
-                    UpdateConstruct(mouse, FloorConstructController.StartDrawing, FloorConstructController.UpdateDrawing,
+                    UpdateConstruct(mouse, FloorConstructController.UpdateDrawing,
                         e => FloorConstructController.FinishDrawing(e), EnterFloorConstructMode);
                     break;
             }
@@ -438,7 +438,7 @@ namespace Assets.Scripts.Workshop
         /// A press starts drawing, a drag shows the construction, the release places it; a right
         /// click leaves the mode.
         /// </summary>
-        private static void UpdateConstruct(Vector2 mouse, System.Action<Vector2> start, System.Action<Vector2> update,
+        private static void UpdateConstruct(Vector2 mouse, System.Action<Vector2> update,
             System.Action<Vector2> finish, System.Action<bool> enterMode)
         {
             if (_inputData.RightDown)
@@ -448,7 +448,8 @@ namespace Assets.Scripts.Workshop
             }
             if (_inputData.LeftDown)
             {
-                start(mouse);
+                ConstructorController.StartPoint = mouse;
+                update(mouse);
                 _constructing = true;
             }
             else if (_constructing && _inputData.LeftHold)

@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Assets.Scripts.Controllers.Audio
 {
     /// <summary>
-    /// Raises a source's volume by a step each frame up to full volume, then removes itself.
+    /// Raises a source's volume by a step each frame up to full volume, then removes itself. A
+    /// negative step (AudioFadeOut) lowers it down to silence, where the source is stopped.
     /// </summary>
     public class AudioFadeIn : MonoBehaviour
     {
@@ -20,9 +21,12 @@ namespace Assets.Scripts.Controllers.Audio
         {
             if (_source == null)
                 return;
-            _source.volume = Mathf.Min(1f, _source.volume + _step);
-            if (_source.volume >= 1f)
-                Destroy(this);
+            _source.volume = Mathf.Clamp01(_source.volume + _step);
+            if (_source.volume > 0f && _source.volume < 1f)
+                return;
+            if (_source.volume <= 0f)
+                _source.Stop();
+            Destroy(this);
         }
     }
 }

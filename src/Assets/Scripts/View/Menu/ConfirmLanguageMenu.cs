@@ -1,10 +1,6 @@
-using App.Core.ButtonsManager;
-using App.View;
 using App.View.Interface;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.InputButton;
-using Assets.Scripts.Core.Localization;
-using UnityEngine;
 
 namespace Assets.Scripts.View.Menu
 {
@@ -21,22 +17,10 @@ namespace Assets.Scripts.View.Menu
 
         protected override void CreateButtons()
         {
-            var cancel = new GestureButton(_menuButtonsGO[0], OnClickCancel);
-            cancel.SetLabel(Lang.Transl("Cancel").ToUpper());
-            cancel.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            cancel.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            cancel.SetAnimation(InputButtonSignController.Instance.GetBackButton());
-            _backButton = cancel;
-            _menuButtons.Add(cancel);
-
-            var save = new GestureButton(_menuButtonsGO[1], OnClickSave);
-            save.SetLabel(Lang.Transl("Save").ToUpper());
-            save.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            save.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            save.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
-            _forvardButton = save;
-            _menuButtons.Add(save);
-
+            _backButton = AddButton(0, "Cancel", OnClickCancel);
+            _backButton.SetAnimation(InputButtonSignController.Instance.GetBackButton());
+            _forvardButton = AddButton(1, "Save", OnClickSave);
+            _forvardButton.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
             buttonsCreated = true;
             SetHorisontalMenu();
         }

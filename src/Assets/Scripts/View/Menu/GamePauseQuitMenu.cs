@@ -1,10 +1,6 @@
-using App.Core.ButtonsManager;
-using App.View;
 using App.View.Interface;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.InputButton;
-using Assets.Scripts.Core.Localization;
-using UnityEngine;
 
 namespace Assets.Scripts.View.Menu
 {
@@ -31,16 +27,6 @@ namespace Assets.Scripts.View.Menu
         protected override void OnShow()
         {
             MenuInputManager.Instance.SetMenuContext(this);
-        }
-
-        private GestureButton AddButton(int index, string label, System.Action onClick)
-        {
-            var button = new GestureButton(_menuButtonsGO[index], onClick);
-            button.SetLabel(Lang.Transl(label).ToUpper());
-            button.SetLabelColors(Color.white, GuiPupUpUltramarineShadow);
-            button.SetActiveLabelColors(Color.white, GuiPupUpUltramarineShadow);
-            _menuButtons.Add(button);
-            return button;
         }
     }
 }

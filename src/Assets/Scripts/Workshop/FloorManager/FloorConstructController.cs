@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Core.GameObjectManager;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.FloorManager
@@ -12,31 +11,18 @@ namespace Assets.Scripts.Workshop.FloorManager
     public static class FloorConstructController
     {
         private static ScrollItemBase _floorSample;
-        private static Vector2 _startPoint;
-        private static tk2dSlicedSprite _gizmo;
 
         public static void SetFloorSample(ScrollItemBase item)
         {
             _floorSample = item;
         }
 
-        public static void StartDrawing(Vector2 point)
-        {
-            _startPoint = point;
-            UpdateDrawing(point);
-        }
-
         /// <summary>
-        /// Shows the rectangle from the start point to this one in the gizmo (prefab
-        /// Workshop/WSConstructGizmo).
+        /// Shows the rectangle from the start point to this one in the construct gizmo.
         /// </summary>
         public static void UpdateDrawing(Vector2 point)
         {
-            if (_gizmo == null)
-                _gizmo = GOManager.LoadFromResources("Workshop/WSConstructGizmo").GetComponent<tk2dSlicedSprite>();
-            _gizmo.gameObject.SetActive(true);
-            _gizmo.transform.position = GetCorner(point);
-            _gizmo.dimensions = GetSize(point, Vector2.zero);
+            ConstructorController.ShowGizmo(GetCorner(point), GetSize(point, Vector2.zero));
         }
 
         /// <summary>
@@ -65,18 +51,19 @@ namespace Assets.Scripts.Workshop.FloorManager
         /// </summary>
         private static Vector2 GetCorner(Vector2 point)
         {
-            return new Vector2(Mathf.Min(_startPoint.x, point.x), Mathf.Min(_startPoint.y, point.y));
+            var start = ConstructorController.StartPoint;
+            return new Vector2(Mathf.Min(start.x, point.x), Mathf.Min(start.y, point.y));
         }
 
         private static Vector2 GetSize(Vector2 point, Vector2 tile)
         {
-            return new Vector2(Mathf.Max(Mathf.Abs(point.x - _startPoint.x), tile.x), Mathf.Max(Mathf.Abs(point.y - _startPoint.y), tile.y));
+            var start = ConstructorController.StartPoint;
+            return new Vector2(Mathf.Max(Mathf.Abs(point.x - start.x), tile.x), Mathf.Max(Mathf.Abs(point.y - start.y), tile.y));
         }
 
         public static void HideGizmo()
         {
-            if (_gizmo != null)
-                _gizmo.gameObject.SetActive(false);
+            ConstructorController.HideGizmo();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Core.GameObjectManager;
 using UnityEngine;
 
 namespace Assets.Scripts.Workshop.WallsManager
@@ -12,31 +11,19 @@ namespace Assets.Scripts.Workshop.WallsManager
     public static class WallConstructorController
     {
         private static ScrollItemBase _wallSample;
-        private static Vector2 _startPoint;
-        private static tk2dSlicedSprite _gizmo;
 
         public static void SetWallSample(ScrollItemBase item)
         {
             _wallSample = item;
         }
 
-        public static void StartDrawing(Vector2 point)
-        {
-            _startPoint = point;
-            UpdateDrawing(point);
-        }
-
         /// <summary>
-        /// Shows the wall from the start point to this one in the gizmo (prefab Workshop/WSConstructGizmo).
+        /// Shows the wall from the start point to this one in the construct gizmo.
         /// </summary>
         public static void UpdateDrawing(Vector2 point)
         {
-            if (_gizmo == null)
-                _gizmo = GOManager.LoadFromResources("Workshop/WSConstructGizmo").GetComponent<tk2dSlicedSprite>();
             var data = GetWallData(point);
-            _gizmo.gameObject.SetActive(true);
-            _gizmo.transform.position = data.Position;
-            _gizmo.dimensions = data.Dimmensions;
+            ConstructorController.ShowGizmo(data.Position, data.Dimmensions);
         }
 
         /// <summary>
@@ -61,27 +48,27 @@ namespace Assets.Scripts.Workshop.WallsManager
         private static WallItemData GetWallData(Vector2 point)
         {
             var size = _wallSample.WallComp.WallData.Dimmensions;
-            var delta = point - _startPoint;
+            var start = ConstructorController.StartPoint;
+            var delta = point - start;
             var data = new WallItemData { FlipX = _wallSample.WallComp.WallData.FlipX, FlipY = _wallSample.WallComp.WallData.FlipY };
             if (Mathf.Abs(delta.x) >= Mathf.Abs(delta.y))
             {
                 data.Direction = delta.x >= 0 ? WallItemData.DirectionE.Right : WallItemData.DirectionE.Left;
                 data.Dimmensions = new Vector2(Mathf.Max(Mathf.Abs(delta.x), size.x), size.y);
-                data.Position = new Vector2(Mathf.Min(_startPoint.x, point.x), _startPoint.y);
+                data.Position = new Vector2(Mathf.Min(start.x, point.x), start.y);
             }
             else
             {
                 data.Direction = delta.y >= 0 ? WallItemData.DirectionE.Up : WallItemData.DirectionE.Down;
                 data.Dimmensions = new Vector2(size.x, Mathf.Max(Mathf.Abs(delta.y), size.y));
-                data.Position = new Vector2(_startPoint.x, Mathf.Min(_startPoint.y, point.y));
+                data.Position = new Vector2(start.x, Mathf.Min(start.y, point.y));
             }
             return data;
         }
 
         public static void HideGizmo()
         {
-            if (_gizmo != null)
-                _gizmo.gameObject.SetActive(false);
+            ConstructorController.HideGizmo();
         }
     }
 }
