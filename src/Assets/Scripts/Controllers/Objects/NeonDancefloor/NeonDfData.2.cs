@@ -38,6 +38,8 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
         /// width from GetLength(1): charA, then Space, then charB is 5 + 1 + 5 = 11 columns, more
         /// than a 7-wide frame holds at once. SignSpace, by contrast, is 4 wide and lights its
         /// bottom row.
+        /// Space and SignSpace are separate fields: ' ' maps to Space and '_' maps to SignSpace, so
+        /// the two characters can show different patterns.
         /// </summary>
         public static NeonDfBox.LightEn[,] Space =
         {
@@ -53,6 +55,8 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
         /// 5 wide and symmetric left to right: [r, c] equals [r, 4 − c]. Rows 1 to 6 match charH
         /// exactly. Only row 0 differs (None, White, White, White, None here, against White, None,
         /// None, None, White in H), so the top row alone tells the two apart.
+        /// Each character field is one light pattern; AllChars is the only place here that ties a
+        /// field to its character.
         /// </summary>
         public static NeonDfBox.LightEn[,] charA =
         {
@@ -849,6 +853,8 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
         /// false, so a test for sameness has to compare tiles. Worked example: row 0 is None, None,
         /// None, Green, Green75, Green50, Green25, with the arm's bright tile 3 columns right of
         /// the point.
+        /// Alpha2P is a single frame, passed to the same constructor as whole frame lists, while
+        /// Alpha2 is a list that AllAnims never uses.
         /// </summary>
         public static NeonDfBox.LightEn[,] Alpha2P =
         {

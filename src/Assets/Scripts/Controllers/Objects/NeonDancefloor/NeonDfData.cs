@@ -5,15 +5,6 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
 {
 	public partial class NeonDfData
 	{
-		// Space and SignSpace are separate fields: ' ' maps to Space and '_' maps to SignSpace, so
-		// the two characters can show different patterns.
-
-		// Each character field is one light pattern; AllChars is the only place here that ties a
-		// field to its character.
-
-		// Alpha2P is a single frame, passed to the same constructor as whole frame lists, while
-		// Alpha2 is a list that AllAnims never uses.
-
 		/// <summary>
 		/// Builds a fresh list on each call. The first six entries play frame lists with 20 as the
 		/// second argument, and the last three build an animation from a text string with 6. Entry
