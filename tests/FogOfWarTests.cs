@@ -16,8 +16,6 @@ public class FogOfWarTests : IDisposable
 
     public void Dispose()
     {
-        NpcController.DestroyAllNpc();
-        NpcController.GetNpcCacheDict().Clear();
         _game.Dispose();
     }
 

@@ -19,8 +19,6 @@ public class LevelTests : IDisposable
 
     public void Dispose()
     {
-        NpcController.DestroyAllNpc();
-        NpcController.GetNpcCacheDict().Clear();
         _game.Dispose();
     }
 
