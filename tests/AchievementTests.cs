@@ -71,15 +71,6 @@ public class AchievementTests : IDisposable
         GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(15, 0), guests);
     }
 
-    /// <summary>
-    /// Pause, QUIT, MAIN MENU, then CONTINUE and CLASSIC: the board.
-    /// </summary>
-    private void BackToTheBoard()
-    {
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
-        _game.Run("key Return", "key Return", "frames 1");
-    }
-
     [Fact]
     public void AWonLevelCountsItsGameAndKillsAndWithoutATrapItPassesWithoutTraps()
     {
@@ -94,7 +85,9 @@ public class AchievementTests : IDisposable
         Assert.Equal(3, Stat("NumPassLevelWithoutTraps"));
 
         // A level won with a trap used does not.
-        BackToTheBoard();
+        // Pause, QUIT, MAIN MENU, then CONTINUE and CLASSIC: the board.
+        _game.QuitLevel();
+        _game.Run("key Return", "key Return", "frames 1");
         _game.ChooseLevel(level =>
         {
             GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);

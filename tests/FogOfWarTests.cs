@@ -68,7 +68,7 @@ public class FogOfWarTests : IDisposable
         Assert.False(player.StatusData.IsHidenInWarFog);
 
         // Leaving the level turns the fog off.
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.QuitLevel();
         Assert.False(FogOfWarController.IsInited);
     }
 

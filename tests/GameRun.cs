@@ -91,6 +91,14 @@ public class GameRun : IDisposable
     }
 
     /// <summary>
+    /// Leaves the running level as a player does: pause, QUIT, MAIN MENU; the title shows.
+    /// </summary>
+    public void QuitLevel()
+    {
+        Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+    }
+
+    /// <summary>
     /// Chooses a level on the board with the keys; its scene holds what PlayLevel's does.
     /// </summary>
     public void ChooseLevel(Action<GameObject> buildLevel, params string[] keys)

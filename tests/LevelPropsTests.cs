@@ -119,7 +119,7 @@ public class LevelPropsTests : IDisposable
         ThiefFunc.CashScattered();
         Assert.Equal("cash_1a", Find("Objects/DynamicZ/Repository/Cash_a").GetComponent<tk2dSprite>().CurrentSprite.name);
         // Pause, QUIT, MAIN MENU, then CONTINUE, CLASSIC and the level on the board.
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.QuitLevel();
         _game.ChooseLevel(_buildLevel, "key Return", "key Return", "frames 1", "key Return");
         var cashA = Find("Objects/DynamicZ/Repository/Cash_a");
         var cashB = Find("Objects/DynamicZ/Repository/Cash_b");

@@ -80,7 +80,7 @@ public class LevelTests : IDisposable
         Assert.False(GameController.Instance.IsLoosedGame);
 
         // MAIN MENU, CONTINUE, CLASSIC: the second level is open and plays in the same run.
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.QuitLevel();
         _game.Run("key Return", "key Return", "frames 1", "key DownArrow", "key DownArrow");
         Assert.EndsWith("*PLAYER 1: COMMON BACK", _game.Buttons(Gui.BoardScrn));
         _game.ChooseLevel(PlayerAndGuest, "key UpArrow", "key Return");

@@ -179,7 +179,7 @@ public class NpcSpawnTests : IDisposable
         _game.Run("frames 30");
         Assert.True(marker.StatusData.IsTarget);
 
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.QuitLevel();
         Assert.True(App.View.Gui.TitleScrn.IsShow());
         Assert.Equal(0, NpcController.GetNpcCount());
     }

@@ -130,7 +130,7 @@ public class TwitchServerTests : IDisposable
         ServerInteractionController.ChangeConnectionAction(ServerInteractionController.ServerConnectionActionE.Connect);
         Until(ServerInteractionController.IsConnected);
 
-        _game.Run("key Escape", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key RightArrow", "key Return", "frames 1");
+        _game.QuitLevel();
         var requests = _server.Requests().Length;
         Frames(600);
         Thread.Sleep(100);
