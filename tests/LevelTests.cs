@@ -47,12 +47,15 @@ public class LevelTests : IDisposable
         Assert.Equal(NpcStatusData.PlayerTypeE.Common, one.StatusData.PlayerType);
         Assert.Equal(NpcStatusData.PlayerTypeE.Common, two.StatusData.PlayerType);
 
-        // Each player's own mapper reads the keys, a frame before the player walks.
-        _game.Run("key D", "frames 1");
+        // Each player's own mapper reads the keys, in the frame the player walks; paused, neither walks.
+        _game.Run("key D");
         Assert.True(one.GetReyCastPosition().x > 0);
         Assert.Equal(0, two.GetReyCastPosition().x);
-        _game.Run("key RightArrow", "frames 1");
-        Assert.True(two.GetReyCastPosition().x > 0);
+        _game.Run("key RightArrow");
+        var walked = two.GetReyCastPosition().x;
+        Assert.True(walked > 0);
+        _game.Run("key Escape", "key RightArrow", "key Return", "frames 1");
+        Assert.Equal(walked, two.GetReyCastPosition().x);
 
         // A dead player takes no input, and the level goes on while the other plays.
         NpcController.KillNpc(one);
@@ -63,6 +66,7 @@ public class LevelTests : IDisposable
 
         NpcController.KillNpc(two);
         Assert.True(GameController.Instance.IsLoosedGame);
+        _game.Run("key Escape", "key Return", "frames 1");
         Assert.False(GameController.Instance.PlayerCanControll);
     }
 

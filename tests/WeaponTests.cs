@@ -310,6 +310,28 @@ public class WeaponTests : IDisposable
     }
 
     [Fact]
+    public void APausedLevelTakesNoKeysNorTheKeyThatResumesOrLeavesIt()
+    {
+        PlayLevelAs(NpcStatusData.PlayerTypeE.Hellsing, new Vector2(15, 0));
+
+        // Escape pauses: F, the attack key and Return on CONTINUE make nothing.
+        _game.Run("key Escape", "key F", "key E", "key Return", "frames 1");
+        Assert.Null(Instance("HollyWaterInst"));
+        Assert.False(Guest(15, 0).StatusData.IsDead);
+        _game.Run("key F");
+        Assert.NotNull(Instance("HollyWaterInst"));
+
+        // Return on MAIN MENU throws no splash on the way to the title.
+        var log = GameRun.Log(() =>
+        {
+            _game.QuitLevel();
+            _game.Run("frames 200");
+        });
+        Assert.DoesNotContain("Exception", log);
+        Assert.Null(GameRun.Sound("steam_hiss"));
+    }
+
+    [Fact]
     public void HolyWaterFadesInSteamsAndVanishesTheVampiresInItsSplashThenFadesOut()
     {
         PlayLevel(new Vector2(100, 20), new Vector2(100, -20), new Vector2(150, 0));

@@ -15,7 +15,8 @@ namespace Assets.Scripts.Char
     /// have control it reads the keyboard into the player's ControllData each frame and, unless
     /// the character is out of control (stunned), moves the player, attacks with its weapon, uses
     /// the objects in range and its item, and carries a body while the pick-body key is held. A
-    /// dead or arrested player takes no input.
+    /// dead or arrested player takes no input, nor does any while the game is paused. It reads
+    /// after every Update, its keyboard's and the pause menu's among them.
     /// </summary>
     public class CharLogic : NpcBaseAi
     {
@@ -51,9 +52,10 @@ namespace Assets.Scripts.Char
                 : KeyboardInputMapperData.KeyboardInputKeyE.Alt);
         }
 
-        private void Update()
+        private void LateUpdate()
         {
-            if (!GameController.Instance.PlayerCanControll || Npc.StatusData.IsDead || Npc.StatusData.IsArrested)
+            if (!GameController.Instance.PlayerCanControll || GameController.Instance.IsPaused
+                || Npc.StatusData.IsDead || Npc.StatusData.IsArrested)
                 return;
             var data = Npc.GetNpcControllData();
             ReadKeyboard(data);

@@ -48,6 +48,8 @@ namespace Assets.Scripts.Controllers.Game
 
         private float _levelStartTime;
 
+        private int _pauseEndFrame = -1;
+
         /// <summary>
         /// Starts the level that LevelManager names, with its interface under guiContainer; the
         /// players may move and attack, each local player with no class chosen plays Common, and
@@ -96,11 +98,21 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
-        /// A paused game stands still: time does not pass.
+        /// A paused game stands still: time does not pass and the players take no input (IsPaused).
         /// </summary>
         public void Pause(bool paused)
         {
             Time.timeScale = paused ? 0f : 1f;
+            _pauseEndFrame = paused ? -1 : Time.frameCount;
+        }
+
+        /// <summary>
+        /// True while the game is paused and through the frame the pause ends in, whose key was
+        /// the pause menu's.
+        /// </summary>
+        public bool IsPaused
+        {
+            get { return Time.timeScale == 0f || Time.frameCount == _pauseEndFrame; }
         }
 
         /// <summary>
