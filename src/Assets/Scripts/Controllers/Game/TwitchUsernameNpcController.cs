@@ -52,6 +52,8 @@ namespace Assets.Scripts.Controllers.Game
 		{
 			_message.SetText(string.Empty);
 			_clip.SetActive(false);
+			hasName = false;
+			name = string.Empty;
 			FrameCreator.RemoveNormal(AddPoints);
 		}
 

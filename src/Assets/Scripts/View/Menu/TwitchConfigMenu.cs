@@ -39,6 +39,7 @@ namespace Assets.Scripts.View.Menu
             _menuButtons.Add(button2);
 
             buttonsCreated = true;
+            SetHorisontalMenu();
             UpdateMenu(false);
         }
 
