@@ -224,7 +224,7 @@ public class ScrollItemBase
     }
 
     /// <summary>
-    /// A failed spawner conversion adds a null entry, so callers may receive nulls in the list.
+    /// A failed spawner conversion adds nothing to the list.
     /// </summary>
     private void ConvertClipToItem(GameObject obj, ref List<WorkshopEditItem> list, bool setOffset = false)
     {
@@ -254,6 +254,7 @@ public class ScrollItemBase
             if (npcSpawner != null)
                 listItems.Add(NpcSpawnerToItem(npcSpawner));
         }
+        listItems.RemoveAll(e => e == null);
         // The negated local position is passed as the offset, e.g. a child at (2, 1) gets (-2,
         // -1).
         if (setOffset)

@@ -151,13 +151,13 @@ public class ToolSelectorWindow : WindowBase
 
     /// <summary>
     /// Any running tween on the clip is killed first, so rapid hide/show clicks don't fight over
-    /// localPosition. The y value is read from the world position but written to localPosition.
+    /// localPosition. The window keeps its local y and slides only along x.
     /// </summary>
     private void HideWindow()
     {
         HOTween.Kill(Clip.transform);
         HOTween.To(Clip.transform, 0.5f, new TweenParms()
-            .Prop("localPosition", new Vector3(-1280, Clip.transform.position.y, -3))
+            .Prop("localPosition", new Vector3(-1280, Clip.transform.localPosition.y, -3))
             .Ease(EaseType.EaseInOutSine));
     }
 
@@ -165,7 +165,7 @@ public class ToolSelectorWindow : WindowBase
     {
         HOTween.Kill(Clip.transform);
         HOTween.To(Clip.transform, 0.5f, new TweenParms()
-          .Prop("localPosition", new Vector3(0f, Clip.transform.position.y, -3))
+          .Prop("localPosition", new Vector3(0f, Clip.transform.localPosition.y, -3))
           .Ease(EaseType.EaseInSine));
     }
 

@@ -379,8 +379,9 @@ public class TrackCreatorWindow : WindowBase
 
 	/// <summary>
 	/// A new track is built from the node list in its current on-screen order. It is stored and
-	/// given an id only when both this window and the selector accepted the name. The result
-	/// reports only this window's creation.
+	/// given an id only when both this window and the selector accepted the name; when the selector
+	/// already holds the name (a command such as PAUSE 1), this window's new item is taken back too
+	/// and the result is false.
 	/// </summary>
 	private bool AddNewTrack(string name)
 	{
@@ -394,6 +395,12 @@ public class TrackCreatorWindow : WindowBase
 			scrollTrackBase2.Id = id;
 			scrollTrackBase.Clip.name = id.ToString();
 			scrollTrackBase2.Clip.name = id.ToString();
+		}
+		else if (scrollTrackBase != null)
+		{
+			_scrollTracksList.Remove(scrollTrackBase);
+			scrollTrackBase.Destruct();
+			scrollTrackBase = null;
 		}
 		return scrollTrackBase != null;
 	}

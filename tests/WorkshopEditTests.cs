@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Workshop;
 using Assets.Scripts.Workshop.Windows;
 using StandIn;
@@ -202,6 +203,20 @@ public class WorkshopEditTests : IDisposable
     }
 
     [Fact]
+    public void TheResizeGizmoFitsAFloorLeftOfAndBelowTheOrigin()
+    {
+        // A scene whose camera looks at the origin of the level.
+        Camera.main.transform.position = new Vector3(0, 0, -10);
+        WorkshopRun.ClickTool("Floor");
+        _run.Drag(new Vector2(-148, -132), new Vector2(-100, -100));
+        _run.Click(new Vector2(0, 0), 1);
+        _run.Click(new Vector2(-124, -116));
+        var gizmo = GameObject.Find("WSTileGizmo(Clone)");
+        Assert.Equal(new Vector2(-148, -132), (Vector2)gizmo.transform.position);
+        Assert.Equal(new Vector2(48, 32), gizmo.GetComponent<tk2dSlicedSprite>().dimensions);
+    }
+
+    [Fact]
     public void AWindowShownAgainWhileShownStillClosesByItsHotkey()
     {
         var node = _run.Place("Node", new Vector2(200, 100));
@@ -212,5 +227,44 @@ public class WorkshopEditTests : IDisposable
         _run.Ctrl(KeyCode.T);
         _run.Run("frames 12");
         Assert.Equal(Phase.Hided, Window(Tid.TrackCreatorWindow).GetViewPhase());
+    }
+
+    [Fact]
+    public void ALaterSessionsExitWindowBringsBackNoWindowOfTheSessionLeftByTheExitWindow()
+    {
+        const string ui = "AssetRoot/Gui/2D UI/";
+        var guest = _run.Place("Guest", new Vector2(200, 100));
+        _run.Click(At(guest));
+        _run.Click(At(guest), 1);
+        _run.Run("click " + ui + "ContexMenuWindow/DragContent/TrackEditorButton", "frames 12", "key Escape", "frames 12");
+        _run.Run("click " + ui + "ExitWindowLocal/DragContent/QuitButton");
+
+        _run.Open();
+        var node = _run.Place("Node", new Vector2(200, 100));
+        _run.Run("key Escape", "frames 12", "key Escape", "frames 12");
+        Assert.False(node.Clip.GetChildByName("AddButton").activeSelf);
+    }
+
+    [Fact]
+    public void TheLogoFadesOutBeforeWhatFollowsIt()
+    {
+        var logo = GameObject.Find("AssetRoot/Gui/LogoBg").GetComponent<tk2dSprite>();
+        var alphaThen = -1f;
+        WorkshopController.FadeOutLogo(() => alphaThen = logo.color.a);
+        _run.Run("frames 30");
+        Assert.Equal(0f, alphaThen);
+    }
+
+    [Fact]
+    public void ThePaletteHidesAndShowsAgainAtItsHeightUnderAScaledUi()
+    {
+        const string palette = "AssetRoot/Gui/2D UI/ToolSelectorWindow";
+        var ui = GameObject.Find("AssetRoot/Gui/2D UI").transform;
+        ui.position = new Vector3(320, 180, 0);
+        ui.localScale = new Vector3(0.5f, 0.5f, 1);
+        _run.Run("click " + palette + "/DragContent/HidePanelButton", "frames 40");
+        Assert.Equal(new Vector3(-1280, 0, -3), GameObject.Find(palette).transform.localPosition);
+        _run.Run("click " + palette + "/DragContent/ShowPanelButton", "frames 40");
+        Assert.Equal(new Vector3(0, 0, -3), GameObject.Find(palette).transform.localPosition);
     }
 }

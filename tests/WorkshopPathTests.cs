@@ -5,6 +5,7 @@ using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Core.GameObjectManager;
 using Assets.Scripts.Workshop;
+using Assets.Scripts.Workshop.Windows;
 using UnityEngine;
 using Xunit;
 using OnComplete = Assets.Scripts.Workshop.WorkshopEditItemData.OnCompleteTracksE;
@@ -161,6 +162,35 @@ public class WorkshopPathTests : IDisposable
         Assert.Equal("Hall, PAUSE 1, PAUSE 5, PAUSE 10, FLIP LEFT, FLIP RIGHT, DIALOG", Rows(Selector));
         Assert.Equal("PAUSE 5, FLIP LEFT, Welcome to...", StepsOf(g1));
         Assert.Equal("PAUSE 5, FLIP LEFT, Welcome to...", StepsOf(g2));
+    }
+
+    [Fact]
+    public void APathCannotTakeTheNameOfACommandStep()
+    {
+        var n1 = _run.Place("Node", new Vector2(100, 100));
+        var n2 = _run.Place("Node", new Vector2(200, 100));
+        _run.Click(At(n1));
+        _run.Click(At(n2), 0, KeyCode.LeftControl);
+        _run.Click(At(n2), 1);
+        Click(Menu + "TrackCreatorButton");
+        Find<UIInput>(Creator + "Input").value = "PAUSE 1";
+        Click(Creator + "SaveButton");
+        Assert.Equal("", Rows(Creator + "Tracks/Scroll View/Grid"));
+        Assert.Equal("PAUSE 1, PAUSE 5, PAUSE 10, FLIP LEFT, FLIP RIGHT, DIALOG", Rows(Selector));
+    }
+
+    [Fact]
+    public void TheDialogCommandOpensNoDialogOnceTheSelectorHasClosedTheHiddenStepsWindow()
+    {
+        _run.Ctrl(KeyCode.U);
+        _run.Run("frames 12");
+        Click("TrackSelectorWindow/DragContent/CloseWindowButton");
+        _run.Run("frames 12");
+        _run.Ctrl(KeyCode.U);
+        _run.Run("frames 12");
+        ClickRow(Selector, "DIALOG", "AddButton");
+        _run.Run("frames 12");
+        Assert.Equal(WindowBase.ShowPhaseE.Hided, WindowsController.Instance.DialogWindow.GetViewPhase());
     }
 
     [Fact]

@@ -148,7 +148,8 @@ public class WorkshopSaveTests : IDisposable
         var dialog = new WorkshopTrackData { Name = "Hello", TypeTrack = WorkshopTrackData.TypeTrackE.Dialog, TypeSound = WorkshopTrackData.TypeSoundE.Loud };
         dialog.SetDialog("Hello there");
         var dialogId = TrackController.AddNewTrack(dialog);
-        guest.GetData().NpcSpawnerRef.SetTrackIdList(new List<int> { pathId, dialogId });
+        var nodeId = TrackController.AddNewTrack(new WorkshopTrackData { Name = node.Clip.name, TypeTrack = WorkshopTrackData.TypeTrackE.Node });
+        guest.GetData().NpcSpawnerRef.SetTrackIdList(new List<int> { pathId, dialogId, nodeId });
         guest.GetData().NpcSpawnerRef.SetOncompleteTrack(WorkshopEditItemData.OnCompleteTracksE.Repeat);
         ApploaderWorkshop.ChangeBackground(LevelManager.Levels.Lvl01);
         var items = Items();
@@ -168,6 +169,8 @@ public class WorkshopSaveTests : IDisposable
         _run.Open();
         Assert.Equal(items, Items());
         Assert.Equal(tracks, Tracks());
+        Assert.Equal("Walk", string.Join(", ", WindowsController.Instance.TrackCreatorWindow.GetScrollTrackList().Select(e => e.GetName())));
+        Assert.Equal(ScrollTrackBase.StatusE.Normal, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList().Single(e => e.GetName() == "Walk").GetStatus());
         Assert.Equal(LevelManager.Levels.Lvl01, ApploaderWorkshop.Background);
         Assert.Equal("Party", WorkshopController.Instance.workshopUGCData.title);
         Assert.Equal("A small party", WorkshopController.Instance.workshopUGCData.description);

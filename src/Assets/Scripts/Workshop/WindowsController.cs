@@ -658,6 +658,7 @@ namespace Assets.Scripts.Workshop
             ClearAllWarningMessages();
             _instance._windowsList.ForEach(e => e.Destruct());
             _instance._windowsList.Clear();
+            _instance._hidedByExitList.Clear();
         }
     }
 }

@@ -442,6 +442,7 @@ namespace Assets.Scripts.Workshop
             var alpha = new Alpha(Instance.LogoBg);
             alpha.SetAlpha(1);
             Instance.LogoBg.SetActive(true);
+            alpha.OnFadeOut = onFadeIn;
             alpha.FadeOut(0, 20, 0);
         }
 

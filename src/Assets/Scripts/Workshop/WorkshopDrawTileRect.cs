@@ -56,7 +56,7 @@ namespace Assets.Scripts.Workshop
             if (_itemsList.Count <= 0)
                 return;
 
-            var bounds = new Bounds();
+            var bounds = _itemsList[0].GetData().UobjRef.Face.GetComponent<Renderer>().bounds;
             // The rectangle is anchored at the lowest x and y of the faces and stretches to the
             // far edge of the encapsulated bounds.
             var minPoint = new Vector2(float.PositiveInfinity, float.PositiveInfinity);

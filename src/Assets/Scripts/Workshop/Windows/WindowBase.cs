@@ -210,7 +210,9 @@ namespace Assets.Scripts.Workshop.Windows
             if (!instant)
             {
                 // Fades start through the task executor instead of at once, so the first alpha
-                // step happens on its next run.
+                // step happens on its next run; a step still queued from an earlier fade is dropped,
+                // so only one fade steps the alpha.
+                _taskExecutor.Clean();
                 _taskExecutor.AddInstantTask(new TaskAction(UpdatePhase));
             }
             else
@@ -244,8 +246,8 @@ namespace Assets.Scripts.Workshop.Windows
                 }
                 else
                 {
-                    // Queues the next step; a fade that is interrupted by a new phase sees the new
-                    // phase on its next step and stops or reverses from the current alpha.
+                    // Queues the next step; a fade that is interrupted by an instant show or hide
+                    // sees the new phase on its next step and stops there.
                     _taskExecutor.AddInstantTask(new TaskAction(UpdatePhase));
                 }
             }
