@@ -742,7 +742,8 @@ public class TrackCreatorWindow : WindowBase
 
 	/// <summary>
 	/// An empty name does nothing. With no current track, the input is saved as a new track and the
-	/// editor is cleared on success. With a current track, that track is updated in place.
+	/// editor is cleared on success. With a current track, that track is updated in place, unless
+	/// another path or step in the selector already has the name.
 	/// </summary>
 	private void SaveAction()
 	{
@@ -761,6 +762,11 @@ public class TrackCreatorWindow : WindowBase
 					RemoveAllNodes();
 					_inputField.value = _inputField.defaultText;
 				}
+			}
+			else if (WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList().Exists((ScrollTrackBase e) => e.GetName() == _inputField.value && e.Id != GetCurrentTrack().Id))
+			{
+				WindowsController.Instance.WarningWindow.AddNewMessage(WarningItem.MessageTidE.TrackWithSameName);
+				WindowsController.ShowWarnignWindows();
 			}
 			else
 			{

@@ -165,7 +165,7 @@ public class WorkshopPathTests : IDisposable
     }
 
     [Fact]
-    public void APathCannotTakeTheNameOfACommandStep()
+    public void APathIsNeitherSavedNorRenamedUnderANameThatIsTaken()
     {
         var n1 = _run.Place("Node", new Vector2(100, 100));
         var n2 = _run.Place("Node", new Vector2(200, 100));
@@ -177,6 +177,17 @@ public class WorkshopPathTests : IDisposable
         Click(Creator + "SaveButton");
         Assert.Equal("", Rows(Creator + "Tracks/Scroll View/Grid"));
         Assert.Equal("PAUSE 1, PAUSE 5, PAUSE 10, FLIP LEFT, FLIP RIGHT, DIALOG", Rows(Selector));
+
+        Find<UIInput>(Creator + "Input").value = "Lobby";
+        Click(Creator + "SaveButton");
+        _run.Click(At(n1));
+        Find<UIInput>(Creator + "Input").value = "Bar";
+        Click(Creator + "SaveButton");
+        ClickRow(Creator + "Tracks/Scroll View/Grid", "Lobby");
+        Find<UIInput>(Creator + "Input").value = "Bar";
+        Click(Creator + "SaveButton");
+        Assert.Equal("Bar, Lobby", Rows(Creator + "Tracks/Scroll View/Grid"));
+        Assert.Equal("Bar, Lobby, PAUSE 1, PAUSE 5, PAUSE 10, FLIP LEFT, FLIP RIGHT, DIALOG", Rows(Selector));
     }
 
     [Fact]
