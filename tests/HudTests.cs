@@ -92,7 +92,7 @@ public class HudTests : IDisposable
     }
 
     [Fact]
-    public void ObjectiveTypesThreeCharactersAFrameHoldsThenFades()
+    public void ObjectiveTypesThreeCharactersAFramePulsesThenGoes()
     {
         var objective = Create<LevelObjectiveController>("LevelObjective", GameController.Instance.GuiContainer);
         var text = Mesh(objective, "ObjectiveText");
@@ -105,10 +105,12 @@ public class HudTests : IDisposable
         _game.Run("frames 3");
         Assert.Equal("KILL THE MAYOR", text.text);
 
-        _game.Run("frames " + (LevelManager.LevelObjectiveHideDelay - 4));
-        Assert.Equal(1f, text.color.a);
-        _game.Run("frames 10");
+        // The text pulses down to half alpha and back while the caption is up.
+        _game.Run("frames 16");
         Assert.Equal(0.5f, text.color.a, 3);
+        _game.Run("frames 22");
+        Assert.Equal(1f, text.color.a, 3);
+        _game.Run("frames " + (LevelManager.LevelObjectiveHideDelay - 32));
         Assert.True(objective.gameObject.activeSelf);
         _game.Run("frames 11");
         Assert.False(objective.gameObject.activeSelf);
@@ -128,7 +130,6 @@ public class HudTests : IDisposable
         _game.Run("frames 5");
         Assert.True(objective.gameObject.activeSelf);
         Assert.Equal("FIND THE KEY", text.text);
-        Assert.Equal(1f, text.color.a);
         objective.Hide();
         _game.Run("frames " + (LevelManager.LevelObjectiveHideDelay + 22));
         Assert.False(objective.gameObject.activeSelf);

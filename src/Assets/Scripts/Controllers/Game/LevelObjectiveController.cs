@@ -49,8 +49,7 @@ namespace Assets.Scripts.Controllers.Game
             _objectiveText.text = string.Empty;
             _objectiveText.Commit();
 
-            // Set before Hide, which clears it again, so the pulse only runs once
-            // ShowObjectiveText is called after a later re-enable.
+            // Hide clears it again; ShowObjectiveText sets it when it starts the pulse.
             _playTextAnimation = true;
             _bg.SetActive(true);
             GOManager.SetParent(GameController.Instance.GuiContainer, _clip, false);
@@ -95,7 +94,12 @@ namespace Assets.Scripts.Controllers.Game
             // three characters or empty.
             _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString), false);
 
-            AnimateTextToShadow();
+            // A pulse still running from an earlier goal goes on; a second one would interleave.
+            if (!_playTextAnimation)
+            {
+                _playTextAnimation = true;
+                AnimateTextToShadow();
+            }
         }
 
         /// <summary>
