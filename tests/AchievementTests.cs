@@ -37,6 +37,7 @@ public class AchievementTests : IDisposable
         NpcController.GetNpcCacheDict().Clear();
         Config.IsGOG = false;
         IApps.DlcInstalledForTests = false;
+        SteamUserStats.StoreResultForTests = EResult.k_EResultOK;
         SteamUserStats.ResetAllStats(true);
         _game.Dispose();
     }
@@ -63,6 +64,21 @@ public class AchievementTests : IDisposable
         _game.Run("frames 1");
         Assert.Equal(8, Stat("NumUseTraps"));
         Assert.Equal(0, Stat("NumPassLevelWithoutTraps"));
+    }
+
+    [Fact]
+    public void AStoreThatBreaksAConstraintReloadsTheStatsWithoutCountingTheEarnedAchievementsAgain()
+    {
+        SteamUserStats.SetAchievement("ACH_START_PARTY_HARD");
+        SteamUserStats.SetAchievement("ACH_PLAY_100_TIMES");
+        _game.Start();
+        _game.Run("frames 2");
+        Assert.Equal(2, Stat("NumCompleteAllAchievements"));
+
+        SteamUserStats.StoreResultForTests = EResult.k_EResultInvalidParam;
+        AchievementController.Instance.ProcessAchievement(State.UseTrap);
+        _game.Run("frames 3");
+        Assert.Equal(2, Stat("NumCompleteAllAchievements"));
     }
 
     private static void PlayerAndGuests(GameObject level, int guests)

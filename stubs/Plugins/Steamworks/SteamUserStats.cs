@@ -111,9 +111,12 @@ namespace Steamworks
             return true;
         }
 
+        // The result a store reports; a test sets k_EResultInvalidParam for a store that broke a stat's constraint.
+        public static EResult StoreResultForTests = EResult.k_EResultOK;
+
         public static bool StoreStats()
         {
-            Callback<UserStatsStored_t>.Post(new UserStatsStored_t { m_nGameID = GameId, m_eResult = EResult.k_EResultOK });
+            Callback<UserStatsStored_t>.Post(new UserStatsStored_t { m_nGameID = GameId, m_eResult = StoreResultForTests });
             return true;
         }
 

@@ -659,6 +659,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 					m_bStatsValid = true;
 
 					// load achievements
+					totalAchevements = 0;
 					foreach (Achievement_t ach in m_Achievements)
 					{
 						// Overwrites m_bAchieved with Steam's state, so achievements unlocked on
@@ -672,9 +673,8 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
                             ach.m_strDescription = SteamUserStats.GetAchievementDisplayAttribute(ach.m_eAchievementID.ToString(), "desc");
                             if (ach.m_bAchieved)
                             {
-                                // This field is never reset, so each reload through
-                                // OnUserStatsStored adds the earned achievements again. Example: 5
-                                // earned and two loads give 10.
+                                // Counted afresh on each load, so a reload through
+                                // OnUserStatsStored does not add them again.
                                 totalAchevements++;                                
                             }                            
                             // Reopens bonus characters for achievements already earned, so a save
