@@ -53,6 +53,7 @@ public class AchievementTests : IDisposable
     public void AtStartTheStatsAreLoadedAndAnEventCountsOnFromThem()
     {
         SteamUserStats.SetStat("NumUseTraps", 7);
+        SteamUserStats.SetStat("NumHideBody", 29);
         _game.Start();
         _game.Run("frames 2");
         var stats = GameObject.Find("AppServices").GetComponent<SteamStatsAndAchievements>();
@@ -64,6 +65,13 @@ public class AchievementTests : IDisposable
         _game.Run("frames 1");
         Assert.Equal(8, Stat("NumUseTraps"));
         Assert.Equal(0, Stat("NumPassLevelWithoutTraps"));
+
+        // The thirtieth body hidden earns its achievement.
+        AchievementController.Instance.ProcessAchievement(State.HideBody);
+        _game.Run("frames 1");
+        bool achieved;
+        SteamUserStats.GetAchievement("ACH_HIDE_30_BODIES", out achieved);
+        Assert.True(achieved);
     }
 
     [Fact]

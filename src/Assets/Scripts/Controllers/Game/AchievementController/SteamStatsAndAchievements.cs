@@ -141,7 +141,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         private static int R_ACH_PLAY_100_TIMES = 100;
         private static int R_ACH_KILL_1K_PEOPLE = 1000;
         private static int R_ACH_USE_TRAPS_50_TIMES = 50;
-        private static int R_ACH_HIDE_BODY_30_TIMES = 50;
+        private static int R_ACH_HIDE_BODY_30_TIMES = 30;
         private static int R_ACH_PASS_LEVEL_WITHOUT_TRAPS = 3;
         private static int R_ACH_KILL_10_PEOPLE = 10;
         private static int R_ACH_KILL_15_PEOPLE = 15;
@@ -321,8 +321,6 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
                         }
                         break;
                     case Achievement.ACH_HIDE_30_BODIES:
-                        // The threshold here is R_ACH_HIDE_BODY_30_TIMES, and that constant is set
-                        // to 50.
                         if (totalHideBodies >= R_ACH_HIDE_BODY_30_TIMES)
                         {
                             UnlockAchievement(ach);                            
