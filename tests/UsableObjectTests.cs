@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Assets.Scripts.Controllers.Game;
+using Assets.Scripts.Controllers.Game.AchievementController;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Controllers.Objects;
 using Assets.Scripts.Controllers.UObjects;
@@ -134,6 +135,31 @@ public class UsableObjectTests : IDisposable
         Assert.False(NpcController.GetPlayer(1).StatusData.IsDead);
         Assert.Equal("Use", gas.Clip.GetComponent<tk2dSpriteAnimator>().CurrentClipName);
         Assert.Contains("eNewState=UseTrap", log);
+    }
+
+    [Fact]
+    public void APlayerWhoCannotUseTrapsGetsNoSignAtATrapButStillSeesHisItem()
+    {
+        // Completing the game opens the policeman, who uses no traps and carries handcuffs.
+        _game.Start();
+        _game.Run("key Return", "key Return", "frames 2");
+        AchievementController.Instance.ProcessAchievement(SteamStatsAndAchievements.EClientGameState.CompleteGame);
+        _game.Run("frames 2");
+        _game.Start();
+        _game.Run("key Return", "key Return", "key Return", "frames 1");
+        _game.ChooseClass(NpcStatusData.PlayerTypeE.Policeman);
+        _game.ChooseLevel(level =>
+        {
+            var container = new GameObject("UObjectsContainer");
+            container.transform.SetParent(level.transform, false);
+            new GameObject("DynamicZ").transform.SetParent(container.transform, false);
+            GameRun.AddObjectSpawner(level, "Gas", ObjType.GasTrap, new Vector2(15, 0));
+            GameRun.AddSpawner(level, "Player", AiType.Player, Vector2.zero);
+            GameRun.AddSpawner(level, "Guest", AiType.Normal, new Vector2(1000, 1000));
+        }, "key Return");
+        _game.Run("frames 20");
+        Assert.False(UObjectsController.GetUObjFromListByType(ObjType.GasTrap).IsPlayerInRangeId[0]);
+        Assert.Contains("Player1/ItemSign/Text: COPPLAYERHANDCUFFS", _game.Screen());
     }
 
     [Fact]

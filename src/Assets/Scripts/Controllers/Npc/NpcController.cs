@@ -154,13 +154,11 @@ namespace Assets.Scripts.Controllers.Npc
                     }
                 }
 
-                if (targetUObj != null)
+                // A player who cannot use traps gets a sign only at a door; his CheckItems and the
+                // later players' signs still follow.
+                if (targetUObj != null
+                    && (npc.StatusData.CanUseTraps || UObjectsController.CompareToStatus(targetUObj, UObjectsController.UObjStatus.door)))
                 {
-                    // This returns from the whole method, not just this player, so later players
-                    // in the list get no sign and no CheckItems call this tick when a non-door
-                    // target is found for a player who cannot use traps.
-                    if (!npc.StatusData.CanUseTraps && !UObjectsController.CompareToStatus(targetUObj, UObjectsController.UObjStatus.door))
-                        return;
                     targetUObj.IsPlayerInRange = true;
                     // PlayerId is 1-based (SetPlayer assigns list Count after Add), so the first
                     // player writes slot 0; the array must hold at least as many slots as there
