@@ -192,11 +192,13 @@ public class WeaponTests : IDisposable
         Assert.True(DamageController.AddDamageToNpc(immune, hide));
         Assert.Equal(2, calls);
 
-        // A player's knife only stuns a vampire; holy water makes it vanish in its blood.
+        // A player's knife only stuns a vampire, and still kills the next guest; holy water makes it vanish in its blood.
         var stake = new Weapon(Weapon.WeaponTypeE.Knife) { PlayerOwner = true };
         Assert.True(DamageController.AddDamageToNpc(vampire, stake));
         Assert.False(vampire.StatusData.IsDead);
         Assert.True(vampire.StatusData.IsStuned);
+        Assert.True(DamageController.AddDamageToNpc(Guest(400, 0), stake));
+        Assert.True(Guest(400, 0).StatusData.IsDead);
         Assert.False(DamageController.AddDamageToNpc(immune, new Weapon(Weapon.WeaponTypeE.HollyWaterDamage)));
         Assert.True(DamageController.AddDamageToNpc(vampire, new Weapon(Weapon.WeaponTypeE.HollyWaterDamage)));
         Assert.True(vampire.StatusData.IsDead);

@@ -145,13 +145,14 @@ namespace Assets.Scripts.Weapons
             }
 
             // A player-owned weapon that is not DisentigrateVamp only stuns a non-player vampire.
-            // This overwrites DamageType and StunTime on the shared Weapon, so later victims of
-            // the same weapon are also stunned.
+            // The stun is kept for this hit alone; the shared Weapon keeps its own damage.
+            var damageType = weapon.DamageType;
+            var stunTime = weapon.StunTime;
             if (weapon.DamageType != Weapon.DamageTypeE.DisentigrateVamp && npc.StatusData.IsVampire &&
                 !npc.StatusData.IsPlayer && weapon.PlayerOwner)
             {
-                weapon.DamageType = Weapon.DamageTypeE.Stun;
-                weapon.StunTime = Random.Range(3000, 3200);
+                damageType = Weapon.DamageTypeE.Stun;
+                stunTime = Random.Range(3000, 3200);
             }
 
             // Shotgun hits always spawn an impact emitter and blood, even when the NPC is not
@@ -166,7 +167,7 @@ namespace Assets.Scripts.Weapons
                 emmitter.PlayEmitter();
             }
 
-            if (weapon.DamageType == Weapon.DamageTypeE.Damage)
+            if (damageType == Weapon.DamageTypeE.Damage)
             {
                 if (NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.CanBeKilled))
                 {
@@ -188,7 +189,7 @@ namespace Assets.Scripts.Weapons
                     return true;
                 }
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.Stun)
+            else if (damageType == Weapon.DamageTypeE.Stun)
             {
                 if (NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.CanBeKilled))
                 {
@@ -217,10 +218,10 @@ namespace Assets.Scripts.Weapons
                 {
                     weapon.VictimsCount++;
                     weapon.KilledCount++;
-                    // Stun time is spread by up to RandRange on either side of StunTime; for
+                    // Stun time is spread by up to RandRange on either side of stunTime; for
                     // example 3000 with RandRange 200 gives 2800 to 3199 (Random.Range on ints
                     // excludes the top value).
-                    npc.BaseAiComp.StoonNpc(weapon.StunTime + Random.Range(-weapon.RandRange, weapon.RandRange));
+                    npc.BaseAiComp.StoonNpc(stunTime + Random.Range(-weapon.RandRange, weapon.RandRange));
                     if (weapon.WeaponType == Weapon.WeaponTypeE.HibernationAttack)          
                     {
                         npc.StatusData.IsHibernated = true;
@@ -233,7 +234,7 @@ namespace Assets.Scripts.Weapons
                     return true;
                 }
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.DisentigrateVamp)
+            else if (damageType == Weapon.DamageTypeE.DisentigrateVamp)
             {
                 if (NpcStatusDataController.CompareToStatus(npc,
                     NpcStatusDataController.StatusE.CanBeVanishedAsVampire))
@@ -246,7 +247,7 @@ namespace Assets.Scripts.Weapons
                     return true;
                 }
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.ImmobilizePlayer)
+            else if (damageType == Weapon.DamageTypeE.ImmobilizePlayer)
             {
                 if (NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.IsPlayer))
                 {
@@ -260,7 +261,7 @@ namespace Assets.Scripts.Weapons
                     return true;
                 }
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.Smoke)
+            else if (damageType == Weapon.DamageTypeE.Smoke)
             {
                 // Smoke counts as a hit when it blinds, gives invisibility, or both; existing
                 // effects are refreshed rather than stacked.
@@ -304,7 +305,7 @@ namespace Assets.Scripts.Weapons
 
                 return isEffect;
             }
-            else if (weapon.DamageType == Weapon.DamageTypeE.No)
+            else if (damageType == Weapon.DamageTypeE.No)
             {
                 weapon.OnKillList.ForEach(e => e.Invoke());
                 return true;
