@@ -236,6 +236,11 @@ public class AIPath : MonoBehaviour {
                 Path.Claim(this);
 
             }
+            else if (Path != null && Path.error)
+            {
+                // A plan that failed is asked for again on the next tick.
+                _waitforPathCalculate = false;
+            }
         }
 
         if (_maxNodeIndex == 0 || Path == null || Path.vectorPath == null || Path.vectorPath.Count <= 0)

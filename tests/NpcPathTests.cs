@@ -5,6 +5,7 @@ using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Npc;
 using Assets.Scripts.Npc;
 using BehaviorDesigner.Runtime;
+using Pathfinding;
 using UnityEngine;
 using Xunit;
 using AiType = NpcAiController.NpcAiTypeE;
@@ -25,6 +26,7 @@ public class NpcPathTests : IDisposable
         TargetController.DestroyAllTarget();
         GameController.Instance.SetPoliceArrestNpc(null);
         GameController.Instance.CopMaxChaseTimer = 0;
+        Seeker.FailPathsForTests = false;
         _game.Dispose();
     }
 
@@ -93,6 +95,19 @@ public class NpcPathTests : IDisposable
         if (behavior == null || !behavior.enabled || behavior.ExternalBehavior == null)
             return null;
         return behavior.ExternalBehavior.name;
+    }
+
+    [Fact]
+    public void AnNpcWhosePathIsNotFoundAsksAgainAndSetsOffOnceOneIs()
+    {
+        PlayLevel(Spawner("Guest", AiType.Normal, Vector2.zero), level => GameRun.AddNodeSpawner(level, "Bar", new Vector2(300, 0)));
+        var guest = Npc(AiType.Normal);
+        Seeker.FailPathsForTests = true;
+        Assert.True(NpcController.SetNpcTarget(guest, TargetController.GetAllTargets().Single(e => e.name.StartsWith("Bar")).gameObject));
+        _game.Run("frames 10");
+        Assert.Equal(Vector2.zero, (Vector2)guest.GetReyCastPosition());
+        Seeker.FailPathsForTests = false;
+        WalkUntilArrived(guest, 400);
     }
 
     [Fact]

@@ -9,6 +9,9 @@ namespace Pathfinding
     {
         public List<Vector3> vectorPath;
 
+        // Set when the path is given up or could not be found.
+        public bool error;
+
         internal Path(Vector3 start, Vector3 end)
         {
             vectorPath = new List<Vector3> { start, end };
@@ -23,6 +26,7 @@ namespace Pathfinding
         // The path is given up: it no longer leads anywhere.
         public void Error()
         {
+            error = true;
             vectorPath.Clear();
         }
     }
