@@ -55,7 +55,6 @@ namespace Assets.Scripts.Weapons
             LaunchAudio();
             var snd = new Weapon(Weapon.WeaponTypeE.ExplosionBoss, new Vector2());
             DamageController.PlayDamageInPosition(Clip.transform.position, snd, null);
-            LaunchAudio();
             _explosionEmmiter.PlayEmitter();
             _explosionEmmiter.OnStopAllAction = () =>
             {
