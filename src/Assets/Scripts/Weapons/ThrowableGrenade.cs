@@ -72,6 +72,8 @@ namespace Assets.Scripts.Weapons
             if (npc != null)
             {
               DamageController.PlayDamageInPosition(npc.GetReyCastPosition(), new Weapon(Weapon.WeaponTypeE.Fist, Vector2.zero), npc);
+              // The other contacts of this collision are with the same collider.
+              break;
             }
           }
         }
