@@ -476,12 +476,12 @@ namespace Assets.Scripts.Controllers.UObjects
 			{
 				foreach (var n in nodesInRange)
 				{
-					// A node under two overlapping colliders is added to _blockedNoders twice; the
-					// list is static and never cleared in this class, so it grows across calls and
-					// levels.
+					// A node under two overlapping colliders is listed once; DestroyAllUObject
+					// empties the list with the level's objects.
 					if (c.bounds.Contains(n.transform.position))
 					{
-						_blockedNoders.Add(n);
+						if (!_blockedNoders.Contains(n))
+							_blockedNoders.Add(n);
 						n.Masked(true);
 						n.Locked = true;
 					}
@@ -659,6 +659,7 @@ namespace Assets.Scripts.Controllers.UObjects
 			_instance._furnitureList.Clear();
 			_instance._teleportsToLockList.Clear();
 			_instance.HideBodyList.Clear();
+			_blockedNoders.Clear();
 		}
 
 		public static void ShowAllTypeSign()
