@@ -323,7 +323,8 @@ public class AIPath : MonoBehaviour {
     private void CheckStuck(float distance)
     {
         // A tick counts as stuck when the distance to the node changes by less than Speed. After
-        // more than 100 such ticks in a row, a path straight to Target is requested.
+        // more than 100 such ticks in a row, a new path to Target (or to a pending teleport node)
+        // is requested.
         if (Mathf.Abs(_distanceStuckCache - distance) < Speed)
         {
             _distanceStuckCount++;
@@ -338,7 +339,8 @@ public class AIPath : MonoBehaviour {
 
         if (_distanceStuckCount>100 && !_waitforPathCalculate)
         {
-            var targetPosition = Target.position;
+            // A pending teleport node stays the goal, as RebuildPath plans it.
+            var targetPosition = _teleportTarget != null ? _teleportTarget.transform.position : Target.position;
             SeekerComp.StartPath(new Vector3(transform.position.x, transform.position.y, transform.position.z), targetPosition);
             _waitforPathCalculate = true;
             _distanceStuckCount = 0;
