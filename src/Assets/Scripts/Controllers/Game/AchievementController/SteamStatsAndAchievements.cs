@@ -141,7 +141,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         private static int R_ACH_PLAY_100_TIMES = 100;
         private static int R_ACH_KILL_1K_PEOPLE = 1000;
         private static int R_ACH_USE_TRAPS_50_TIMES = 50;
-        private static int R_ACH_HIDE_BODY_30_TIMES = 50;
+        private static int R_ACH_HIDE_BODY_30_TIMES = 30;
         private static int R_ACH_PASS_LEVEL_WITHOUT_TRAPS = 3;
         private static int R_ACH_KILL_10_PEOPLE = 10;
         private static int R_ACH_KILL_15_PEOPLE = 15;
@@ -321,8 +321,6 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
                         }
                         break;
                     case Achievement.ACH_HIDE_30_BODIES:
-                        // The threshold here is R_ACH_HIDE_BODY_30_TIMES, and that constant is set
-                        // to 50.
                         if (totalHideBodies >= R_ACH_HIDE_BODY_30_TIMES)
                         {
                             UnlockAchievement(ach);                            
@@ -659,6 +657,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
 					m_bStatsValid = true;
 
 					// load achievements
+					totalAchevements = 0;
 					foreach (Achievement_t ach in m_Achievements)
 					{
 						// Overwrites m_bAchieved with Steam's state, so achievements unlocked on
@@ -672,9 +671,8 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
                             ach.m_strDescription = SteamUserStats.GetAchievementDisplayAttribute(ach.m_eAchievementID.ToString(), "desc");
                             if (ach.m_bAchieved)
                             {
-                                // This field is never reset, so each reload through
-                                // OnUserStatsStored adds the earned achievements again. Example: 5
-                                // earned and two loads give 10.
+                                // Counted afresh on each load, so a reload through
+                                // OnUserStatsStored does not add them again.
                                 totalAchevements++;                                
                             }                            
                             // Reopens bonus characters for achievements already earned, so a save
