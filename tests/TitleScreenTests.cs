@@ -1,6 +1,7 @@
 using System.IO;
 using App.View;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.View.Menu;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +86,21 @@ public class TitleScreenTests
 
             game.Run("key DownArrow", "key Return", "key Return");
             Assert.True(Program.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void ADestructedMenuNoLongerRunsEachFrame()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var menu = new TitleScreenQuitMenu();
+            menu.Init();
+            menu.Destruct();
+            var log = GameRun.Log(() => game.Run("frames 2"));
+            Assert.DoesNotContain("Exception", log);
         }
     }
 

@@ -87,6 +87,7 @@ namespace App.View.Interface
 
         protected override void DestructChilds()
         {
+            FrameCreator.RemoveNormal(this.UpdateState);
             this.UpdateMenu(true);
             this._menuButtonsGO.Clear();
             this._menuButtonsGO = null;
