@@ -307,6 +307,11 @@ public class WeaponTests : IDisposable
         Assert.False(grenade == null);
         _game.Run("frames 90");
         Assert.True(grenade == null);
+
+        // The burst's sound went with the grenade it was put under; the next grenade's plays.
+        Assert.Null(GameRun.Sound("explosion_gas"));
+        _game.Run("key F", "frames 125");
+        Assert.NotNull(GameRun.Sound("explosion_gas"));
     }
 
     [Fact]

@@ -664,10 +664,12 @@ namespace Assets.Scripts.Controllers.Audio
 			{
 				_audioDict.TryGetValue(key[0], out value);
 			}
-			// A cached entry whose source was cleared by Detruct counts as missing. LoadAudio then
-			// returns null for it, because the path is still in the dictionary.
+			// A cached entry whose source is gone (its container destroyed with the object that
+			// SetSoundProps put it under) counts as missing and is dropped, so LoadAudio loads the
+			// clip again.
 			if (value == null || value.AudioSourceCom == null)
 			{
+				_audioDict.Remove(key[0]);
 				value = LoadAudio(key, audioChannel);
 				if (value == null || value.AudioSourceCom == null)
 				{
