@@ -91,6 +91,22 @@ public class ParticleTests : IDisposable
     }
 
     [Fact]
+    public void AnEmitterThatRunsOutFiresItsStopCallbacksOnce()
+    {
+        var emitter = Copy(NpcCompsFarm.Instance.BloodSmashEmmiter, new Vector3(100, 50, 0));
+        int stops = 0, allStopped = 0;
+        emitter.OnStopAction = () => stops++;
+        emitter.OnStopAllAction = () => allStopped++;
+        emitter.PlayEmitter();
+
+        // Three ticks of particles, then it stops by itself and stays stopped.
+        _game.Run("frames 20");
+        Assert.False(emitter.GetEmmState(false));
+        Assert.Equal(1, stops);
+        Assert.Equal(1, allStopped);
+    }
+
+    [Fact]
     public void TheShotgunImpactEmitterStopsAfterItsDurationAndRemovesItselfWhileItsParticlesLiveOn()
     {
         var emitter = Copy(NpcCompsFarm.Instance.BulltetCollisionEmmiter, new Vector3(40, 20, 0));

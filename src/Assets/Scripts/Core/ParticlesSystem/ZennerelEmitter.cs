@@ -21,6 +21,7 @@ public class ZennerelEmitter : MonoBehaviour
     private float _customTimerCnt = 0f;
     private int _lastParticleTimer = 0;
     private bool _isChild = false;
+    private bool _stopActionsDone = false;
     public int CurrentParticleCount = 0;
     public EmmiterData EmmData = new EmmiterData();
     public ParticleData PartData = new ParticleData();
@@ -265,7 +266,9 @@ public class ZennerelEmitter : MonoBehaviour
     }
 
     private void CheckOnStopActions() {
-        if (EmmData.state == false) {
+        // The stop callbacks run once for each stop; PlayEmitter arms them again.
+        if (EmmData.state == false && this._stopActionsDone == false) {
+            this._stopActionsDone = true;
             if (OnStopAction != null) {
                 OnStopAction();
             }
@@ -724,6 +727,7 @@ public class ZennerelEmitter : MonoBehaviour
         this.EmmData.simulate_editor = true;
         // set emmiter active
         this.EmmData.state = true;
+        this._stopActionsDone = false;
 
         if (this.EmmData.PrewarmEmission) {
             this._emissionRateCurr = this.EmmData.EmissionRate;
