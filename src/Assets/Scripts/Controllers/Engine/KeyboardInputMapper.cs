@@ -253,10 +253,11 @@ namespace Assets.Scripts.Controllers.Engine
                 if (System.IO.File.Exists(Application.persistentDataPath + fileName))
                 {
                     var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + fileName,
-                        System.IO.FileMode.Open);
-                    keyboardInputMapperData = (KeyboardInputMapperData) bf.Deserialize(file);
-                    file.Close();
+                    using (System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + fileName,
+                        System.IO.FileMode.Open))
+                    {
+                        keyboardInputMapperData = (KeyboardInputMapperData) bf.Deserialize(file);
+                    }
                 }
                 else
                 {
@@ -301,9 +302,10 @@ namespace Assets.Scripts.Controllers.Engine
                 var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 string tmppath = Application.persistentDataPath + fileNameTmp;
                 // create file
-                System.IO.FileStream file = System.IO.File.Create(tmppath);
-                bf.Serialize(file, keyboardInputMapperData);
-                file.Close();
+                using (System.IO.FileStream file = System.IO.File.Create(tmppath))
+                {
+                    bf.Serialize(file, keyboardInputMapperData);
+                }
                 successful = true;
                 Debug.Log("write succeess");
             }
