@@ -91,14 +91,14 @@ namespace Assets.Scripts.Core.Effects
 
         /// <summary>
         /// Removes only the first entry per list whose object matches; children of the given object
-        /// stay in the lists. Breaking right after Remove is what keeps the foreach from failing on
-        /// a modified list.
+        /// stay in the lists, and entries of destroyed objects are passed over. Breaking right after
+        /// Remove is what keeps the foreach from failing on a modified list.
         /// </summary>
         public void RemoveChild(GameObject instance)
         {
             foreach (var sprite in this._spriteList)
             {
-                if (sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (sprite != null && sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._spriteList.Remove(sprite);
                     break;
@@ -107,7 +107,7 @@ namespace Assets.Scripts.Core.Effects
 
             foreach (var sprite in this._textList)
             {
-                if (sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (sprite != null && sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._textList.Remove(sprite);
                     break;
@@ -116,7 +116,7 @@ namespace Assets.Scripts.Core.Effects
 
             foreach (var mesh in this._meshList)
             {
-                if (mesh.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (mesh != null && mesh.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._meshList.Remove(mesh);
                     break;
