@@ -105,6 +105,27 @@ public class TitleScreenTests
     }
 
     [Fact]
+    public void TheTextAndTiledSpriteWrappersTakeTheColourAndSizeGivenAndNothingOnceDestructed()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var label = GameObject.Find("TitleScreen(Clone)/TitleScreenMenu(Clone)/Menu/Buttons/Button5/Label");
+            new TKText(label).SetText("LEAVE", false, Color.red);
+            Assert.Equal(Color.red, label.GetComponent<tk2dTextMesh>().color);
+
+            var floor = (GameObject)Object.Instantiate(Resources.Load("Objects/Floor"));
+            var sprite = new TKTiledSprite(floor);
+            sprite.Scale(2, 1);
+            Assert.Equal(new Vector2(32, 16), floor.GetComponent<tk2dTiledSprite>().dimensions);
+            sprite.Destruct();
+            sprite.Scale(3, 1);
+            Assert.Equal(new Vector2(16, 16), floor.GetComponent<tk2dTiledSprite>().dimensions);
+        }
+    }
+
+    [Fact]
     public void SplashEndsByItselfAndUnreadableOptionsFallBackToDefaults()
     {
         using (var game = new GameRun())

@@ -90,6 +90,8 @@ namespace App.View
             // rebuilds it.
             _textMesh.maxChars = l;
             _textMesh.text = text;
+            // The default colour argument (transparent black) keeps the label's colour.
+            if (!color.Equals(new Color())) _textMesh.color = color;
             _textMesh.Commit();
             if (roundCoords) RoundCoords();
         }

@@ -70,6 +70,7 @@ namespace App.View
             _sprite.dimensions = _startDimensions;
             _container = null;
             _sprite = null;
+            _isInit = false;
         }
 
         public void SetColor(Color32 color)
