@@ -1,5 +1,6 @@
 using System.IO;
 using App.View;
+using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Audio;
 using Assets.Scripts.View.Menu;
 using UnityEngine;
@@ -122,6 +123,21 @@ public class TitleScreenTests
             sprite.Destruct();
             sprite.Scale(3, 1);
             Assert.Equal(new Vector2(16, 16), floor.GetComponent<tk2dTiledSprite>().dimensions);
+        }
+    }
+
+    [Fact]
+    public void APadJoiningTheSplashWhoseOnlyButtonIsHiddenStartsOnThatButton()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            var menu = new SplashScreenMenu();
+            menu.Init();
+            menu.Show();
+            var pad = new LocalPlayerControll { ControllType = LocalPlayerControll.PlayerControll.Pad, Meta = "Pad1" };
+            menu.AddDeviceIndex(pad);
+            Assert.Same(menu.GetForwardButton(), menu.GetSelectedButton(pad));
         }
     }
 

@@ -531,16 +531,18 @@ namespace App.View.Interface
 
         /// <summary>
         /// Number of leading buttons that cannot be selected. For example, if buttons 0 and 1 are
-        /// inactive, this returns 2. If none is selectable, it returns _menuButtons.Count.
+        /// inactive, this returns 2. If none is selectable, it returns 0, as SelectLastActive does.
         /// </summary>
         private int FirstActiveIndex()
         {
-            return this._menuButtons.TakeWhile(button => !button.CanBeActive || !button.Visible || !button.Active)
+            var index = this._menuButtons.TakeWhile(button => !button.CanBeActive || !button.Visible || !button.Active)
                 .Count();
+            return index < this._menuButtons.Count ? index : 0;
         }
 
         /// <summary>
-        /// A pad joining or rejoining always starts on the first selectable button.
+        /// A pad joining or rejoining always starts on the first selectable button, or on button 0
+        /// with no highlight when none is selectable.
         /// </summary>
         public void AddDeviceIndex(LocalPlayerControll player)
         {
