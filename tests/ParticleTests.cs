@@ -107,6 +107,27 @@ public class ParticleTests : IDisposable
     }
 
     [Fact]
+    public void SortByFirstLayersTheParticlesInTheirOrderAndAFlipToAStateGivesTheChildrenThatState()
+    {
+        var emitter = Copy(NpcCompsFarm.Instance.BloodSmashEmmiter, new Vector3(100, 50, 0));
+        emitter.PartData.SortByFirst = true;
+        emitter.PlayEmitter();
+        _game.Run("frames 2");
+        var particles = Particles(emitter.gameObject);
+        _game.Run("frames 1");
+        var depths = particles.Select(e => e.transform.position.z).ToArray();
+        Assert.True(depths.Length > 1);
+        Assert.Equal(depths.Length, depths.Distinct().Count());
+
+        var child = Copy(NpcCompsFarm.Instance.BloodSmashEmmiter, new Vector3(100, 50, 0));
+        child.transform.SetParent(emitter.transform, false);
+        child.FlipParams(true);
+        emitter.FlipParams(true);
+        Assert.True(emitter.PartData.FlipEmitter);
+        Assert.True(child.PartData.FlipEmitter);
+    }
+
+    [Fact]
     public void TheShotgunImpactEmitterStopsAfterItsDurationAndRemovesItselfWhileItsParticlesLiveOn()
     {
         var emitter = Copy(NpcCompsFarm.Instance.BulltetCollisionEmmiter, new Vector3(40, 20, 0));

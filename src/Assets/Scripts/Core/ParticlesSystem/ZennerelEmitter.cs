@@ -355,9 +355,7 @@ public class ZennerelEmitter : MonoBehaviour
         PartData.FlipEmitter = state;
         foreach (Transform tr in transform) {
             ZennerelEmitter em = tr.GetComponent<ZennerelEmitter>();
-            // Children are always toggled, not given the state, so a child that was out of step
-            // stays out of step.
-            if (em != null) em.FlipParams();
+            if (em != null) em.FlipParams(state);
         }
     }
 
@@ -610,8 +608,8 @@ public class ZennerelEmitter : MonoBehaviour
             particleScript.PartData.ZOrder = 0;
             particleScript.PartData.DestroyOnBorder = EmmData.DestroyOnBorder;
             if (this.PartData.SortByFirst) {
-                // SortByFirst gives later particles a higher ZOrder, 0.001 per particle, but this
-                // value is overwritten further down.
+                // SortByFirst gives later particles a higher ZOrder, 0.001 per particle, on top
+                // of the depth set further down.
                 particleScript.PartData.ZOrder += this.CurrentParticleCount * 0.001f;
             }
             if (this.PartData.ParticleLifeType == ParticleData.ParticleLifeE.Random) {
@@ -640,7 +638,7 @@ public class ZennerelEmitter : MonoBehaviour
 
             // ZOrder follows the emitter's z plus 0.01 per sprite variation, so variation 2 sorts
             // 0.02 above variation 0.
-            particleScript.PartData.ZOrder = this.gameObject.transform.position.z + PartData._countVariation * 0.01f;
+            particleScript.PartData.ZOrder += this.gameObject.transform.position.z + PartData._countVariation * 0.01f;
 
             if (sprite != null) {
                 if (this.PartData.StartScaleType == ParticleData.StartScaleE.Random && this.PartData.ParticleRandomSize != Vector2.zero) {
