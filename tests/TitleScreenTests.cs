@@ -2,6 +2,7 @@ using System.IO;
 using App.View;
 using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Core.Effects;
 using Assets.Scripts.View.Menu;
 using UnityEngine;
 using Xunit;
@@ -138,6 +139,24 @@ public class TitleScreenTests
             var pad = new LocalPlayerControll { ControllType = LocalPlayerControll.PlayerControll.Pad, Meta = "Pad1" };
             menu.AddDeviceIndex(pad);
             Assert.Same(menu.GetForwardButton(), menu.GetSelectedButton(pad));
+        }
+    }
+
+    [Fact]
+    public void AnInstantFadeOutOfTheTitleMenuIsTransparentWhenItReportsTheFadeDone()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var fade = new Alpha(Gui.TitleScrn.titleScreenMenu.GetContainer());
+            var alphaWhenDone = -1.0;
+            fade.OnFadeOut = () => alphaWhenDone = fade.GetCurrAlpha();
+            fade.FadeOut(0, 0);
+            game.Run("frames 3");
+            Assert.Equal(0, alphaWhenDone);
+            Assert.Equal(0f, GameObject.Find("TitleScreen(Clone)/TitleScreenMenu(Clone)/Menu/Buttons/Button5/Label")
+                .GetComponent<tk2dTextMesh>().color.a);
         }
     }
 

@@ -189,7 +189,8 @@ namespace Assets.Scripts.Core.Effects
 
             this._taskExecutor.Clean();
             // Per-frame step; for 0 to 1 over 4 frames it is 0.25, giving 0.25, 0.5, 0.75, 1.0. A
-            // frames value of 0 gives an infinite or NaN step, but no step task is queued.
+            // frames value of 0 counts as 1, so an instant change still ends at finishAlpha.
+            frames = Math.Max(frames, 1);
             var num = (finishAlpha - this._alpha) / (double)frames;
 
             // The loop includes delay itself, so there is always at least one hold task at the
@@ -223,6 +224,7 @@ namespace Assets.Scripts.Core.Effects
             }
 
             this._taskExecutor.Clean();
+            frames = Math.Max(frames, 1);
             var num = (finishAlpha - this._alpha) / (double)frames;
 
             for (int i = 0; i <= delay; i++)
