@@ -38,7 +38,7 @@ namespace App.View
             _isInit = true;
             // Rounding runs before any text is set. Flooring x and y snaps the label to whole
             // units, for example 10.7 becomes 10, and z is kept.
-            RoundCoords();
+            RoundCoords(_roundCoords);
             jpFontDataSmall = GOManager.Load("Gui/Fonts/simsun_jp_12pxdata").GetComponent<tk2dFontData>();
             chFontDataSmall = GOManager.Load("Gui/Fonts/simsun_12pxdata").GetComponent<tk2dFontData>();
             // For "jp" and "smch" the small bitmap font replaces the prefab font, and shadow
@@ -64,9 +64,9 @@ namespace App.View
             return _renderer;
         }
 
-        private void RoundCoords()
+        private void RoundCoords(bool roundCoords)
         {
-            if (!_roundCoords) return;
+            if (!roundCoords) return;
             var p = _container.transform.position;
             _container.transform.position = new Vector3(Mathf.Floor(p.x), Mathf.Floor(p.y), p.z);
         }
@@ -93,7 +93,7 @@ namespace App.View
             // The default colour argument (transparent black) keeps the label's colour.
             if (!color.Equals(new Color())) _textMesh.color = color;
             _textMesh.Commit();
-            if (roundCoords) RoundCoords();
+            RoundCoords(roundCoords);
         }
 
         public string GetText()
