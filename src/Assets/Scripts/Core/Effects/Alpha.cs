@@ -45,7 +45,11 @@ namespace Assets.Scripts.Core.Effects
             this._spriteList = new List<tk2dBaseSprite>();
             this._textList = new List<tk2dTextMesh>();
             this._meshList = new List<GeneratedMesh>();
-            this.InitLists(this._clip);
+            if (this._clip != null)
+            {
+                this.InitLists(this._clip);
+            }
+
             this.SetAlpha(this._alpha);
         }
 
