@@ -20,9 +20,10 @@ namespace Assets.Scripts.Config
         {
             // Cleared first so callers polling CompleteSelectSettingsXml wait for this round.
             _selectSettingsXml = false;
+            GOManager.Destroy(_createGameObject);
             _createGameObject = new GameObject("XmlReader");
-            // A new loader object is made on every call and parented under the object named
-            // EnterPoint.
+            // A new loader object is made on every call, in place of the previous one, and
+            // parented under the object named EnterPoint.
             GOManager.SetParent(GameObject.Find("EnterPoint"), _createGameObject, true);
             _xmlLoaderRequest = _createGameObject.AddComponent<XmlLoaderRequest>();
             StartLoad();
