@@ -1,6 +1,9 @@
 using System.IO;
 using App.View;
+using Assets.Scripts.Char;
 using Assets.Scripts.Controllers.Audio;
+using Assets.Scripts.Core.Effects;
+using Assets.Scripts.View.Menu;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +88,75 @@ public class TitleScreenTests
 
             game.Run("key DownArrow", "key Return", "key Return");
             Assert.True(Program.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void ADestructedMenuNoLongerRunsEachFrame()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var menu = new TitleScreenQuitMenu();
+            menu.Init();
+            menu.Destruct();
+            var log = GameRun.Log(() => game.Run("frames 2"));
+            Assert.DoesNotContain("Exception", log);
+        }
+    }
+
+    [Fact]
+    public void TheTextAndTiledSpriteWrappersTakeTheColourAndSizeGivenAndNothingOnceDestructed()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var label = GameObject.Find("TitleScreen(Clone)/TitleScreenMenu(Clone)/Menu/Buttons/Button5/Label");
+            new TKText(label).SetText("LEAVE", false, Color.red);
+            Assert.Equal(Color.red, label.GetComponent<tk2dTextMesh>().color);
+
+            var floor = (GameObject)Object.Instantiate(Resources.Load("Objects/Floor"));
+            var sprite = new TKTiledSprite(floor);
+            sprite.Scale(2, 1);
+            Assert.Equal(new Vector2(32, 16), floor.GetComponent<tk2dTiledSprite>().dimensions);
+            sprite.Destruct();
+            sprite.Scale(3, 1);
+            Assert.Equal(new Vector2(16, 16), floor.GetComponent<tk2dTiledSprite>().dimensions);
+        }
+    }
+
+    [Fact]
+    public void APadJoiningTheSplashWhoseOnlyButtonIsHiddenStartsOnThatButton()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            var menu = new SplashScreenMenu();
+            menu.Init();
+            menu.Show();
+            var pad = new LocalPlayerControll { ControllType = LocalPlayerControll.PlayerControll.Pad, Meta = "Pad1" };
+            menu.AddDeviceIndex(pad);
+            Assert.Same(menu.GetForwardButton(), menu.GetSelectedButton(pad));
+        }
+    }
+
+    [Fact]
+    public void AnInstantFadeOutOfTheTitleMenuIsTransparentWhenItReportsTheFadeDone()
+    {
+        using (var game = new GameRun())
+        {
+            game.Start();
+            game.Run("key Return");
+            var fade = new Alpha(Gui.TitleScrn.titleScreenMenu.GetContainer());
+            var alphaWhenDone = -1.0;
+            fade.OnFadeOut = () => alphaWhenDone = fade.GetCurrAlpha();
+            fade.FadeOut(0, 0);
+            game.Run("frames 3");
+            Assert.Equal(0, alphaWhenDone);
+            Assert.Equal(0f, GameObject.Find("TitleScreen(Clone)/TitleScreenMenu(Clone)/Menu/Buttons/Button5/Label")
+                .GetComponent<tk2dTextMesh>().color.a);
         }
     }
 

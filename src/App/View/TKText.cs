@@ -38,7 +38,7 @@ namespace App.View
             _isInit = true;
             // Rounding runs before any text is set. Flooring x and y snaps the label to whole
             // units, for example 10.7 becomes 10, and z is kept.
-            RoundCoords();
+            RoundCoords(_roundCoords);
             jpFontDataSmall = GOManager.Load("Gui/Fonts/simsun_jp_12pxdata").GetComponent<tk2dFontData>();
             chFontDataSmall = GOManager.Load("Gui/Fonts/simsun_12pxdata").GetComponent<tk2dFontData>();
             // For "jp" and "smch" the small bitmap font replaces the prefab font, and shadow
@@ -64,9 +64,9 @@ namespace App.View
             return _renderer;
         }
 
-        private void RoundCoords()
+        private void RoundCoords(bool roundCoords)
         {
-            if (!_roundCoords) return;
+            if (!roundCoords) return;
             var p = _container.transform.position;
             _container.transform.position = new Vector3(Mathf.Floor(p.x), Mathf.Floor(p.y), p.z);
         }
@@ -90,8 +90,10 @@ namespace App.View
             // rebuilds it.
             _textMesh.maxChars = l;
             _textMesh.text = text;
+            // The default colour argument (transparent black) keeps the label's colour.
+            if (!color.Equals(new Color())) _textMesh.color = color;
             _textMesh.Commit();
-            if (roundCoords) RoundCoords();
+            RoundCoords(roundCoords);
         }
 
         public string GetText()

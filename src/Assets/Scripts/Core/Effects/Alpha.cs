@@ -45,7 +45,11 @@ namespace Assets.Scripts.Core.Effects
             this._spriteList = new List<tk2dBaseSprite>();
             this._textList = new List<tk2dTextMesh>();
             this._meshList = new List<GeneratedMesh>();
-            this.InitLists(this._clip);
+            if (this._clip != null)
+            {
+                this.InitLists(this._clip);
+            }
+
             this.SetAlpha(this._alpha);
         }
 
@@ -91,14 +95,14 @@ namespace Assets.Scripts.Core.Effects
 
         /// <summary>
         /// Removes only the first entry per list whose object matches; children of the given object
-        /// stay in the lists. Breaking right after Remove is what keeps the foreach from failing on
-        /// a modified list.
+        /// stay in the lists, and entries of destroyed objects are passed over. Breaking right after
+        /// Remove is what keeps the foreach from failing on a modified list.
         /// </summary>
         public void RemoveChild(GameObject instance)
         {
             foreach (var sprite in this._spriteList)
             {
-                if (sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (sprite != null && sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._spriteList.Remove(sprite);
                     break;
@@ -107,7 +111,7 @@ namespace Assets.Scripts.Core.Effects
 
             foreach (var sprite in this._textList)
             {
-                if (sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (sprite != null && sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._textList.Remove(sprite);
                     break;
@@ -116,7 +120,7 @@ namespace Assets.Scripts.Core.Effects
 
             foreach (var mesh in this._meshList)
             {
-                if (mesh.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (mesh != null && mesh.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
                     this._meshList.Remove(mesh);
                     break;
@@ -189,7 +193,8 @@ namespace Assets.Scripts.Core.Effects
 
             this._taskExecutor.Clean();
             // Per-frame step; for 0 to 1 over 4 frames it is 0.25, giving 0.25, 0.5, 0.75, 1.0. A
-            // frames value of 0 gives an infinite or NaN step, but no step task is queued.
+            // frames value of 0 counts as 1, so an instant change still ends at finishAlpha.
+            frames = Math.Max(frames, 1);
             var num = (finishAlpha - this._alpha) / (double)frames;
 
             // The loop includes delay itself, so there is always at least one hold task at the
@@ -223,6 +228,7 @@ namespace Assets.Scripts.Core.Effects
             }
 
             this._taskExecutor.Clean();
+            frames = Math.Max(frames, 1);
             var num = (finishAlpha - this._alpha) / (double)frames;
 
             for (int i = 0; i <= delay; i++)

@@ -21,6 +21,7 @@ public class ZennerelEmitter : MonoBehaviour
     private float _customTimerCnt = 0f;
     private int _lastParticleTimer = 0;
     private bool _isChild = false;
+    private bool _stopActionsDone = false;
     public int CurrentParticleCount = 0;
     public EmmiterData EmmData = new EmmiterData();
     public ParticleData PartData = new ParticleData();
@@ -265,7 +266,9 @@ public class ZennerelEmitter : MonoBehaviour
     }
 
     private void CheckOnStopActions() {
-        if (EmmData.state == false) {
+        // The stop callbacks run once for each stop; PlayEmitter arms them again.
+        if (EmmData.state == false && this._stopActionsDone == false) {
+            this._stopActionsDone = true;
             if (OnStopAction != null) {
                 OnStopAction();
             }
@@ -352,9 +355,7 @@ public class ZennerelEmitter : MonoBehaviour
         PartData.FlipEmitter = state;
         foreach (Transform tr in transform) {
             ZennerelEmitter em = tr.GetComponent<ZennerelEmitter>();
-            // Children are always toggled, not given the state, so a child that was out of step
-            // stays out of step.
-            if (em != null) em.FlipParams();
+            if (em != null) em.FlipParams(state);
         }
     }
 
@@ -607,8 +608,8 @@ public class ZennerelEmitter : MonoBehaviour
             particleScript.PartData.ZOrder = 0;
             particleScript.PartData.DestroyOnBorder = EmmData.DestroyOnBorder;
             if (this.PartData.SortByFirst) {
-                // SortByFirst gives later particles a higher ZOrder, 0.001 per particle, but this
-                // value is overwritten further down.
+                // SortByFirst gives later particles a higher ZOrder, 0.001 per particle, on top
+                // of the depth set further down.
                 particleScript.PartData.ZOrder += this.CurrentParticleCount * 0.001f;
             }
             if (this.PartData.ParticleLifeType == ParticleData.ParticleLifeE.Random) {
@@ -637,7 +638,7 @@ public class ZennerelEmitter : MonoBehaviour
 
             // ZOrder follows the emitter's z plus 0.01 per sprite variation, so variation 2 sorts
             // 0.02 above variation 0.
-            particleScript.PartData.ZOrder = this.gameObject.transform.position.z + PartData._countVariation * 0.01f;
+            particleScript.PartData.ZOrder += this.gameObject.transform.position.z + PartData._countVariation * 0.01f;
 
             if (sprite != null) {
                 if (this.PartData.StartScaleType == ParticleData.StartScaleE.Random && this.PartData.ParticleRandomSize != Vector2.zero) {
@@ -724,6 +725,7 @@ public class ZennerelEmitter : MonoBehaviour
         this.EmmData.simulate_editor = true;
         // set emmiter active
         this.EmmData.state = true;
+        this._stopActionsDone = false;
 
         if (this.EmmData.PrewarmEmission) {
             this._emissionRateCurr = this.EmmData.EmissionRate;
