@@ -8,6 +8,7 @@ using Assets.Scripts.Controllers.Engine;
 using Assets.Scripts.Controllers.Game;
 using Assets.Scripts.Controllers.Game.Twitch;
 using Assets.Scripts.Controllers.Npc;
+using Assets.Scripts.Controllers.UObjects;
 using Assets.Scripts.Core.FrameManager;
 using Assets.Scripts.SceneObjects;
 using StandIn;
@@ -43,6 +44,7 @@ public class GameRun : IDisposable
         AudioController.Instance.ResetController();
         NpcController.DestroyAllNpc();
         NpcController.GetNpcCacheDict().Clear();
+        UObjectsController.DestroyAllUObject();
         GameController.Instance.localPlayersTypes.Clear();
         GameController.Instance.GameType = GameController.GameTypeE.SinglePlayer;
         typeof(TwitchInteractionController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)
