@@ -75,6 +75,18 @@ public class WorkshopPathTests : IDisposable
         _run.Run("click " + path);
     }
 
+    /// <summary>
+    /// Picks two nodes in the level, the second with Ctrl, and opens the path creator from the
+    /// second one's context menu.
+    /// </summary>
+    private void OpenCreatorWith(WorkshopEditItem first, WorkshopEditItem second)
+    {
+        _run.Click(At(first));
+        _run.Click(At(second), 0, KeyCode.LeftControl);
+        _run.Click(At(second), 1);
+        Click(Menu + "TrackCreatorButton");
+    }
+
     private static string NodesOf(string path)
     {
         return string.Join(", ", TrackController.GetTrackList().Single(e => e.Name == path).GetNodesNameList());
@@ -96,10 +108,7 @@ public class WorkshopPathTests : IDisposable
         string name1 = n1.Clip.name, name2 = n2.Clip.name, name3 = n3.Clip.name;
 
         // Two nodes picked in the level make the path "Lobby"; its name is typed and saved.
-        _run.Click(At(n1));
-        _run.Click(At(n2), 0, KeyCode.LeftControl);
-        _run.Click(At(n2), 1);
-        Click(Menu + "TrackCreatorButton");
+        OpenCreatorWith(n1, n2);
         Assert.Equal(name1 + ", " + name2, Rows(Creator + "Nodes/Scroll View/Grid"));
         Find<UIInput>(Creator + "Input").value = "Lobby";
         Click(Creator + "SaveButton");
@@ -169,10 +178,7 @@ public class WorkshopPathTests : IDisposable
     {
         var n1 = _run.Place("Node", new Vector2(100, 100));
         var n2 = _run.Place("Node", new Vector2(200, 100));
-        _run.Click(At(n1));
-        _run.Click(At(n2), 0, KeyCode.LeftControl);
-        _run.Click(At(n2), 1);
-        Click(Menu + "TrackCreatorButton");
+        OpenCreatorWith(n1, n2);
         Find<UIInput>(Creator + "Input").value = "PAUSE 1";
         Click(Creator + "SaveButton");
         Assert.Equal("", Rows(Creator + "Tracks/Scroll View/Grid"));
@@ -210,10 +216,7 @@ public class WorkshopPathTests : IDisposable
         var n1 = _run.Place("Node", new Vector2(100, 100));
         var n2 = _run.Place("Node", new Vector2(300, 100));
         var guest = _run.Place("Guest", new Vector2(200, 250));
-        _run.Click(At(n1));
-        _run.Click(At(n2), 0, KeyCode.LeftControl);
-        _run.Click(At(n2), 1);
-        Click(Menu + "TrackCreatorButton");
+        OpenCreatorWith(n1, n2);
         Find<UIInput>(Creator + "Input").value = "Stroll";
         Click(Creator + "SaveButton");
         _run.Click(At(guest));
