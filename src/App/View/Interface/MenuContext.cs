@@ -33,7 +33,7 @@ namespace App.View.Interface
         protected int _menuButtonsCount = 0;
         protected int activeButtonIndex = 0;
         protected int ScrollIndex;
-        protected bool _regime = false;
+        protected bool _campaignChoiceOpen = false;
         protected GameObject _buttonsContainer;
         private bool visible = true;
         protected GestureButton _backButton;
@@ -64,7 +64,7 @@ namespace App.View.Interface
 
             this.CreateButtons();
             // UpdateState is registered to run every frame, to clear stray multiple selections.
-            FrameCreator.AddNormal(new Action(this.UpdateState), 0f, false);
+            FrameCreator.AddNormal(this.UpdateState, 0f, false);
         }
 
         protected virtual void CreateButtons()
@@ -97,8 +97,8 @@ namespace App.View.Interface
         }
 
         /// <summary>
-        /// In _regime, indexes 6 and 7 are hidden. Otherwise every found button is shown. The
-        /// showAll argument does not change the result.
+        /// While the campaign choice is open, indexes 6 and 7 are hidden. Otherwise every found
+        /// button is shown. The showAll argument does not change the result.
         /// </summary>
         protected void UpdateMenu(bool showAll)
         {
@@ -106,7 +106,7 @@ namespace App.View.Interface
             List<bool> show = new List<bool>();
             for (int i = 0; i < this._menuButtonsCount; i++)
             {
-                if ((i == 6 && _regime) || (i == 7 && _regime))
+                if ((i == 6 && _campaignChoiceOpen) || (i == 7 && _campaignChoiceOpen))
                 {
                   show.Add(false);
 
@@ -117,11 +117,9 @@ namespace App.View.Interface
                 }
             }
 
-            int buttonsCount = 0;
             for (int i = 0; i < this._menuButtonsCount; i++)
             {
                 GOManager.SetActive(this._menuButtonsGO[i], show[i]);
-                buttonsCount += show[i] ? 1 : 0;
             }
 
         }
@@ -147,8 +145,9 @@ namespace App.View.Interface
 
                 this.DeselectButtons();
 
-                // In _regime, while button 1 is shown, downward movement stops at index 2.
-                if (_regime && activeButtonIndex >= 2 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
+                // While the campaign choice is open and button 1 is shown, downward movement stops at
+                // index 2.
+                if (_campaignChoiceOpen && activeButtonIndex >= 2 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
                 {
                     this.activeButtonIndex = 2;
                     if (activePadButtonIndexes.Count != 0)
@@ -194,9 +193,9 @@ namespace App.View.Interface
 
                 this.DeselectButtons();
 
-                // In _regime, while button 1 is shown, upward movement stops at index 1. Together
-                // with the clamp in SelectNextButton, this keeps selection in 1..2.
-                if (_regime && activeButtonIndex <= 1 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
+                // While the campaign choice is open and button 1 is shown, upward movement stops at
+                // index 1. Together with the clamp in SelectNextButton, this keeps selection in 1..2.
+                if (_campaignChoiceOpen && activeButtonIndex <= 1 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
                 {
                     this.activeButtonIndex = 1;
                     if (activePadButtonIndexes.Count != 0)
@@ -226,14 +225,14 @@ namespace App.View.Interface
         }
 
         /// <summary>
-        /// Hides buttons 1 and 2, leaves _regime, and resets both the main index and the first
-        /// pad's index to 0.
+        /// Hides buttons 1 and 2, closes the campaign choice, and resets both the main index and
+        /// the first pad's index to 0.
         /// </summary>
         public void DisableButton()
         {
             this._menuButtons[1].SetVisible(false);
             this._menuButtons[2].SetVisible(false);
-            this._regime = false;
+            this._campaignChoiceOpen = false;
             this.activeButtonIndex = 0;
             if (activePadButtonIndexes.Count > 0)
                 activePadButtonIndexes[activePadButtonIndexes.Keys.First()] = 0;
@@ -259,7 +258,7 @@ namespace App.View.Interface
                     activeButtonIndex--;
             }
 
-            if (_regime && activePadButtonIndexes[player.Meta] <= 1 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
+            if (_campaignChoiceOpen && activePadButtonIndexes[player.Meta] <= 1 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
             {
                 activePadButtonIndexes[player.Meta] = 1;
                 this.activeButtonIndex = activePadButtonIndexes[player.Meta];
@@ -300,7 +299,7 @@ namespace App.View.Interface
                     activeButtonIndex++;
             }
             
-            if (_regime && activePadButtonIndexes[player.Meta] >= 2 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
+            if (_campaignChoiceOpen && activePadButtonIndexes[player.Meta] >= 2 && this._menuButtons[1].GetNormalClip().activeInHierarchy == true)
             {
                 activePadButtonIndexes[player.Meta] = 2;
                 this.activeButtonIndex = activePadButtonIndexes[player.Meta];
@@ -411,7 +410,7 @@ namespace App.View.Interface
 
             this.DeselectButtons(player);
             int index = 0;
-            bool finded = false;
+            bool found = false;
 
             foreach (GestureButton button in this._menuButtons)
             {
@@ -420,14 +419,14 @@ namespace App.View.Interface
                 {
                     
                     button.MouseOver(player);
-                    finded = true;
+                    found = true;
                     break;
                 }
 
                 index++;
             }
 
-            if (finded)
+            if (found)
             {
                 if (player == null)
                     this.activeButtonIndex = index;

@@ -15,7 +15,7 @@ namespace Assets.Scripts.View.Menu
 {
     /// <summary>
     /// Title screen root menu. Slots 6 and 7 (classic campaign and add-on) form a sub-choice that
-    /// is shown only while _regime is true, and Quit collapses that choice before it quits.
+    /// is shown only while _campaignChoiceOpen is true, and Quit collapses that choice before it quits.
     /// </summary>
     public class TitleScreenMenu : MenuContext
     {
@@ -42,7 +42,7 @@ namespace Assets.Scripts.View.Menu
 
             // The campaign choice starts out flagged as shown; HideButton clears the flag and
             // hides both slots.
-            _regime = true;
+            _campaignChoiceOpen = true;
             var mainCampaign = new GestureButton(_menuButtonsGO[6], OnClickMainCampaign, null, null, null, null);
             mainCampaign.SetLabel(Lang.Transl("Classic").ToUpper());
             mainCampaign.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
@@ -184,7 +184,7 @@ namespace Assets.Scripts.View.Menu
         {
             _menuButtonsGO[6].SetActive(false);
             _menuButtonsGO[7].SetActive(false);
-            _regime = false;
+            _campaignChoiceOpen = false;
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace Assets.Scripts.View.Menu
             {
                 _menuButtons[1].SetVisible(true);
                 _menuButtons[2].SetVisible(true);
-                _regime = true;
+                _campaignChoiceOpen = true;
                 // When the cursor sits on Continue (index 0) it moves to the next button, normally
                 // the classic campaign.
                 if (activeButtonIndex == 0)
@@ -210,7 +210,7 @@ namespace Assets.Scripts.View.Menu
             {
                 _menuButtons[1].SetVisible(true);
                 _menuButtons[2].SetVisible(true);
-                _regime = true;
+                _campaignChoiceOpen = true;
                 if (activeButtonIndex == 0)
                 {
                     SelectNextButton(null);
@@ -263,7 +263,7 @@ namespace Assets.Scripts.View.Menu
         {
             // While the campaign choice is open, Quit only closes it and reselects; the quit popup
             // appears only once the choice is hidden.
-            if (_regime && _menuButtonsGO[6].activeInHierarchy && _menuButtonsGO[7].activeInHierarchy)
+            if (_campaignChoiceOpen && _menuButtonsGO[6].activeInHierarchy && _menuButtonsGO[7].activeInHierarchy)
             {
                 DisableButton();
                 SelectFirstActive(null);
