@@ -78,17 +78,17 @@ namespace App.View
             // maxChars must cover the visible glyphs. With inline styling on, each "^C" tag takes
             // 10 characters, each "^c" tag 6, and each newline 1. For example "^C00ff00ffHi\nyo"
             // is 16 long and gives 16 - 10 - 1 = 5.
-            var l = text.Length;
+            var visibleChars = text.Length;
             if (_textMesh.inlineStyling)
             {
-                var count = text.CountSubString("^C");
-                var count2 = text.CountSubString("^c");
-                var count3 = text.CountSubString("\n");
-                l -= count * 10 + count2 * 6 + count3;
+                var longColorTags = text.CountSubString("^C");
+                var shortColorTags = text.CountSubString("^c");
+                var newlines = text.CountSubString("\n");
+                visibleChars -= longColorTags * 10 + shortColorTags * 6 + newlines;
             }
             // maxChars is set before text so the mesh is sized for the new string when Commit
             // rebuilds it.
-            _textMesh.maxChars = l;
+            _textMesh.maxChars = visibleChars;
             _textMesh.text = text;
             // The default colour argument (transparent black) keeps the label's colour.
             if (!color.Equals(new Color())) _textMesh.color = color;
