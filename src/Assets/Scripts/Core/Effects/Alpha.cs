@@ -109,11 +109,11 @@ namespace Assets.Scripts.Core.Effects
                 }
             }
 
-            foreach (var sprite in this._textList)
+            foreach (var text in this._textList)
             {
-                if (sprite != null && sprite.gameObject.GetInstanceID() == instance.GetInstanceID())
+                if (text != null && text.gameObject.GetInstanceID() == instance.GetInstanceID())
                 {
-                    this._textList.Remove(sprite);
+                    this._textList.Remove(text);
                     break;
                 }
             }
@@ -195,18 +195,18 @@ namespace Assets.Scripts.Core.Effects
             // Per-frame step; for 0 to 1 over 4 frames it is 0.25, giving 0.25, 0.5, 0.75, 1.0. A
             // frames value of 0 counts as 1, so an instant change still ends at finishAlpha.
             frames = Math.Max(frames, 1);
-            var num = (finishAlpha - this._alpha) / (double)frames;
+            var step = (finishAlpha - this._alpha) / frames;
 
             // The loop includes delay itself, so there is always at least one hold task at the
             // current alpha.
             for (int i = 0; i <= delay; i++)
             {
-                this._taskExecutor.AddInstantTask(new TaskAction(new Action<double>(this.SetAlpha), this._alpha), false);
+                this._taskExecutor.AddInstantTask(new TaskAction(this.SetAlpha, this._alpha), false);
             }
 
             for (int i = 1; i <= frames; i++)
             {
-                this._taskExecutor.AddInstantTask(new TaskAction(new Action<double>(this.SetAlpha), this._alpha + (num * i)), false);
+                this._taskExecutor.AddInstantTask(new TaskAction(this.SetAlpha, this._alpha + (step * i)), false);
             }
 
             if (this.OnFadeIn != null)
@@ -229,16 +229,16 @@ namespace Assets.Scripts.Core.Effects
 
             this._taskExecutor.Clean();
             frames = Math.Max(frames, 1);
-            var num = (finishAlpha - this._alpha) / (double)frames;
+            var step = (finishAlpha - this._alpha) / frames;
 
             for (int i = 0; i <= delay; i++)
             {
-                this._taskExecutor.AddInstantTask(new TaskAction(new Action<double>(this.SetAlpha), this._alpha), false);
+                this._taskExecutor.AddInstantTask(new TaskAction(this.SetAlpha, this._alpha), false);
             }
 
             for (int i = 1; i <= frames; i++)
             {
-                this._taskExecutor.AddInstantTask(new TaskAction(new Action<double>(this.SetAlpha), this._alpha + (num * i)), false);
+                this._taskExecutor.AddInstantTask(new TaskAction(this.SetAlpha, this._alpha + (step * i)), false);
             }
 
             if (this.OnFadeOut != null)
