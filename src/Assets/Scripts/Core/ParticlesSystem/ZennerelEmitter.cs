@@ -586,21 +586,21 @@ public class ZennerelEmitter : MonoBehaviour
             }
             
             //  set rotation
-            float fix = UnityEngine.Random.Range(this.PartData.MiMaxSpeedVector.x, this.PartData.MiMaxSpeedVector.y);
+            float angle = UnityEngine.Random.Range(this.PartData.MiMaxSpeedVector.x, this.PartData.MiMaxSpeedVector.y);
             if (PartData.FlipEmitter && PartData.LockFlipEmmiter == false) {
-                fix += PartData.FlipAngle;
+                angle += PartData.FlipAngle;
             }
             if (this.PartData.autoRotate) {
-                obj.transform.Rotate(0, 0, fix);
+                obj.transform.Rotate(0, 0, angle);
             }
             // The emitter itself is turned by the sampled angle so that its right vector gives the
             // particle direction, then turned back; the two Rotate calls must stay paired or the
             // emitter drifts by the sampled angle on every particle.
-            this.gameObject.transform.Rotate(0, 0, fix);
+            this.gameObject.transform.Rotate(0, 0, angle);
             // SpeedVector is the emitter's right axis after the extra turn, so a sampled angle of
             // 90 points the particle along the emitter's up axis.
             particleScript.PartData.SpeedVector = this.gameObject.transform.right;
-            this.gameObject.transform.Rotate(0, 0, -fix);
+            this.gameObject.transform.Rotate(0, 0, -angle);
 
             particleScript.PartData.SpeedYFloat = this.PartData.SpeedFloat;
 
@@ -778,7 +778,7 @@ public class ZennerelEmitter : MonoBehaviour
     /// <param name="checkParticles">also check particle life</param>
     /// <returns></returns>
     public bool GetEmmState(bool checkParticles = true) {
-        bool resultState = true;
+        bool childrenDone = true;
         // Only a top-level emitter checks its children; a child emitter reports only its own
         // state.
         if (this._isChild == false) {
@@ -788,12 +788,12 @@ public class ZennerelEmitter : MonoBehaviour
                         // Any active child that is still playing, still has live particles or has
                         // active children of its own keeps the whole tree reported as active.
                         if (emm.EmmData.state == true || emm._lastParticleTimer > 0 || emm.GetEmmState(checkParticles) == true) {
-                            resultState = false;
+                            childrenDone = false;
                             break;
                         }
                     } else {
                         if (emm.EmmData.state == true || emm.GetEmmState(checkParticles) == true) {
-                            resultState = false;
+                            childrenDone = false;
                             break;
                         }
                     }
@@ -802,11 +802,11 @@ public class ZennerelEmitter : MonoBehaviour
         }
 
         if(checkParticles) {
-            if (resultState == true && this.EmmData.state == false && this._lastParticleTimer <= 0) {
+            if (childrenDone == true && this.EmmData.state == false && this._lastParticleTimer <= 0) {
                 return false;
             }
         } else {
-            if (resultState == true && this.EmmData.state == false) {
+            if (childrenDone == true && this.EmmData.state == false) {
                 return false;
             }
         }
