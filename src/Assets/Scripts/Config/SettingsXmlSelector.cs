@@ -20,12 +20,12 @@ namespace Assets.Scripts.Config
         {
             // Cleared first so callers polling CompleteSelectSettingsXml wait for this round.
             _selectSettingsXml = false;
-            GOManager.Destroy(_createGameObject);
-            _createGameObject = new GameObject("XmlReader");
+            GOManager.Destroy(_loaderObject);
+            _loaderObject = new GameObject("XmlReader");
             // A new loader object is made on every call, in place of the previous one, and
             // parented under the object named EnterPoint.
-            GOManager.SetParent(GameObject.Find("EnterPoint"), _createGameObject, true);
-            _xmlLoaderRequest = _createGameObject.AddComponent<XmlLoaderRequest>();
+            GOManager.SetParent(GameObject.Find("EnterPoint"), _loaderObject, true);
+            _xmlLoaderRequest = _loaderObject.AddComponent<XmlLoaderRequest>();
             StartLoad();
         }
 
@@ -106,10 +106,10 @@ namespace Assets.Scripts.Config
                 // With no resolver, external DTDs and entities are not fetched during parsing.
                 document.XmlResolver = null;
                 document.LoadXml(text);
-                var XmlData = document.DocumentElement;
+                var root = document.DocumentElement;
                 // A document with no root element counts as a failure, and the next candidate is
                 // tried.
-                if (XmlData == null)
+                if (root == null)
                 {
                     LoadNext();
                     return;
@@ -139,7 +139,7 @@ namespace Assets.Scripts.Config
         }
 
         private static bool _selectSettingsXml = false;
-        private static GameObject _createGameObject = null;
+        private static GameObject _loaderObject = null;
         private static XmlLoaderRequest _xmlLoaderRequest = null;
         private static List<string> _listPaths = new List<string>();
         private static string _currentPath = string.Empty;
