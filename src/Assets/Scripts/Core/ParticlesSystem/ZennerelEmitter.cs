@@ -275,7 +275,7 @@ public class ZennerelEmitter : MonoBehaviour
 
             if (this.OnStopAllAction != null) {
                 if (this.EmmData.childEmmitersList.Count > 0) {
-                    bool getMaxChild = false;
+                    bool longerChildFound = false;
                     ZennerelEmitter maxStopEmitter = this;
 
                     foreach (ZennerelEmitter em in EmmData.childEmmitersList) {
@@ -283,11 +283,11 @@ public class ZennerelEmitter : MonoBehaviour
                         // its remaining time is strictly larger, so on ties the earlier one stays.
                         if (em.EmmData.state == true && maxStopEmitter.GetRemainingTime() < em.GetRemainingTime()) {
                             maxStopEmitter = em;
-                            getMaxChild = true;
+                            longerChildFound = true;
                         }
                     }
                     //  we cant find child with maximum time
-                    if (getMaxChild == false) {
+                    if (longerChildFound == false) {
                         if (this.OnStopAllAction != null) {
                             this.OnStopAllAction();
                         }
@@ -318,7 +318,7 @@ public class ZennerelEmitter : MonoBehaviour
         //  Если эмиттер закончил свою работу, т.е. нет дочерних эмиттеров для появления новых элементов
         if(EmmData.state == false && OnClearParticlesAction != null) {
             //  Находим макимальное время самой жизни у всех дочерних эмиттеров 
-            bool getMaxChild = false;
+            bool longerChildFound = false;
             //  Да и сам эмиттер будет в кандидатах
             ZennerelEmitter maxClearEmitter = this;
 
@@ -326,13 +326,13 @@ public class ZennerelEmitter : MonoBehaviour
                 //  проверяем, есть ли в дочернем эмиттере частицы
                 if(em.CurrentParticleCount > 0 && em.PartData.ParticleLifeFloat > maxClearEmitter.PartData.ParticleLifeFloat) {
                     maxClearEmitter = em;
-                    getMaxChild = true;
+                    longerChildFound = true;
                     Debug.Log(1);
                 }
             }
 
             //  передаем OnClearParticlesAction дочернему эмиттеру с макимально живой частицей
-            if (getMaxChild == true) {
+            if (longerChildFound == true) {
                 // The clear callback is handed to the child whose particles live longest and
                 // removed here, so it fires from that child and not twice.
                 maxClearEmitter.OnClearParticlesAction = this.OnClearParticlesAction;
