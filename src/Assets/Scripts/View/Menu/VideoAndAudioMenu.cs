@@ -55,69 +55,69 @@ namespace Assets.Scripts.View.Menu
             
             // The row handler uses the second callback slot; clicking a row does nothing, and that
             // gesture hands input to its submenu.
-            var gestureButton = new GestureButton(_menuButtonsGO[0], null, OnClickResolution, null, null, null);
-            gestureButton.SetLabel(Lang.Transl("RESOLUTION").ToUpper());
-            gestureButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton);
+            var resolutionButton = new GestureButton(_menuButtonsGO[0], null, OnClickResolution, null, null, null);
+            resolutionButton.SetLabel(Lang.Transl("RESOLUTION").ToUpper());
+            resolutionButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(resolutionButton);
 
             videoFullscreen = new VideoFullscreenSubmenu(_menuButtonsGO[1]);
             _submenuList.Add(videoFullscreen);
 
-            var gestureButton2 = new GestureButton(_menuButtonsGO[1], null, OnClickFullscreen, null, null, null);
-            gestureButton2.SetLabel(Lang.Transl("FULLSCREEN").ToUpper());
-            gestureButton2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton2);
+            var fullscreenButton = new GestureButton(_menuButtonsGO[1], null, OnClickFullscreen, null, null, null);
+            fullscreenButton.SetLabel(Lang.Transl("FULLSCREEN").ToUpper());
+            fullscreenButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(fullscreenButton);
 
             music = new MusicSubmenu(_menuButtonsGO[2]);
             _submenuList.Add(music);
 
-            var gestureButton3 = new GestureButton(_menuButtonsGO[2], null, OnClickMusicOption, null, null, null);
-            gestureButton3.SetLabel(Lang.Transl("Music").ToUpper());
-            gestureButton3.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton3);
+            var musicButton = new GestureButton(_menuButtonsGO[2], null, OnClickMusicOption, null, null, null);
+            musicButton.SetLabel(Lang.Transl("Music").ToUpper());
+            musicButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(musicButton);
 
             sound = new SoundSubmenu(_menuButtonsGO[3]);
             _submenuList.Add(sound);
 
-            var gestureButton4 = new GestureButton(_menuButtonsGO[3], null, OnClickSoundOption, null, null, null);
-            gestureButton4.SetLabel(Lang.Transl("Audio Options").ToUpper());
-            gestureButton4.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton4);
+            var soundButton = new GestureButton(_menuButtonsGO[3], null, OnClickSoundOption, null, null, null);
+            soundButton.SetLabel(Lang.Transl("Audio Options").ToUpper());
+            soundButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(soundButton);
 
             voiceover = new VoiceoverSubmenu(_menuButtonsGO[4]);
             _submenuList.Add(voiceover);
 
-            var gestureButton5 = new GestureButton(_menuButtonsGO[4], null, OnClickVoiceover, null, null, null);
-            gestureButton5.SetLabel(Lang.Transl("Voiceover").ToUpper());
-            gestureButton5.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton5);
+            var voiceoverButton = new GestureButton(_menuButtonsGO[4], null, OnClickVoiceover, null, null, null);
+            voiceoverButton.SetLabel(Lang.Transl("Voiceover").ToUpper());
+            voiceoverButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(voiceoverButton);
 
             drmFreeAudio = new DrmFreeSubmenu(_menuButtonsGO[5]);
             _submenuList.Add(drmFreeAudio);
             
-            var gestureButton6 = new GestureButton(_menuButtonsGO[5], null, OnClickDrmFreeAudio, null, null, null);
-            gestureButton6.SetLabel(Lang.Transl("youtuber mode").ToUpper());
-            gestureButton6.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton6);
+            var drmFreeButton = new GestureButton(_menuButtonsGO[5], null, OnClickDrmFreeAudio, null, null, null);
+            drmFreeButton.SetLabel(Lang.Transl("youtuber mode").ToUpper());
+            drmFreeButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(drmFreeButton);
 
-            var gestureButton7 = new GestureButton(_menuButtonsGO[6], OnClickBack, null, null, null, null);
-            gestureButton7.SetLabel(Lang.Transl("Back").ToUpper());
-            gestureButton7.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton7);
-            _backButton = gestureButton7;
+            var backButton = new GestureButton(_menuButtonsGO[6], OnClickBack, null, null, null, null);
+            backButton.SetLabel(Lang.Transl("Back").ToUpper());
+            backButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(backButton);
+            _backButton = backButton;
 
 
             // The advance and back sign icons are looked up by child name, so renaming Menu,
             // InfoSigns, InfoSignSelect, InfoSignBack or UObjSign in the prefab breaks this
             // lookup.
-            GameObject child = GOManager.GetChildByName(_clip, "Menu");
-            GameObject child2 = GOManager.GetChildByName(child, "InfoSigns");
-            GameObject child3 = GOManager.GetChildByName(child2, "InfoSignSelect");
-            tk2dSpriteAnimator component = GOManager.GetChildByName(child3, "UObjSign").GetComponent<tk2dSpriteAnimator>();
-            component.Play(InputButtonSignController.Instance.GetAdvanceButton());
-            GameObject child4 = GOManager.GetChildByName(child2, "InfoSignBack");
-            tk2dSpriteAnimator component2 = GOManager.GetChildByName(child4, "UObjSign").GetComponent<tk2dSpriteAnimator>();
-            component2.Play(InputButtonSignController.Instance.GetBackButton());
+            GameObject menu = GOManager.GetChildByName(_clip, "Menu");
+            GameObject signs = GOManager.GetChildByName(menu, "InfoSigns");
+            GameObject signGo = GOManager.GetChildByName(signs, "InfoSignSelect");
+            tk2dSpriteAnimator signAnimator = GOManager.GetChildByName(signGo, "UObjSign").GetComponent<tk2dSpriteAnimator>();
+            signAnimator.Play(InputButtonSignController.Instance.GetAdvanceButton());
+            GameObject backSignGo = GOManager.GetChildByName(signs, "InfoSignBack");
+            tk2dSpriteAnimator backSignAnimator = GOManager.GetChildByName(backSignGo, "UObjSign").GetComponent<tk2dSpriteAnimator>();
+            backSignAnimator.Play(InputButtonSignController.Instance.GetBackButton());
             // All submenu arrows start highlighted, so every row shows its value controls at once.
             _submenuList.ForEach(delegate(SubmenuContext e)
             {
