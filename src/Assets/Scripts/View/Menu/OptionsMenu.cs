@@ -43,60 +43,60 @@ namespace Assets.Scripts.View.Menu {
         /// </summary>
         protected override void CreateButtons() {
             // video and audio button.
-            GestureButton item = new GestureButton(this._menuButtonsGO[0], delegate {
+            GestureButton videoAudioButton = new GestureButton(this._menuButtonsGO[0], delegate {
                 this.OnClickVideoAudioMenuResolution();
             }, null, null, null, null);
-            item.SetLabel(Lang.Transl("video and audio").ToUpper());
-            item.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(item);
+            videoAudioButton.SetLabel(Lang.Transl("video and audio").ToUpper());
+            videoAudioButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(videoAudioButton);
             // controls button.
-            GestureButton button2 = new GestureButton(this._menuButtonsGO[1], delegate {
+            GestureButton controlsButton = new GestureButton(this._menuButtonsGO[1], delegate {
                 this.OnClickControls();
             }, null, null, null, null);
-            button2.SetLabel(Lang.Transl("Controls").ToUpper());
-            button2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button2);
+            controlsButton.SetLabel(Lang.Transl("Controls").ToUpper());
+            controlsButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(controlsButton);
             // credits button.
-            GestureButton button3 = new GestureButton(this._menuButtonsGO[2], delegate {
+            GestureButton creditsButton = new GestureButton(this._menuButtonsGO[2], delegate {
                 this.OnClickCredits();
             }, null, null, null, null);
-            button3.SetLabel(Lang.Transl("Credits").ToUpper());
-            button3.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button3);
+            creditsButton.SetLabel(Lang.Transl("Credits").ToUpper());
+            creditsButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(creditsButton);
             // language button.
-            GestureButton button4 = new GestureButton(this._menuButtonsGO[3], delegate {
+            GestureButton languageButton = new GestureButton(this._menuButtonsGO[3], delegate {
                 this.OnSelectLanguages();
             }, null, null, null, null);
-            button4.SetLabel(Lang.Transl("Language").ToUpper());
-            button4.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button4);
+            languageButton.SetLabel(Lang.Transl("Language").ToUpper());
+            languageButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(languageButton);
             // twitch button.
-            GestureButton button5 = new GestureButton(this._menuButtonsGO[4], delegate {
+            GestureButton twitchButton = new GestureButton(this._menuButtonsGO[4], delegate {
                 this.OnClickTwitchConfig();
             }, null, null, null, null);
-            button5.SetLabel(Lang.Transl("Twitch config").ToUpper());
-            button5.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button5);
+            twitchButton.SetLabel(Lang.Transl("Twitch config").ToUpper());
+            twitchButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(twitchButton);
             // cutscene button.
-            GestureButton button6 = new GestureButton(this._menuButtonsGO[5], delegate {
+            GestureButton cutscenesButton = new GestureButton(this._menuButtonsGO[5], delegate {
                 this.OnClickCutscenes();
             }, null, null, null, null);
-            button6.SetLabel(Lang.Transl("Cutscenes").ToUpper());
-            button6.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button6);
+            cutscenesButton.SetLabel(Lang.Transl("Cutscenes").ToUpper());
+            cutscenesButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(cutscenesButton);
             // back button.
-            GestureButton button7 = new GestureButton(this._menuButtonsGO[6], delegate {
+            GestureButton backButton = new GestureButton(this._menuButtonsGO[6], delegate {
                 this.OnClickBack();
             }, null, null, null, null);
-            button7.SetLabel(Lang.Transl("Back").ToUpper());
-            button7.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(button7);
+            backButton.SetLabel(Lang.Transl("Back").ToUpper());
+            backButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(backButton);
             // Registered as the back button so the back input reaches the same handler as clicking
             // it.
-            _backButton = button7;
+            _backButton = backButton;
             // info signs.
-            GameObject child = GOManager.GetChildByName(_clip, "Menu");
-            GameObject signs = GOManager.GetChildByName(child, "InfoSigns");
+            GameObject menu = GOManager.GetChildByName(_clip, "Menu");
+            GameObject signs = GOManager.GetChildByName(menu, "InfoSigns");
             GameObject signGo = GOManager.GetChildByName(signs, "InfoSignSelect");
             tk2dSpriteAnimator signAnimator = GOManager.GetChildByName(signGo, "UObjSign").GetComponent<tk2dSpriteAnimator>();
             signAnimator.Play(InputButtonSignController.Instance.GetAdvanceButton());
