@@ -36,9 +36,9 @@ namespace Assets.Scripts.View.Menu
         /// </summary>
         protected override void CreateButtons()
         {
-            var button = new GestureButton(_menuButtonsGO[0], OnClickContinue, null, null, null, null);
-            button.SetLabel(Lang.Transl("Continue").ToUpper());
-            _menuButtons.Add(button);
+            var continueButton = new GestureButton(_menuButtonsGO[0], OnClickContinue, null, null, null, null);
+            continueButton.SetLabel(Lang.Transl("Continue").ToUpper());
+            _menuButtons.Add(continueButton);
 
             // The campaign choice starts out flagged as shown; HideButton clears the flag and
             // hides both slots.
@@ -48,39 +48,39 @@ namespace Assets.Scripts.View.Menu
             mainCampaign.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
             _menuButtons.Add(mainCampaign);
 
-            var DLC2 = new GestureButton(_menuButtonsGO[7], OnClickDLC2, null, null, null, null);
-            DLC2.SetLabel(Lang.Transl("High crimes (DLC)").ToUpper());
-            DLC2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(DLC2);
+            var dlc2Campaign = new GestureButton(_menuButtonsGO[7], OnClickDLC2, null, null, null, null);
+            dlc2Campaign.SetLabel(Lang.Transl("High crimes (DLC)").ToUpper());
+            dlc2Campaign.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(dlc2Campaign);
 
-            var gestureButton = new GestureButton(_menuButtonsGO[1], OnClickStart, null, null, null, null);
-            gestureButton.SetLabel(Lang.Transl("New game").ToUpper());
-            gestureButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton);
+            var newGameButton = new GestureButton(_menuButtonsGO[1], OnClickStart, null, null, null, null);
+            newGameButton.SetLabel(Lang.Transl("New game").ToUpper());
+            newGameButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(newGameButton);
 
             var multiplayerButton = new GestureButton(_menuButtonsGO[2], OnClickMultiplayer, null, null, null, null);
             multiplayerButton.SetLabel(Lang.Transl("Local coop").ToUpper());
             _menuButtons.Add(multiplayerButton);
 
-            var button2 = new GestureButton(_menuButtonsGO[3], OnClickWorkshop, null, null, null, null);
+            var workshopButton = new GestureButton(_menuButtonsGO[3], OnClickWorkshop, null, null, null, null);
             // On GOG the same slot opens achievements instead of the workshop, so the label
             // follows IsGOG.
-            button2.SetLabel((!GameOptionsController.Instance.IsGOG) ? Lang.Transl("Workshop").ToUpper() : Lang.Transl("Achievements").ToUpper());
-            button2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(button2);
+            workshopButton.SetLabel((!GameOptionsController.Instance.IsGOG) ? Lang.Transl("Workshop").ToUpper() : Lang.Transl("Achievements").ToUpper());
+            workshopButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(workshopButton);
 
-            var gestureButton4 = new GestureButton(_menuButtonsGO[4], OnClickOptions, null, null, null, null);
-            gestureButton4.SetLabel(Lang.Transl("Options").ToUpper());
-            gestureButton4.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton4);
+            var optionsButton = new GestureButton(_menuButtonsGO[4], OnClickOptions, null, null, null, null);
+            optionsButton.SetLabel(Lang.Transl("Options").ToUpper());
+            optionsButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(optionsButton);
 
-            var gestureButton5 = new GestureButton(_menuButtonsGO[5], OnClickQuit, null, null, null, null);
-            gestureButton5.SetLabel(Lang.Transl("Quit").ToUpper());
-            gestureButton5.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton5);
+            var quitButton = new GestureButton(_menuButtonsGO[5], OnClickQuit, null, null, null, null);
+            quitButton.SetLabel(Lang.Transl("Quit").ToUpper());
+            quitButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(quitButton);
             // Quit doubles as the back action, so backing out first closes the campaign choice
             // (see OnClickQuit).
-            _backButton = gestureButton5;
+            _backButton = quitButton;
             buttonsCreated = true;
             // Creation is guarded by buttonsCreated, so this runs once per menu instance.
             UpdateMenu(false);
