@@ -34,13 +34,13 @@ namespace Assets.Scripts.View.Menu {
         }
         
         private void CreateButtons() {
-            GestureButton newButton = new GestureButton(_menuButtonsGO[0], delegate {
+            GestureButton backButton = new GestureButton(_menuButtonsGO[0], delegate {
                 this.OnClickBack();
             }, null, null, null, null);
-            newButton.SetLabel(Lang.Transl("Back").ToUpper());
-            newButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(newButton);
-            this._backButton = newButton;
+            backButton.SetLabel(Lang.Transl("Back").ToUpper());
+            backButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(backButton);
+            this._backButton = backButton;
         }
         
         private void OnClickBack() {

@@ -31,17 +31,17 @@ namespace Assets.Scripts.View.Menu
 
         protected override void CreateButtons()
         {
-            GestureButton singleRaceButton = new GestureButton(this._menuButtonsGO[0], OnClickLocalCoop);
-            singleRaceButton.SetLabel(Lang.Transl("Local Coop").ToUpper());
-            singleRaceButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(singleRaceButton);
+            GestureButton localCoopButton = new GestureButton(this._menuButtonsGO[0], OnClickLocalCoop);
+            localCoopButton.SetLabel(Lang.Transl("Local Coop").ToUpper());
+            localCoopButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(localCoopButton);
 
-            GestureButton multiRaceButton = new GestureButton(this._menuButtonsGO[1], OnClickNetworkCoop);
-            multiRaceButton.SetLabel(Lang.Transl("Network Coop").ToUpper());
+            GestureButton networkCoopButton = new GestureButton(this._menuButtonsGO[1], OnClickNetworkCoop);
+            networkCoopButton.SetLabel(Lang.Transl("Network Coop").ToUpper());
             // Network Coop is shown greyed out and deactivated. Its click handler is empty.
-            multiRaceButton.SetActivate(false);
-            multiRaceButton.SetLabelColors(GuiTextNA, GuiTextNABG);
-            this._menuButtons.Add(multiRaceButton);
+            networkCoopButton.SetActivate(false);
+            networkCoopButton.SetLabelColors(GuiTextNA, GuiTextNABG);
+            this._menuButtons.Add(networkCoopButton);
 
             GestureButton backButton = new GestureButton(_menuButtonsGO[2], OnClickBack);
             backButton.SetLabel(Lang.Transl("Back").ToUpper());

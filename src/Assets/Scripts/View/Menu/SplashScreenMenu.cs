@@ -31,19 +31,19 @@ namespace Assets.Scripts.View.Menu {
         }
         
         private void CreateButtons() {
-            GestureButton newButton = new GestureButton(_menuButtonsGO[0], delegate {
-                this.OnClickBack();
+            GestureButton skipButton = new GestureButton(_menuButtonsGO[0], delegate {
+                this.OnClickSkip();
             }, null, null, null, null);
-            newButton.SetLabel(Lang.Transl(string.Empty).ToUpper());
-            newButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            this._menuButtons.Add(newButton);
+            skipButton.SetLabel(Lang.Transl(string.Empty).ToUpper());
+            skipButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            this._menuButtons.Add(skipButton);
             // The button is hidden but kept as the forward button, so the forward input still
             // skips the splash.
-            newButton.SetVisible(false);
-            _forvardButton = newButton;
+            skipButton.SetVisible(false);
+            _forvardButton = skipButton;
         }
         
-        private void OnClickBack() {
+        private void OnClickSkip() {
             Gui.SplashScrn.SkipSplashScreen();
         }
     }

@@ -28,26 +28,26 @@ namespace Assets.Scripts.View.Menu {
         }
         
         protected override void CreateButtons() {
-            GestureButton button1 = new GestureButton(this._menuButtonsGO[0], delegate {
-                this.OnClickButton0();
+            GestureButton cancelButton = new GestureButton(this._menuButtonsGO[0], delegate {
+                this.OnClickCancel();
             }, null, null, null, null);
-            button1.SetLabel(Lang.Transl("Cancel").ToUpper());
-            button1.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button1.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            cancelButton.SetLabel(Lang.Transl("Cancel").ToUpper());
+            cancelButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            cancelButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
             // The buttons show the back and advance input glyphs, matching the inputs that trigger
             // them as back and forward buttons.
-            button1.SetAnimation(InputButtonSignController.Instance.GetBackButton());
-            _backButton = button1;
-            this._menuButtons.Add(button1);
-            GestureButton button2 = new GestureButton(this._menuButtonsGO[1], delegate {
-                this.OnClickButton1();
+            cancelButton.SetAnimation(InputButtonSignController.Instance.GetBackButton());
+            _backButton = cancelButton;
+            this._menuButtons.Add(cancelButton);
+            GestureButton continueButton = new GestureButton(this._menuButtonsGO[1], delegate {
+                this.OnClickContinue();
             }, null, null, null, null);
-            button2.SetLabel(Lang.Transl("Continue").ToUpper());
-            button2.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
-            this._menuButtons.Add(button2);
-            _forvardButton = button2;
+            continueButton.SetLabel(Lang.Transl("Continue").ToUpper());
+            continueButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            continueButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            continueButton.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
+            this._menuButtons.Add(continueButton);
+            _forvardButton = continueButton;
             this.buttonsCreated = true;
             // Horizontal layout, so left and right input moves between the two buttons.
             this.SetHorisontalMenu();
@@ -66,13 +66,13 @@ namespace Assets.Scripts.View.Menu {
             MenuInputManager.Instance.SetMenuContext(null);
         }
         
-        private void OnClickButton0() {
+        private void OnClickCancel() {
             // Hides first, so the popup is gone before the overwrite popup's handler runs.
             this.Hide();
             Gui.TitleScrn.rewriteSaveGamePopUp.OnClickCancel();
         }
         
-        private void OnClickButton1() {
+        private void OnClickContinue() {
             this.Hide();
             Gui.TitleScrn.rewriteSaveGamePopUp.OnClickRewriteSaveGameDataAndStartNewGame();
         }

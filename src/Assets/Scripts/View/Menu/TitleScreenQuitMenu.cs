@@ -20,23 +20,23 @@ namespace Assets.Scripts.View.Menu
 
         protected override void CreateButtons()
         {
-            var button = new GestureButton(_menuButtonsGO[0], OnClickButton0, null, null, null, null);
-            button.SetLabel(Lang.Transl("Cancel").ToUpper());
-            button.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            var cancelButton = new GestureButton(_menuButtonsGO[0], OnClickCancel, null, null, null, null);
+            cancelButton.SetLabel(Lang.Transl("Cancel").ToUpper());
+            cancelButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            cancelButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
             // The button sign animations follow the current input device's back and advance
             // glyphs.
-            button.SetAnimation(InputButtonSignController.Instance.GetBackButton());
-            _backButton = button;
-            _menuButtons.Add(button);
+            cancelButton.SetAnimation(InputButtonSignController.Instance.GetBackButton());
+            _backButton = cancelButton;
+            _menuButtons.Add(cancelButton);
 
-            var button2 = new GestureButton(_menuButtonsGO[1], OnClickButton1, null, null, null, null);
-            button2.SetLabel(Lang.Transl("Desktop").ToUpper());
-            button2.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
-            _forvardButton = button2;
-            _menuButtons.Add(button2);
+            var desktopButton = new GestureButton(_menuButtonsGO[1], OnClickDesktop, null, null, null, null);
+            desktopButton.SetLabel(Lang.Transl("Desktop").ToUpper());
+            desktopButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            desktopButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            desktopButton.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
+            _forvardButton = desktopButton;
+            _menuButtons.Add(desktopButton);
 
             buttonsCreated = true;
             SetHorisontalMenu();
@@ -60,14 +60,14 @@ namespace Assets.Scripts.View.Menu
             MenuInputManager.Instance.SetMenuContext(Gui.TitleScrn.titleScreenMenu);
         }
 
-        private void OnClickButton0()
+        private void OnClickCancel()
         {
             // Hides this context and then its popup container; both are needed to dismiss it.
             Hide();
             Gui.TitleScrn.quitPopUp.Hide();
         }
 
-        private void OnClickButton1()
+        private void OnClickDesktop()
         {
             // Application.Quit does nothing in the editor and exits in a player build.
             Application.Quit();
