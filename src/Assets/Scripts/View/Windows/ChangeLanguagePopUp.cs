@@ -90,15 +90,15 @@ namespace Assets.Scripts.View.Windows
 
         private void SetTitleText()
         {
-            var text = Lang.Transl("language").ToUpper();;
+            var text = Lang.Transl("language").ToUpper();
             titleText.SetText(text);
             titleShadowText.SetText(text);
         }
         
         private void SetMessageText()
         {
-            var word1 = Lang.Transl("confirm selected language").ToUpper();
-            messageText.SetText(word1);
+            var message = Lang.Transl("confirm selected language").ToUpper();
+            messageText.SetText(message);
         }
         
         public void HideAndReturnToLanguageMenuScreen()

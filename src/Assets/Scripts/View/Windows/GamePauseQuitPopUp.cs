@@ -98,15 +98,15 @@ namespace Assets.Scripts.View.Windows
 
         private void SetTitleText()
         {
-            var text = Lang.Transl("Quit game").ToUpper();;
+            var text = Lang.Transl("Quit game").ToUpper();
             titleText.SetText(text);
             titleShadowText.SetText(text);
         }
         
         private void SetMessageText()
         {
-            string word1 = Lang.Transl("DO YOU REALLY WANT TO QUIT GAME? CURRENT PROGRESS WILL BE LOST");
-            messageText.SetText(word1.ToUpper());
+            string message = Lang.Transl("DO YOU REALLY WANT TO QUIT GAME? CURRENT PROGRESS WILL BE LOST");
+            messageText.SetText(message.ToUpper());
         }
     }
 }

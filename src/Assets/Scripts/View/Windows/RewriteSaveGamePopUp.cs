@@ -86,15 +86,15 @@ namespace Assets.Scripts.View.Windows
 
         private void SetTitleText()
         {
-            var text = Lang.Transl("Start new game").ToUpper();;
+            var text = Lang.Transl("Start new game").ToUpper();
             titleText.SetText(text);
             titleShadowText.SetText(text);
         }
         
         private void SetMessageText()
         {
-            var word1 = Lang.Transl("YOU WILL LOSE YOUR CURRENT PROGRESS, ARE YOU SURE?").ToUpper();
-            messageText.SetText(word1);
+            var message = Lang.Transl("YOU WILL LOSE YOUR CURRENT PROGRESS, ARE YOU SURE?").ToUpper();
+            messageText.SetText(message);
         }
         
         public void HideAndReturnToTitleScreen()

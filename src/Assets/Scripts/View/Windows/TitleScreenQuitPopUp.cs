@@ -72,15 +72,15 @@ namespace Assets.Scripts.View.Windows
 
         private void SetTitleText()
         {
-            var text = Lang.Transl("Quit game").ToUpper();;
+            var text = Lang.Transl("Quit game").ToUpper();
             titleText.SetText(text);
             titleShadowText.SetText(text);
         }
         
         private void SetMessageText()
         {
-            string word1 = Lang.Transl("Do You Really Want To Quit Game? Current Progress Will Be Lost");
-            messageText.SetText(word1.ToUpper());
+            string message = Lang.Transl("Do You Really Want To Quit Game? Current Progress Will Be Lost");
+            messageText.SetText(message.ToUpper());
         }
         
         /// <summary>
