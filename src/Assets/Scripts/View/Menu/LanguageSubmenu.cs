@@ -33,24 +33,24 @@ namespace Assets.Scripts.View.Menu
             this.SetNewLabel(this.currentValue.ToUpper());
 
             // Button 0 steps to the previous value and button 1 to the next one.
-            GestureButton b = new GestureButton(this._menuButtonsGO[0], () =>
+            GestureButton previousButton = new GestureButton(this._menuButtonsGO[0], () =>
             {
                 this.PreviousValue();
             });
 
-            b.SetLabel(Lang.Transl("" /*"Back"*/).ToUpper());
+            previousButton.SetLabel(Lang.Transl("" /*"Back"*/).ToUpper());
 
-            this._menuButtons.Add(b);
+            this._menuButtons.Add(previousButton);
 
-            GestureButton b2 = new GestureButton(this._menuButtonsGO[1], () =>
+            GestureButton nextButton = new GestureButton(this._menuButtonsGO[1], () =>
             {
                 this.NextValue();
             });
 
-            b2.SetLabel(Lang.Transl("" /*"Back"*/).ToUpper());
+            nextButton.SetLabel(Lang.Transl("" /*"Back"*/).ToUpper());
             
 
-            this._menuButtons.Add(b2);
+            this._menuButtons.Add(nextButton);
         }
 
         /// <summary>
@@ -76,11 +76,11 @@ namespace Assets.Scripts.View.Menu
 		public void ReadCurrentValueFromGameOptions()
 		{
 			int index = 0;
-			string currentValue = GameOptionsController.Instance.Language;
+			string language = GameOptionsController.Instance.Language;
 
 			foreach (string availableValue in this.availableValueList)
 			{
-				if (availableValue.Equals(currentValue))
+				if (availableValue.Equals(language))
 				{
 					this.currentIndex = index;
 					this.currentValue = this.availableValueList[currentIndex];

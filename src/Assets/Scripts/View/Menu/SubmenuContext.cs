@@ -42,12 +42,12 @@ namespace Assets.Scripts.View.Menu {
             // Looks for children named Button0 to Button9 and skips gaps, so list positions can
             // differ from the name numbers; Button0 and Button2 become positions 0 and 1.
             for (int i = 0; (i < 10); i = (i + 1)) {
-                GameObject but = GOManager.GetChildByName(this._buttonsContainer, ("Button" 
+                GameObject button = GOManager.GetChildByName(this._buttonsContainer, ("Button" 
                             + (i + ("")))); 
-                if ((but == null)) {
+                if ((button == null)) {
                     continue;
                 }
-                this._menuButtonsGO.Add(but);
+                this._menuButtonsGO.Add(button);
                 this._menuButtonsCount = (this._menuButtonsCount + 1);
             }
             // Button width is the horizontal gap between the first two buttons, rounded up; with
