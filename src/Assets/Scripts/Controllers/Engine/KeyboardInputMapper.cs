@@ -326,9 +326,9 @@ namespace Assets.Scripts.Controllers.Engine
             keyboardInputMapperData.registerObserver(this);
         }
 
-        public void RemoveAction(GameEventE menuBack)
+        public void RemoveAction(GameEventE action)
         {
-            actionList.Remove(menuBack);
+            actionList.Remove(action);
         }
     }
 }

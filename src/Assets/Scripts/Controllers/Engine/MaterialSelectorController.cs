@@ -49,14 +49,14 @@ namespace Assets.Scripts.Controllers.Engine
             return "tk2d/" + shaderType.ToString();
         }
 
-        public Shader GetShader(MaterialSelector.ShaderTypeE shader)
+        public Shader GetShader(MaterialSelector.ShaderTypeE shaderType)
         {
-            Shader go = null;
-            if (_instance._shaderDict.ContainsKey(shader))
+            Shader shader = null;
+            if (_instance._shaderDict.ContainsKey(shaderType))
             {
-                _instance._shaderDict.TryGetValue(shader, out go);
+                _instance._shaderDict.TryGetValue(shaderType, out shader);
             }
-            return go;
+            return shader;
         }
 
         Dictionary<MaterialSelector.ShaderTypeE, Shader> _shaderDict = new Dictionary<MaterialSelector.ShaderTypeE, Shader>();
