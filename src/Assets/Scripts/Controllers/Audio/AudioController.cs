@@ -67,7 +67,7 @@ namespace Assets.Scripts.Controllers.Audio
 		/// </summary>
 		public static AudioController _instance = new AudioController();
 
-		private static GameObject _audioController;
+		private static GameObject _audioContainer;
 
 		private GameObject _audioListener;
 
@@ -526,11 +526,11 @@ namespace Assets.Scripts.Controllers.Audio
 			{
 				if (Application.isPlaying)
 				{
-					_audioController = new GameObject();
-					_audioController.name = "AudioController";
+					_audioContainer = new GameObject();
+					_audioContainer.name = "AudioController";
 					// Both objects survive scene loads, so clips cached under the container keep
 					// playing across levels.
-					Object.DontDestroyOnLoad(_audioController.gameObject);
+					Object.DontDestroyOnLoad(_audioContainer.gameObject);
 					_audioListener = new GameObject();
 					_audioListener.name = "FixedListener";
 					_fixedListenerComp = _audioListener.AddComponent<AudioFixedListener>();
@@ -575,7 +575,7 @@ namespace Assets.Scripts.Controllers.Audio
 
 		public static GameObject GetAudioContainer()
 		{
-			return _audioController;
+			return _audioContainer;
 		}
 
 		/// <summary>
@@ -605,7 +605,7 @@ namespace Assets.Scripts.Controllers.Audio
 				{
 					GameObject container = new GameObject(name);
 					AudioSource source = container.AddComponent<AudioSource>();
-					GOManager.SetParent(_audioController, container, true);
+					GOManager.SetParent(_audioContainer, container, true);
 					Object.DontDestroyOnLoad(container.gameObject);
 					source.clip = clip;
 					AudioSammple audioSammple = new AudioSammple();
@@ -781,9 +781,9 @@ namespace Assets.Scripts.Controllers.Audio
 					value.AudioSourceCom.Pause();
 				}
 			}
-			catch (System.Exception message)
+			catch (System.Exception ex)
 			{
-				Debug.Log(message);
+				Debug.Log(ex);
 			}
 		}
 
@@ -841,9 +841,9 @@ namespace Assets.Scripts.Controllers.Audio
 					value.AudioSourceCom.Stop();
 				}
 			}
-			catch (System.Exception message)
+			catch (System.Exception ex)
 			{
-				Debug.Log(message);
+				Debug.Log(ex);
 			}
 		}
 
@@ -857,15 +857,15 @@ namespace Assets.Scripts.Controllers.Audio
 			{
 				foreach (AudioSammple value in _audioDict.Values)
 				{
-					if (!(value.AudioSourceCom == null))
+					if (value.AudioSourceCom != null)
 					{
 						value.AudioSourceCom.Stop();
 					}
 				}
 			}
-			catch (System.Exception message)
+			catch (System.Exception ex)
 			{
-				Debug.Log(message);
+				Debug.Log(ex);
 			}
 		}
 
@@ -878,15 +878,15 @@ namespace Assets.Scripts.Controllers.Audio
 			{
 				foreach (AudioSammple value in _audioDict.Values)
 				{
-					if (!(value.AudioSourceCom == null) && value.ChannelType != ChannelTypeE.Music && value.ChannelType != ChannelTypeE.Menu)
+					if (value.AudioSourceCom != null && value.ChannelType != ChannelTypeE.Music && value.ChannelType != ChannelTypeE.Menu)
 					{
 						value.AudioSourceCom.Stop();
 					}
 				}
 			}
-			catch (System.Exception message)
+			catch (System.Exception ex)
 			{
-				Debug.Log(message);
+				Debug.Log(ex);
 			}
 		}
 
@@ -999,7 +999,7 @@ namespace Assets.Scripts.Controllers.Audio
 		/// </summary>
 		public string[] GetMusicAcordingLevel(int levelNum)
 		{
-			string[] array = M_BEAT_DREAMS;
+			string[] track = M_BEAT_DREAMS;
 			// Numbers above 600 pick a random case from 0 to 19; Random.Range's int upper bound is
 			// exclusive.
 			if (levelNum > 600)
@@ -1009,98 +1009,98 @@ namespace Assets.Scripts.Controllers.Audio
 			switch (levelNum)
 			{
 			case 0:
-				array = M_MAIN_THEME;
+				track = M_MAIN_THEME;
 				break;
 			case 1:
-				array = M_MAIN_THEME;
+				track = M_MAIN_THEME;
 				break;
 			case 2:
-				array = M_THE_GOON_SQUAD_LEVEL;
+				track = M_THE_GOON_SQUAD_LEVEL;
 				break;
 			case 3:
-				array = M_RETRO_VIDEOGAME;
+				track = M_RETRO_VIDEOGAME;
 				break;
 			case 4:
-				array = M_NEON_COBRA;
+				track = M_NEON_COBRA;
 				break;
 			case 5:
-				array = M_COME_ON_BABY;
+				track = M_COME_ON_BABY;
 				break;
 			case 6:
-				array = M_MY_FUTURE_BROKEN_HEART;
+				track = M_MY_FUTURE_BROKEN_HEART;
 				break;
 			case 7:
-				array = M_PAID_TO_PARTY;
+				track = M_PAID_TO_PARTY;
 				break;
 			case 8:
-				array = M_PURE_DANCE;
+				track = M_PURE_DANCE;
 				break;
 			case 9:
-				array = M_IN_THE_LIGHT;
+				track = M_IN_THE_LIGHT;
 				break;
 			case 10:
-				array = M_THE_NEW_VIBE;
+				track = M_THE_NEW_VIBE;
 				break;
 			case 11:
-				array = M_AFTERPARTY;
+				track = M_AFTERPARTY;
 				break;
 			case 12:
-				array = M_MAIN_THEME;
+				track = M_MAIN_THEME;
 				break;
 			case 14:
-				array = M_MAIN_THEME;
+				track = M_MAIN_THEME;
 				break;
 			case 15:
-				array = M_NEON_COBRA;
+				track = M_NEON_COBRA;
 				break;
 			case 16:
-				array = M_PURE_DANCE;
+				track = M_PURE_DANCE;
 				break;
 			case 17:
-				array = M_RETRO_VIDEOGAME;
+				track = M_RETRO_VIDEOGAME;
 				break;
 			case 18:
-				array = M_COME_ON_BABY;
+				track = M_COME_ON_BABY;
 				break;
 			case 20:
-				array = M_THE_NEW_VIBE;
+				track = M_THE_NEW_VIBE;
 				break;
 			case 21:
-				array = M_THE_WAY_TO_THE_TOP;
+				track = M_THE_WAY_TO_THE_TOP;
 				break;
 			case 22:
-				array = M_GOT_IT_GOING_ON;
+				track = M_GOT_IT_GOING_ON;
 				break;
 			case 23:
-				array = M_BANG_BOOM;
+				track = M_BANG_BOOM;
 				break;
 			case 24:
-				array = M_ELECTRO_CIRCUIT;
+				track = M_ELECTRO_CIRCUIT;
 				break;
 			// Depends on how far the player has climbed. Before the first floor it returns the
 			// rain ambient, so the "music" key is an ambient entry.
 			case 25:
 				if (ItemsScenarioManager.HighScrapperPlayerReachedRoof)
 				{
-					array = M_HEX_FILES;
+					track = M_HEX_FILES;
 				}
 				else if (ItemsScenarioManager.HighScrapperPlayerReachedFloor1)
 				{
-					array = M_BACK_IN_FASHION;
+					track = M_BACK_IN_FASHION;
 				}
 				else
 				{
-					array = A_RAIN;
+					track = A_RAIN;
 				}
 				break;
 			default:
-				array = M_MAIN_THEME;
+				track = M_MAIN_THEME;
 				break;
 			}
-			Debug.Log("GetMusicAcordingLevel" + array);
+			Debug.Log("GetMusicAcordingLevel" + track);
 			// In stream mode, tracks from the original list are swapped for their counterparts.
 			// When stream mode is off, the track comes back unchanged.
-			return ChangeToDrmFree(array);
+			return ChangeToDrmFree(track);
 		}
 
 		public bool GetDrmFree()
@@ -1188,41 +1188,41 @@ namespace Assets.Scripts.Controllers.Audio
 		/// </summary>
 		public string[] GetAmbientAcordingLevel()
 		{
-			string[] array = new string[2] { string.Empty, string.Empty };
+			string[] ambient = new string[2] { string.Empty, string.Empty };
 			switch (LevelManager.Level)
 			{
 			case LevelManager.Levels.Lvl01:
-				array = A_DEFAULT;
+				ambient = A_DEFAULT;
 				break;
 			case LevelManager.Levels.Lvl03Rancho:
-				array = A_RANCH;
+				ambient = A_RANCH;
 				break;
 			case LevelManager.Levels.Lvl05Vegas:
-				array = A_VEGAS;
+				ambient = A_VEGAS;
 				break;
 			case LevelManager.Levels.Lvl02Roof:
-				array = A_DEFAULT;
+				ambient = A_DEFAULT;
 				break;
 			case LevelManager.Levels.DevLvl06Yacht:
-				array = A_YACHT;
+				ambient = A_YACHT;
 				break;
 			case LevelManager.Levels.DevLvl07Miami:
-				array = A_SEA;
+				ambient = A_SEA;
 				break;
 			case LevelManager.Levels.Lvl04SawmillP:
-				array = A_OPEN_AIR;
+				ambient = A_OPEN_AIR;
 				break;
 			case LevelManager.Levels.Lvl02Neon:
-				array = A_DEFAULT;
+				ambient = A_DEFAULT;
 				break;
 			case LevelManager.Levels.DLC2SkyScrapper:
-				array = A_RAIN;
+				ambient = A_RAIN;
 				break;
 			default:
-				array = A_DEFAULT;
+				ambient = A_DEFAULT;
 				break;
 			}
-			return array;
+			return ambient;
 		}
 
 		/// <summary>
