@@ -116,16 +116,16 @@ namespace Assets.Scripts.Controllers.Engine
                 case KeyboardInputKeyE.Main:
                     _ingameMainKeyActionMappingList = new List<KeyActionMapping>();
                     _ingameKeyActionMappingList.ForEach(
-                        key =>
-                            _ingameMainKeyActionMappingList.Add(new KeyActionMapping(key.GetGameEvent(),
-                                key.GetMainKey(), key.GetMainKey(), key.GetAction(), key.KeyHold())));
+                        mapping =>
+                            _ingameMainKeyActionMappingList.Add(new KeyActionMapping(mapping.GetGameEvent(),
+                                mapping.GetMainKey(), mapping.GetMainKey(), mapping.GetAction(), mapping.KeyHold())));
                     return _ingameMainKeyActionMappingList;
                 case KeyboardInputKeyE.Alt:
                     _ingameAltKeyActionMappingList = new List<KeyActionMapping>();
                     _ingameKeyActionMappingList.ForEach(
-                        key =>
-                            _ingameAltKeyActionMappingList.Add(new KeyActionMapping(key.GetGameEvent(), key.GetAltKey(),
-                                key.GetAltKey(), key.GetAction(), key.KeyHold())));
+                        mapping =>
+                            _ingameAltKeyActionMappingList.Add(new KeyActionMapping(mapping.GetGameEvent(), mapping.GetAltKey(),
+                                mapping.GetAltKey(), mapping.GetAction(), mapping.KeyHold())));
                     return _ingameAltKeyActionMappingList;
                 default:
                     return _ingameKeyActionMappingList;
