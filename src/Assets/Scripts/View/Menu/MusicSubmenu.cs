@@ -72,9 +72,9 @@ namespace Assets.Scripts.View.Menu {
         
         public override void ReadCurrentValueFromGameOptions() {
             int index = 0;
-            // The volume is cast to int before comparing, so only whole tens written as plain
+            // The volume is compared as its digits, so only whole tens written as plain
             // digits can match.
-            int value = (int)GameOptionsController.Instance.GetMusicVolume();
+            int value = GameOptionsController.Instance.GetMusicVolume();
             foreach (string val in this.availableValueList) {
                 if (val.Equals(value.ToString())) {
                     currentIndex = index;

@@ -63,8 +63,8 @@ namespace Assets.Scripts.View.Menu {
         
         public override void ReadCurrentValueFromGameOptions() {
             int index = 0;
-            // The cast to int means only whole tens can match an entry.
-            int value = (int)GameOptionsController.Instance.GetSoundVolume();
+            // Only whole tens, written as plain digits, can match an entry.
+            int value = GameOptionsController.Instance.GetSoundVolume();
             foreach (string val in this.availableValueList) {
                 if (val.Equals(value.ToString())) {
                     currentIndex = index;
