@@ -444,8 +444,8 @@ namespace Assets.Scripts.Workshop
         public static void HideWindow(WindowTidE windowE,Action act = null)
         {
             // Throws if no window of this type exists, because the lookup returns null.
-            var b = GetWindowByType(windowE);
-            b.HideOutWindow(act);
+            var window = GetWindowByType(windowE);
+            window.HideOutWindow(act);
         }
 
         /// <summary>
@@ -521,8 +521,8 @@ namespace Assets.Scripts.Workshop
             }
 
             // Editor input is allowed only while the exit window is hidden or fading out.
-            var phase = window.GetViewPhase() == WindowBase.ShowPhaseE.Hided ||  window.GetViewPhase() == WindowBase.ShowPhaseE.HideOut;
-            WorkshopInputController.SetInputAccess(phase, phase);
+            var inputAllowed = window.GetViewPhase() == WindowBase.ShowPhaseE.Hided ||  window.GetViewPhase() == WindowBase.ShowPhaseE.HideOut;
+            WorkshopInputController.SetInputAccess(inputAllowed, inputAllowed);
         }
 
         /// <summary>
@@ -533,11 +533,11 @@ namespace Assets.Scripts.Workshop
             bool helpHit = Input.GetKeyDown(KeyCode.F1);
             bool menuPress = Input.GetKeyDown(KeyCode.Escape);
             bool keyHPress = Input.GetKeyDown(KeyCode.H);
-            bool keyINear = Input.GetKeyDown(KeyCode.I);
-            bool keyTNear = Input.GetKeyDown(KeyCode.T);
-            bool keyUNear = Input.GetKeyDown(KeyCode.U);
-            bool keyLNear = Input.GetKeyDown(KeyCode.L);
-            bool releated = (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl));
+            bool keyIPress = Input.GetKeyDown(KeyCode.I);
+            bool keyTPress = Input.GetKeyDown(KeyCode.T);
+            bool keyUPress = Input.GetKeyDown(KeyCode.U);
+            bool keyLPress = Input.GetKeyDown(KeyCode.L);
+            bool ctrlHold = (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl));
 
             // Escape is handled before the input access check, so it still works while input is
             // locked by the exit window.
@@ -556,19 +556,19 @@ namespace Assets.Scripts.Workshop
                 SwitchWindowVisible(WindowTidE.HelpWindow);
             }
             // Ctrl plus I, L, T or U toggle their windows; F1 toggles help without Ctrl.
-            if (keyINear && releated)
+            if (keyIPress && ctrlHold)
             {
                 SwitchWindowVisible(WindowTidE.Information);
             }
-            if (releated && keyLNear)
+            if (ctrlHold && keyLPress)
             {
                 SwitchWindowVisible(WindowTidE.LayersWindow);
             }
-            if (keyTNear && releated)
+            if (keyTPress && ctrlHold)
             {
                 SwitchWindowVisible(WindowTidE.TrackCreatorWindow);
             }
-            if (keyUNear && releated)
+            if (keyUPress && ctrlHold)
             {
                 SwitchWindowVisible(WindowTidE.TrackSelectorWindow);
             }
@@ -584,12 +584,12 @@ namespace Assets.Scripts.Workshop
         {
             // The window is removed from the list before it is destructed; its named field in the
             // controller still points to it.
-            var bef = _instance._windowsList.FirstOrDefault(a => a.GetWindowType() == window);
+            var foundWindow = _instance._windowsList.FirstOrDefault(a => a.GetWindowType() == window);
             
-            if (bef != null)
+            if (foundWindow != null)
             {
-                _instance._windowsList.Remove(bef);
-                bef.Destruct();
+                _instance._windowsList.Remove(foundWindow);
+                foundWindow.Destruct();
             }
         }
 
