@@ -231,8 +231,7 @@ namespace Assets.Scripts.Workshop
         {
             if (item == null)
                 return null;
-            var newItem = WorkshopSceneItemController.CloneWorkshopEditItem(item, isCopying);
-            return newItem;
+            return WorkshopSceneItemController.CloneWorkshopEditItem(item, isCopying);
         }
 
         /// <summary>
@@ -259,11 +258,11 @@ namespace Assets.Scripts.Workshop
             }
         }
 
-        public static void AddNewEditItem(List<WorkshopEditItem> item)
+        public static void AddNewEditItem(List<WorkshopEditItem> items)
         {
-            if (item != null && item.Count > 0)
+            if (items != null && items.Count > 0)
             {
-                item.ForEach(e =>
+                items.ForEach(e =>
                 {
                     AddNewEditItem(e);
                 });
@@ -299,10 +298,10 @@ namespace Assets.Scripts.Workshop
             {
                 // True only when no listed item has the same Clip instance, so an item is added at
                 // most once.
-                bool isAllreadyExist = Instance._editItemList.All(e => e.Clip.GetInstanceID() != item.Clip.GetInstanceID());
+                bool isNotListed = Instance._editItemList.All(e => e.Clip.GetInstanceID() != item.Clip.GetInstanceID());
 
                 // upd 12.05.2016 - Добавляем в список только после проверки на существование
-                if (isAllreadyExist)
+                if (isNotListed)
                 {
                     Instance._editItemList.Add(item);
                 }
@@ -329,8 +328,7 @@ namespace Assets.Scripts.Workshop
                 return;
             }
 
-            var editList = _instance._editItemList;
-            foreach (var editItem in editList)
+            foreach (var editItem in _instance._editItemList)
             {
                 // Upd, проверка. Иногда приходят нулевые. 26.05.2016
                 if (editItem == null)
@@ -437,12 +435,12 @@ namespace Assets.Scripts.Workshop
         }
 
 
-        public static void FadeOutLogo(System.Action onFadeIn)
+        public static void FadeOutLogo(System.Action onFadeOut)
         {
             var alpha = new Alpha(Instance.LogoBg);
             alpha.SetAlpha(1);
             Instance.LogoBg.SetActive(true);
-            alpha.OnFadeOut = onFadeIn;
+            alpha.OnFadeOut = onFadeOut;
             alpha.FadeOut(0, 20, 0);
         }
 
