@@ -122,10 +122,10 @@ namespace Assets.Scripts.Workshop.Windows
         {
             _layersList.ForEach(e =>
             {
-                GetListbyType(e.LayerType).ForEach(b =>
+                GetListbyType(e.LayerType).ForEach(item =>
                 {
-                    b.SetVisible(e.IsVisible);
-                    b.SetLocked(e.IsLocked);
+                    item.SetVisible(e.IsVisible);
+                    item.SetLocked(e.IsLocked);
                 });
             });
         }
@@ -190,11 +190,8 @@ namespace Assets.Scripts.Workshop.Windows
         /// </summary>
         public static List<WorkshopEditItem> GetListbyType(LayerE layer)
         {
-            List<WorkshopEditItem> list = new List<WorkshopEditItem>();
-            
-            list = WorkshopController.GetItemsList().Where(e => GetLayerByItemType(e.GetData().ItemType) == layer)
+            return WorkshopController.GetItemsList().Where(e => GetLayerByItemType(e.GetData().ItemType) == layer)
                 .ToList();
-            return list;
         }
 
         /// <summary>
@@ -220,35 +217,35 @@ namespace Assets.Scripts.Workshop.Windows
 
         public WindowBase Init(WindowsController.WindowTidE windowtid)
         {
-            var temp = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/LayersWindow"))
+            var clip = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/LayersWindow"))
                 .GetComponent<UIPanel>();
-            base.Init(temp, windowtid);
+            base.Init(clip, windowtid);
 
             _collapseButton =
                 AddButton(
                     GOManager.GetChildByName(DragContent.gameObject, "MainButton").GetComponent<UIButton>(),
                     CollapseAction);
 
-            var list = GOManager.GetChildByName(DragContent.gameObject, "ButtonsPanel");
+            var buttonsPanel = GOManager.GetChildByName(DragContent.gameObject, "ButtonsPanel");
 
-            _wallsPanel = new LayerBookmarkBase(GOManager.GetChildByName(list.gameObject, "Walls"),
+            _wallsPanel = new LayerBookmarkBase(GOManager.GetChildByName(buttonsPanel.gameObject, "Walls"),
                 this, LayersController.LayerE.Walls);
             // The Walls row covers floors too, matching GetLayerByItemType.
             _wallsPanel.SetLable(Lang.Transl("Walls") + "&" + Lang.Transl("Floor"));
 
-            _nodesPanel = new LayerBookmarkBase(GOManager.GetChildByName(list.gameObject, "Nodes"),
+            _nodesPanel = new LayerBookmarkBase(GOManager.GetChildByName(buttonsPanel.gameObject, "Nodes"),
                 this, LayersController.LayerE.Nodes);
             _nodesPanel.SetLable(Lang.Transl("Nodes"));
 
-            _peoplePanel = new LayerBookmarkBase(GOManager.GetChildByName(list.gameObject, "People"),
+            _peoplePanel = new LayerBookmarkBase(GOManager.GetChildByName(buttonsPanel.gameObject, "People"),
                 this, LayersController.LayerE.People);
             _peoplePanel.SetLable(Lang.Transl("People"));
 
-            _furniturePanel = new LayerBookmarkBase(GOManager.GetChildByName(list.gameObject, "Furniture"),
+            _furniturePanel = new LayerBookmarkBase(GOManager.GetChildByName(buttonsPanel.gameObject, "Furniture"),
                 this, LayersController.LayerE.Furniture);
             _furniturePanel.SetLable(Lang.Transl("Furniture"));
 
-            _trapsPanel = new LayerBookmarkBase(GOManager.GetChildByName(list.gameObject, "Traps"),
+            _trapsPanel = new LayerBookmarkBase(GOManager.GetChildByName(buttonsPanel.gameObject, "Traps"),
                 this, LayersController.LayerE.Traps);
             _trapsPanel.SetLable(Lang.Transl("Traps"));
 
@@ -294,15 +291,15 @@ namespace Assets.Scripts.Workshop.Windows
             _isInit = true;
         }
 
-        public virtual ButtonBase AddButton(UIButton buttonBase, Action act)
+        public virtual ButtonBase AddButton(UIButton button, Action act)
         {
             // A missing UIButton yields a null ButtonBase instead of an exception, so callers have
             // to check for null.
-            if (buttonBase == null)
+            if (button == null)
                 return null;
 
             ButtonBase newButton = new ButtonBase();
-            newButton.Init(buttonBase, act);
+            newButton.Init(button, act);
             _buttonsList.Add(newButton);
 
             return newButton;

@@ -331,23 +331,23 @@ namespace Assets.Scripts.Workshop.Windows
         /// <summary>
         /// Добавить кнопку
         /// </summary>
-        /// <param name="buttonBase">значение кнопки</param>
+        /// <param name="button">значение кнопки</param>
         /// <param name="act">колбэк</param>
         /// <returns>добавляемая кнопка</returns>
-        public virtual ButtonBase AddButton(UIButton buttonBase, Action act)
+        public virtual ButtonBase AddButton(UIButton button, Action act)
         {
             // A null button adds nothing and returns null, so callers must check the result.
-            if (buttonBase == null)
+            if (button == null)
             {
                 return null;
             }
 
-            var b = new ButtonBase();
-            b.Init(buttonBase, act);
+            var newButton = new ButtonBase();
+            newButton.Init(button, act);
 
-            _buttonsList.Add(b);
+            _buttonsList.Add(newButton);
 
-            return b;
+            return newButton;
         }
 
         /// <summary>
