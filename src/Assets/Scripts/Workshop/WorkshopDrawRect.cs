@@ -60,8 +60,8 @@ namespace Assets.Scripts.Workshop
         /// </summary>
         public bool UpdateSelectionRay()
         {
-            var selected = new List<WorkshopEditItem>();
-            bool anyIntersectedWithOp = false;
+            var intersected = new List<WorkshopEditItem>();
+            bool anyIntersected = false;
 
             foreach (var e in WorkshopController.GetItemsList())
             {
@@ -77,23 +77,23 @@ namespace Assets.Scripts.Workshop
                 {
                     if (e.GetRendererObject().GetComponent<Renderer>().bounds.Intersects(bounds))
                     {
-                        selected.Add(e);
-                        anyIntersectedWithOp = true;
+                        intersected.Add(e);
+                        anyIntersected = true;
                     }
                 }
                 e.SetHovered(false);
             }
 
-            var firstOrDefault = selected.OrderBy(e => e.Clip.transform.position.z).FirstOrDefault();
-            if (firstOrDefault != null)
+            var frontItem = intersected.OrderBy(e => e.Clip.transform.position.z).FirstOrDefault();
+            if (frontItem != null)
             {
                 if (!WorkshopTileCornerController.IsAnyHighlighted())
                 {
-                    firstOrDefault.SetHovered(true);
+                    frontItem.SetHovered(true);
                 }
             }
 
-            return anyIntersectedWithOp;
+            return anyIntersected;
         }
         public void HideDrawRect()
         {
