@@ -211,12 +211,12 @@ namespace Assets.Scripts.Workshop.Windows
             return _messageType;
         }
 
-        private void SetMessageType(TypeMessageE message) {
-            _messageType = message;
+        private void SetMessageType(TypeMessageE type) {
+            _messageType = type;
             // Exactly one of the two signs is shown, matching the severity.
-            _warningSign.gameObject.SetActive(message == TypeMessageE.Warning);
-            _criticalSign.gameObject.SetActive(message == TypeMessageE.Critical);
-            if (message == TypeMessageE.Warning) {
+            _warningSign.gameObject.SetActive(type == TypeMessageE.Warning);
+            _criticalSign.gameObject.SetActive(type == TypeMessageE.Critical);
+            if (type == TypeMessageE.Warning) {
                 _vignette.color = UnityEngine.Color.cyan;
             } else {
                 _vignette.color = UnityEngine.Color.red;
