@@ -56,24 +56,24 @@ public class TrackCreatorWindow : WindowBase
 
 	public WindowBase Init(WindowsController.WindowTidE windowtid)
 	{
-		UIPanel component = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/TrackCreatorWindow")).GetComponent<UIPanel>();
-		base.Init(component, windowtid);
-		_closeWindowButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "CloseWindowButton").GetComponent<UIButton>(), new Action(CloseWindowAction));
-		_helpButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "HelpButton").GetComponent<UIButton>(), new Action(HelpAction));
-		_saveButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "SaveButton").GetComponent<UIButton>(), new Action(SaveAction));
-		GameObject child = GOManager.GetChildByName(DragContent.gameObject, "Nodes");
-		_scrollPanelNodes = GOManager.GetChildByName(child, "Scroll View").GetComponent<UIPanel>();
+		UIPanel panel = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/TrackCreatorWindow")).GetComponent<UIPanel>();
+		base.Init(panel, windowtid);
+		_closeWindowButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "CloseWindowButton").GetComponent<UIButton>(), CloseWindowAction);
+		_helpButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "HelpButton").GetComponent<UIButton>(), HelpAction);
+		_saveButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "SaveButton").GetComponent<UIButton>(), SaveAction);
+		GameObject nodes = GOManager.GetChildByName(DragContent.gameObject, "Nodes");
+		_scrollPanelNodes = GOManager.GetChildByName(nodes, "Scroll View").GetComponent<UIPanel>();
 		_scrollGridNodes = GOManager.GetChildByName(_scrollPanelNodes.gameObject, "Grid").GetComponent<UIGrid>();
-		GameObject child2 = GOManager.GetChildByName(DragContent.gameObject, "Tracks");
-		_scrollPanelTracks = GOManager.GetChildByName(child2, "Scroll View").GetComponent<UIPanel>();
+		GameObject tracks = GOManager.GetChildByName(DragContent.gameObject, "Tracks");
+		_scrollPanelTracks = GOManager.GetChildByName(tracks, "Scroll View").GetComponent<UIPanel>();
 		_scrollGridTracks = GOManager.GetChildByName(_scrollPanelTracks.gameObject, "Grid").GetComponent<UIGrid>();
 		_inputField = GOManager.GetChildByName(DragContent.gameObject, "Input").GetComponent<UIInput>();
 		_nodesScrollBar = GOManager.GetChildByName(DragContent.gameObject, "NodesScroller").GetComponent<UIScrollBar>();
 		_tracksScrollBar = GOManager.GetChildByName(DragContent.gameObject, "TracksScroller").GetComponent<UIScrollBar>();
-		NGUITextLabel nGUITextLabel = new NGUITextLabel(GOManager.GetChildByName(DragContent.gameObject, "TitleLable"));
-		nGUITextLabel.SetText(Lang.Transl("AI Path Creator"));
-		NGUITextLabel nGUITextLabel2 = new NGUITextLabel(GOManager.GetChildByName(DragContent.gameObject, "NameLable"));
-		nGUITextLabel2.SetText(Lang.Transl("Name").ToUpper() + ":");
+		NGUITextLabel titleLabel = new NGUITextLabel(GOManager.GetChildByName(DragContent.gameObject, "TitleLable"));
+		titleLabel.SetText(Lang.Transl("AI Path Creator"));
+		NGUITextLabel nameLabel = new NGUITextLabel(GOManager.GetChildByName(DragContent.gameObject, "NameLable"));
+		nameLabel.SetText(Lang.Transl("Name").ToUpper() + ":");
 		_nodesScrollBar.enabled = false;
 		_tracksScrollBar.enabled = false;
 		_scrollGridNodes.onReposition = OnRepositionNodes;
@@ -175,25 +175,25 @@ public class TrackCreatorWindow : WindowBase
 		{
 			string name = item.Name;
 			List<string> nodesNameList = item.GetNodesNameList();
-			ScrollTrackBase.StatusE statusE = ScrollTrackBase.StatusE.Normal;
+			ScrollTrackBase.StatusE status = ScrollTrackBase.StatusE.Normal;
 			if (item.TypeTrack != WorkshopTrackData.TypeTrackE.Track)
 			{
-				statusE = ScrollTrackBase.StatusE.IsCommand;
+				status = ScrollTrackBase.StatusE.IsCommand;
 			}
-			if (statusE != ScrollTrackBase.StatusE.IsCommand)
+			if (status != ScrollTrackBase.StatusE.IsCommand)
 			{
-				ScrollTrackBase scrollTrackBase = CreateNewTrack(name, _scrollTracksList, _scrollGridTracks, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, nodesNameList, statusE, true);
-				scrollTrackBase.Id = item.Id;
-				scrollTrackBase.Clip.name = item.Id.ToString();
+				ScrollTrackBase track = CreateNewTrack(name, _scrollTracksList, _scrollGridTracks, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, nodesNameList, status, true);
+				track.Id = item.Id;
+				track.Clip.name = item.Id.ToString();
 			}
 			if (item.TypeTrack != WorkshopTrackData.TypeTrackE.Dialog && item.TypeTrack != WorkshopTrackData.TypeTrackE.Node)
 			{
-				ScrollTrackBase scrollTrackBase2 = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, nodesNameList, statusE);
-				scrollTrackBase2.Id = item.Id;
-				scrollTrackBase2.Clip.name = item.Id.ToString();
+				ScrollTrackBase selectorTrack = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, nodesNameList, status);
+				selectorTrack.Id = item.Id;
+				selectorTrack.Clip.name = item.Id.ToString();
 				if (item.TypeTrack == WorkshopTrackData.TypeTrackE.DialogCommand)
 				{
-					scrollTrackBase2.SetIsCommandDialog(true);
+					selectorTrack.SetIsCommandDialog(true);
 				}
 			}
 		}
@@ -232,8 +232,8 @@ public class TrackCreatorWindow : WindowBase
 	{
 		List<string> list = new List<string>();
 		// Reads selection state from the workshop items, not from this window's node list.
-		List<WorkshopEditItem> list2 = WorkshopController.GetItemsList().Where((WorkshopEditItem e) => e.GetData().ItemType == ScrollItemBase.ItemTypeE.NodeItem && e.GetData().IsSelected).ToList();
-		foreach (WorkshopEditItem item in list2)
+		List<WorkshopEditItem> selectedNodes = WorkshopController.GetItemsList().Where((WorkshopEditItem e) => e.GetData().ItemType == ScrollItemBase.ItemTypeE.NodeItem && e.GetData().IsSelected).ToList();
+		foreach (WorkshopEditItem item in selectedNodes)
 		{
 			if (!(item == null))
 			{
@@ -277,41 +277,41 @@ public class TrackCreatorWindow : WindowBase
 		{
 			return null;
 		}
-		float num = 0f;
+		float y = 0f;
 		if (up)
 		{
-			ScrollTrackBase scrollTrackBase = null;
+			ScrollTrackBase first = null;
 			if (scrollTracksList.Count > 0)
 			{
-				scrollTrackBase = scrollTracksList[0];
+				first = scrollTracksList[0];
 			}
 			// With an empty list the new item starts at y = 0.
-			num = ((scrollTrackBase != null) ? (scrollTrackBase.Clip.transform.localPosition.y + 1f) : 0f);
+			y = ((first != null) ? (first.Clip.transform.localPosition.y + 1f) : 0f);
 		}
 		else
 		{
-			ScrollTrackBase scrollTrackBase2 = null;
+			ScrollTrackBase last = null;
 			if (scrollTracksList.Count > 0)
 			{
-				scrollTrackBase2 = scrollTracksList[scrollTracksList.Count - 1];
+				last = scrollTracksList[scrollTracksList.Count - 1];
 			}
-			num = ((scrollTrackBase2 != null) ? (scrollTrackBase2.Clip.transform.localPosition.y - 1f) : 0f);
+			y = ((last != null) ? (last.Clip.transform.localPosition.y - 1f) : 0f);
 		}
-		GameObject gameObject = NGUITools.AddChild(scrollGridTracks.gameObject, trackBaseGo);
-		gameObject.name = trackName;
-		gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, num, gameObject.transform.localPosition.z);
-		ScrollTrackBase scrollTrackBase3 = new ScrollTrackBase(gameObject);
-		scrollTrackBase3.SetName(trackName);
-		scrollTrackBase3.SetLabel(trackName);
-		scrollTrackBase3.SetStatus(statusE);
-		scrollTrackBase3.SetType(typeE);
+		GameObject clip = NGUITools.AddChild(scrollGridTracks.gameObject, trackBaseGo);
+		clip.name = trackName;
+		clip.transform.localPosition = new Vector3(clip.transform.localPosition.x, y, clip.transform.localPosition.z);
+		ScrollTrackBase track = new ScrollTrackBase(clip);
+		track.SetName(trackName);
+		track.SetLabel(trackName);
+		track.SetStatus(statusE);
+		track.SetType(typeE);
 		if (nodesList != null)
 		{
-			scrollTrackBase3.SetNodeList(nodesList);
+			track.SetNodeList(nodesList);
 		}
-		scrollTracksList.Add(scrollTrackBase3);
+		scrollTracksList.Add(track);
 		scrollGridTracks.Reposition();
-		return scrollTrackBase3;
+		return track;
 	}
 
 	/// <summary>
@@ -368,12 +368,12 @@ public class TrackCreatorWindow : WindowBase
 		TrackController.RemoveTrackWithIdFromNpcSpawner(id);
 		WindowsController.Instance.TrackCharacterWindow.RemoveTracksItemWithID(id);
 		List<ScrollTrackBase> scrollTrackList = WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList();
-		ScrollTrackBase scrollTrackBase = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == track.Id);
-		ScrollTrackBase scrollTrackBase2 = scrollTrackList.Find((ScrollTrackBase e) => e.Id == track.Id);
-		scrollTrackBase.Destruct();
-		scrollTrackBase2.Destruct();
-		_scrollTracksList.Remove(scrollTrackBase);
-		scrollTrackList.Remove(scrollTrackBase2);
+		ScrollTrackBase creatorTrack = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == track.Id);
+		ScrollTrackBase selectorTrack = scrollTrackList.Find((ScrollTrackBase e) => e.Id == track.Id);
+		creatorTrack.Destruct();
+		selectorTrack.Destruct();
+		_scrollTracksList.Remove(creatorTrack);
+		scrollTrackList.Remove(selectorTrack);
 		TrackController.RemoveTrackWithId(id);
 	}
 
@@ -386,23 +386,23 @@ public class TrackCreatorWindow : WindowBase
 	private bool AddNewTrack(string name)
 	{
 		List<string> listNodes = ConvertToNodeStringList(_scrollNodesList);
-		ScrollTrackBase scrollTrackBase = CreateNewTrack(name, _scrollTracksList, _scrollGridTracks, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, listNodes, ScrollTrackBase.StatusE.Normal, true);
-		ScrollTrackBase scrollTrackBase2 = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, listNodes, ScrollTrackBase.StatusE.Normal);
-		if (scrollTrackBase != null && scrollTrackBase2 != null)
+		ScrollTrackBase track = CreateNewTrack(name, _scrollTracksList, _scrollGridTracks, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, listNodes, ScrollTrackBase.StatusE.Normal, true);
+		ScrollTrackBase selectorTrack = WindowsController.Instance.TrackSelectorWindow.CreateTrack(name, listNodes, ScrollTrackBase.StatusE.Normal);
+		if (track != null && selectorTrack != null)
 		{
-			int id = TrackController.AddNewTrack(TrackController.ConvertToWorkshopTrackData(scrollTrackBase));
-			scrollTrackBase.Id = id;
-			scrollTrackBase2.Id = id;
-			scrollTrackBase.Clip.name = id.ToString();
-			scrollTrackBase2.Clip.name = id.ToString();
+			int id = TrackController.AddNewTrack(TrackController.ConvertToWorkshopTrackData(track));
+			track.Id = id;
+			selectorTrack.Id = id;
+			track.Clip.name = id.ToString();
+			selectorTrack.Clip.name = id.ToString();
 		}
-		else if (scrollTrackBase != null)
+		else if (track != null)
 		{
-			_scrollTracksList.Remove(scrollTrackBase);
-			scrollTrackBase.Destruct();
-			scrollTrackBase = null;
+			_scrollTracksList.Remove(track);
+			track.Destruct();
+			track = null;
 		}
-		return scrollTrackBase != null;
+		return track != null;
 	}
 
 	private void UpdateTrack(string name)
@@ -419,18 +419,18 @@ public class TrackCreatorWindow : WindowBase
 		// The stored track is rebuilt from the edited view item and keeps the same id.
 		TrackController.UpdateTrack(TrackController.ConvertToWorkshopTrackData(currentTrack), id);
 		WindowsController.Instance.TrackCharacterWindow.UpdateAllTrackName(id, name);
-		ScrollTrackBase scrollTrackBase = WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList().Find((ScrollTrackBase e) => e.Id == id);
+		ScrollTrackBase trackWithId = WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList().Find((ScrollTrackBase e) => e.Id == id);
 		// The selector lookup is replaced with this window's own entry when it finds nothing or
 		// finds the same clip as the current track. Either way the second block below then runs on
 		// a non-null item when this window holds the id.
-		if (scrollTrackBase == null || currentTrack.Clip.GetInstanceID() == scrollTrackBase.Clip.GetInstanceID())
+		if (trackWithId == null || currentTrack.Clip.GetInstanceID() == trackWithId.Clip.GetInstanceID())
 		{
-			scrollTrackBase = GetScrollTrackList().Find((ScrollTrackBase e) => e.Id == id);
+			trackWithId = GetScrollTrackList().Find((ScrollTrackBase e) => e.Id == id);
 		}
-		scrollTrackBase.SetName(name);
-		scrollTrackBase.SetLabel(name);
-		scrollTrackBase.Clip.name = name;
-		scrollTrackBase.SetNodeList(list);
+		trackWithId.SetName(name);
+		trackWithId.SetLabel(name);
+		trackWithId.Clip.name = name;
+		trackWithId.SetNodeList(list);
 	}
 
 	public static List<string> ConvertToNodeStringList(List<ScrollTrackBase> listNodes)
@@ -453,27 +453,26 @@ public class TrackCreatorWindow : WindowBase
 		{
 			return;
 		}
-		ScrollTrackBase scrollTrackBase = null;
+		ScrollTrackBase last = null;
 		if (_scrollNodesList.Count > 0)
 		{
-			scrollTrackBase = _scrollNodesList[_scrollNodesList.Count - 1];
+			last = _scrollNodesList[_scrollNodesList.Count - 1];
 		}
-		float num = (scrollTrackBase != null) ? (scrollTrackBase.Clip.transform.localPosition.y - 1f) : 0f;
-		GameObject gameObject = NGUITools.AddChild(_scrollGridNodes.gameObject, _trackNodesBaseGo);
-		gameObject.name = nodeName;
-		gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, num, gameObject.transform.localPosition.z);
-		ScrollTrackBase scrollTrackBase2 = new ScrollTrackBase(gameObject);
-		scrollTrackBase2.SetName(nodeName);
-		scrollTrackBase2.SetLabel(nodeName);
-		scrollTrackBase2.scrollTrackType = ScrollTrackBase.ScrollTrackE.Nodes;
-		_scrollNodesList.Add(scrollTrackBase2);
+		float y = (last != null) ? (last.Clip.transform.localPosition.y - 1f) : 0f;
+		GameObject clip = NGUITools.AddChild(_scrollGridNodes.gameObject, _trackNodesBaseGo);
+		clip.name = nodeName;
+		clip.transform.localPosition = new Vector3(clip.transform.localPosition.x, y, clip.transform.localPosition.z);
+		ScrollTrackBase node = new ScrollTrackBase(clip);
+		node.SetName(nodeName);
+		node.SetLabel(nodeName);
+		node.scrollTrackType = ScrollTrackBase.ScrollTrackE.Nodes;
+		_scrollNodesList.Add(node);
 	}
 
 	private void DeleteNode(ScrollTrackBase node)
 	{
-		ScrollTrackBase scrollTrackBase = node;
 		_scrollNodesList.Remove(node);
-		NGUITools.Destroy(scrollTrackBase.Clip);
+		NGUITools.Destroy(node.Clip);
 	}
 
 	private void DeleteNodeItemWithName(string name)
@@ -536,9 +535,9 @@ public class TrackCreatorWindow : WindowBase
 
 	public static void DeselectAllTracks(List<ScrollTrackBase> listTrack)
 	{
-		foreach (ScrollTrackBase listTrack2 in listTrack)
+		foreach (ScrollTrackBase track in listTrack)
 		{
-			listTrack2.Deselect();
+			track.Deselect();
 		}
 	}
 
@@ -645,10 +644,10 @@ public class TrackCreatorWindow : WindowBase
 			if (moveble.GetStatus() != ScrollTrackBase.StatusE.IsCommand)
 			{
 				List<ScrollTrackBase> scrollTrackList = WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList();
-				ScrollTrackBase scrollTrackBase = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
-				ScrollTrackBase scrollTrackBase2 = scrollTrackList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
-				MoveTrackItem(scrollTrackBase.Clip, _scrollTracksList, up);
-				MoveTrackItem(scrollTrackBase2.Clip, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList(), up);
+				ScrollTrackBase creatorTrack = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
+				ScrollTrackBase selectorTrack = scrollTrackList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
+				MoveTrackItem(creatorTrack.Clip, _scrollTracksList, up);
+				MoveTrackItem(selectorTrack.Clip, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList(), up);
 			}
 			else
 			{
@@ -696,13 +695,13 @@ public class TrackCreatorWindow : WindowBase
 	{
 		// The parent grid is looked up before the null checks, so a null movableGo fails here
 		// rather than returning quietly.
-		UIGrid componentInParent = movableGo.GetComponentInParent<UIGrid>();
-		if (movableGo == null || componentInParent == null || list == null)
+		UIGrid grid = movableGo.GetComponentInParent<UIGrid>();
+		if (movableGo == null || grid == null || list == null)
 		{
 			return;
 		}
-		GameObject gameObject = null;
-		float num = 1f;
+		GameObject neighbour = null;
+		float offset = 1f;
 		for (int i = 0; i < list.Count; i++)
 		{
 			if (list[i].Clip.GetInstanceID() == movableGo.GetInstanceID())
@@ -711,27 +710,27 @@ public class TrackCreatorWindow : WindowBase
 				{
 					if (i > 0)
 					{
-						gameObject = list[i - 1].Clip;
+						neighbour = list[i - 1].Clip;
 					}
 				}
 				else
 				{
 					if (i < list.Count - 1)
 					{
-						gameObject = list[i + 1].Clip;
+						neighbour = list[i + 1].Clip;
 					}
 					// Moving down flips the offset to -1 so the item lands just below the next
 					// item instead of above it.
-					num = 0f - num;
+					offset = 0f - offset;
 				}
 				break;
 			}
 		}
-		if (gameObject != null)
+		if (neighbour != null)
 		{
-			movableGo.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + num, gameObject.transform.localPosition.z);
+			movableGo.transform.localPosition = new Vector3(neighbour.transform.localPosition.x, neighbour.transform.localPosition.y + offset, neighbour.transform.localPosition.z);
 		}
-		componentInParent.Reposition();
+		grid.Reposition();
 	}
 
 	private void CloseWindowAction()
