@@ -27,12 +27,12 @@ public class ExitWindowPublic : WindowBase
     /// </summary>
     public WindowBase Init(WindowsController.WindowTidE windowtid)
     {
-        var temp = NGUITools
+        var panel = NGUITools
             .AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/ExitWindowPublic"))
             .GetComponent<UIPanel>();
         // base.Init must run before any DragContent lookup below, since DragContent comes from the
         // base window.
-        base.Init(temp, windowtid);
+        base.Init(panel, windowtid);
 
         // Header label
         var label =
@@ -46,55 +46,55 @@ public class ExitWindowPublic : WindowBase
             AddButton(
                 GOManager.GetChildByName(DragContent.gameObject, "UpdateButton").GetComponent<UIButton>(),
                 ShowUpdateMenu);
-        var updateComp =
+        var updateLabel =
             new NGUITextLabel(
                 GOManager.GetChildByName(_updateButton.GetButtonComp().gameObject, "Label"),
                 false);
-        updateComp.SetText(Lang.Transl("update").ToUpper());
+        updateLabel.SetText(Lang.Transl("update").ToUpper());
 
         // Back button
         _backButton =
             AddButton(
                 GOManager.GetChildByName(DragContent.gameObject, "BackButton").GetComponent<UIButton>(),
                 CloseMenu);
-        var backButtonComp =
+        var backLabel =
             new NGUITextLabel(
                 GOManager.GetChildByName(_backButton.GetButtonComp().gameObject, "Label"),
                 false);
-        backButtonComp.SetText(Lang.Transl("back").ToUpper());
+        backLabel.SetText(Lang.Transl("back").ToUpper());
 
         // Save button
         _saveButton =
             AddButton(
                 GOManager.GetChildByName(DragContent.gameObject, "SaveButton").GetComponent<UIButton>(),
                 ShowSaveMenu);
-        var saveButtonComp =
+        var saveLabel =
             new NGUITextLabel(
                 GOManager.GetChildByName(_saveButton.GetButtonComp().gameObject, "Label"),
                 false);
-        saveButtonComp.SetText(Lang.Transl("save local").ToUpper());
+        saveLabel.SetText(Lang.Transl("save local").ToUpper());
 
         // Publish map
         _publishButton =
             AddButton(
                 GOManager.GetChildByName(DragContent.gameObject, "PublishButton").GetComponent<UIButton>(),
                 ShowPublishMenu);
-        var publishComp =
+        var publishLabel =
             new NGUITextLabel(
                 GOManager.GetChildByName(_publishButton.GetButtonComp().gameObject, "Label"),
                 false);
-        publishComp.SetText(Lang.Transl("publish new").ToUpper());
+        publishLabel.SetText(Lang.Transl("publish new").ToUpper());
         
         // Quit button
         _quitButton =
             AddButton(
                 GOManager.GetChildByName(DragContent.gameObject, "QuitButton").GetComponent<UIButton>(),
                 Quit);
-        var quitComp =
+        var quitLabel =
             new NGUITextLabel(
                 GOManager.GetChildByName(_quitButton.GetButtonComp().gameObject, "Label"),
                 false);
-        quitComp.SetText(Lang.Transl("quit").ToUpper());
+        quitLabel.SetText(Lang.Transl("quit").ToUpper());
 
         // CanShowInPlayMode is false, so this menu is not meant to appear while the level is being
         // played.

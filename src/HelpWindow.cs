@@ -16,15 +16,15 @@ public class HelpWindow : WindowBase
 
     public WindowBase Init(WindowsController.WindowTidE windowtid)
     {
-        var temp = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/HelpWindow"))
+        var panel = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/HelpWindow"))
             .GetComponent<UIPanel>();
-        base.Init(temp, windowtid);
-        Debug.Log(temp);
+        base.Init(panel, windowtid);
+        Debug.Log(panel);
         // The lookups here start from Clip rather than DragContent, and the hierarchy must be
         // DragContent, then Vertical, then Scroll View, then ContentTextLabel.
         var dragContent = GOManager.GetChildByName(Clip.gameObject, "DragContent");
-        var gameObject = GOManager.GetChildByName(dragContent.gameObject, "Vertical");
-        var scrollView = GOManager.GetChildByName(gameObject, "Scroll View");
+        var vertical = GOManager.GetChildByName(dragContent.gameObject, "Vertical");
+        var scrollView = GOManager.GetChildByName(vertical, "Scroll View");
         var textLabel = new NGUITextLabel(GOManager.GetChildByName(scrollView, "ContentTextLabel"), false);
         textLabel.SetText(Lang.Transl("workshop_help_window"));
 

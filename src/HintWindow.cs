@@ -80,9 +80,9 @@ public class HintWindow : WindowBase
 
     public WindowBase Init(WindowsController.WindowTidE windowtid)
     {
-        var temp = NGUITools
+        var panel = NGUITools
             .AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/HintWindow")).GetComponent<UIPanel>();
-        base.Init(temp, windowtid);
+        base.Init(panel, windowtid);
 
         var label = GOManager.GetChildByName(DragContent.gameObject, "Label");
         if (label != null)
@@ -225,23 +225,23 @@ public class HintWindow : WindowBase
         int height = DragContent.height;
         int width = 0;
 
-        Vector2 temp = WorkshopInputController.GetMousePosition();
+        Vector2 position = WorkshopInputController.GetMousePosition();
 
-        if (temp.y - (360 - temp.y) + DragContent.height >= 360)
+        if (position.y - (360 - position.y) + DragContent.height >= 360)
         {
             height = 0;
         }
 
-        if (temp.x + (temp.x - 640) + DragContent.width >= 640)
+        if (position.x + (position.x - 640) + DragContent.width >= 640)
         {
             width = DragContent.width;
         }
 
         // Clamping to plus or minus 640 and 360 keeps the anchor inside the virtual screen.
-        temp.x = Mathf.Clamp(temp.x + (temp.x - 640), -640, 640);
-        temp.y = Mathf.Clamp(temp.y - (360 - temp.y), -360, 360);
+        position.x = Mathf.Clamp(position.x + (position.x - 640), -640, 640);
+        position.y = Mathf.Clamp(position.y - (360 - position.y), -360, 360);
         
-        DragContent.gameObject.transform.localPosition = temp;
+        DragContent.gameObject.transform.localPosition = position;
         DragContent.gameObject.transform.localPosition -= new Vector3(width, -height);
     }
 

@@ -25,9 +25,9 @@ public class InformationWindow : WindowBase
 
     public WindowBase Init(WindowsController.WindowTidE windowtid)
     {
-        var temp = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/InformationWindow"))
+        var panel = NGUITools.AddChild(WorkshopController.Instance.UiRoot.gameObject, Resources.Load<GameObject>("Workshop/InformationWindow"))
             .GetComponent<UIPanel>();
-        base.Init(temp, windowtid);
+        base.Init(panel, windowtid);
 
         _closeWindowButton =
             AddButton(

@@ -47,11 +47,11 @@ public class WarningWindow : WindowBase {
     /// y=-25.
     /// </summary>
     public void AddNewMessage(WarningItem.MessageTidE message) {
-        var clip = new WarningItem(NGUITools.AddChild(_scrollPanel.gameObject, (GameObject)(Resources.Load("Workshop/WarningMessages/Warning"))));
-        clip.SetMessage(message);
-        _warningsList.Add(clip);
-        clip.GetClip().transform.localPosition = new UnityEngine.Vector3(0, -_shift, 0);
-        _shift += clip.GetLabel().height + _offset;
+        var item = new WarningItem(NGUITools.AddChild(_scrollPanel.gameObject, (GameObject)(Resources.Load("Workshop/WarningMessages/Warning"))));
+        item.SetMessage(message);
+        _warningsList.Add(item);
+        item.GetClip().transform.localPosition = new UnityEngine.Vector3(0, -_shift, 0);
+        _shift += item.GetLabel().height + _offset;
     }
 
     public int MessageCount() {
