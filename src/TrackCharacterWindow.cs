@@ -184,21 +184,21 @@ public class TrackCharacterWindow : WindowBase
 					status = ScrollTrackBase.StatusE.IsCommand;
 				}
 
-				var newClip = CreateNewTrack(TrackController.GetTrackName(idList[i]), status);
-				newClip.Id = track.Id;
+				var newTrack = CreateNewTrack(TrackController.GetTrackName(idList[i]), status);
+				newTrack.Id = track.Id;
 				// The clip is named after the id rather than the display name.
-				newClip.Clip.name = track.Id.ToString();
+				newTrack.Clip.name = track.Id.ToString();
 				if (track.TypeTrack == WorkshopTrackData.TypeTrackE.Dialog)
 				{
-					newClip.SetIsDialog(true);
+					newTrack.SetIsDialog(true);
 				}
 
 				if (track.TypeTrack == WorkshopTrackData.TypeTrackE.Node)
 				{
-					newClip.SetIsNode(true);
+					newTrack.SetIsNode(true);
 				}
 
-				newClip.SetType(ScrollTrackBase.ScrollTrackE.CharacterTrack);
+				newTrack.SetType(ScrollTrackBase.ScrollTrackE.CharacterTrack);
 			}
 		}
 		else
@@ -215,9 +215,9 @@ public class TrackCharacterWindow : WindowBase
 		// first one in the list.
 		foreach (var target in _charactersList)
 		{
-			foreach (var t in _charactersList)
+			foreach (var other in _charactersList)
 			{
-				if (target.GetData().NpcSpawnerRef.OnCompleteTracks != t.GetData().NpcSpawnerRef.OnCompleteTracks)
+				if (target.GetData().NpcSpawnerRef.OnCompleteTracks != other.GetData().NpcSpawnerRef.OnCompleteTracks)
 				{
 					equal = false;
 				}
@@ -237,9 +237,9 @@ public class TrackCharacterWindow : WindowBase
 		// give 9.
 		foreach (var target in _charactersList)
 		{
-			foreach (var t in _charactersList)
+			foreach (var other in _charactersList)
 			{
-				if (!EqualTracksIdList(target.GetData().NpcSpawnerRef.GetTrackIdList(), t.GetData().NpcSpawnerRef.GetTrackIdList()))
+				if (!EqualTracksIdList(target.GetData().NpcSpawnerRef.GetTrackIdList(), other.GetData().NpcSpawnerRef.GetTrackIdList()))
 				{
 					equal = false;
 					break;
@@ -307,13 +307,13 @@ public class TrackCharacterWindow : WindowBase
 
 		var track = CreateNewTrack(TrackController.CutDialogToName(text), ScrollTrackBase.StatusE.IsCommand);
 
-		var wstd = TrackController.ConvertToWorkshopTrackData(track);
-		wstd.SetDialog(text);
-		wstd.TypeTrack = WorkshopTrackData.TypeTrackE.Dialog;
-		wstd.TypeSound = typeSound;
+		var trackData = TrackController.ConvertToWorkshopTrackData(track);
+		trackData.SetDialog(text);
+		trackData.TypeTrack = WorkshopTrackData.TypeTrackE.Dialog;
+		trackData.TypeSound = typeSound;
 		// The id comes from TrackController. The clip is renamed to it afterwards, so these two
 		// steps must stay in this order.
-		track.Id = TrackController.AddNewTrack(wstd);
+		track.Id = TrackController.AddNewTrack(trackData);
 		track.Clip.name = track.Id.ToString();
 		track.SetIsDialog(true);
 		track.SetType(ScrollTrackBase.ScrollTrackE.CharacterTrack);
@@ -323,15 +323,15 @@ public class TrackCharacterWindow : WindowBase
 	public void AddDialogWithUpdate(ScrollTrackBase track, string text, WorkshopTrackData.TypeSoundE typeSound)
 	{
 		var trackName = TrackController.CutDialogToName(text);
-		var wstd = TrackController.ConvertToWorkshopTrackData(track);
-		wstd.Name = TrackController.CutDialogToName(text);
-		wstd.SetDialog(text);
-		wstd.TypeTrack = WorkshopTrackData.TypeTrackE.Dialog;
-		wstd.TypeSound = typeSound;
+		var trackData = TrackController.ConvertToWorkshopTrackData(track);
+		trackData.Name = TrackController.CutDialogToName(text);
+		trackData.SetDialog(text);
+		trackData.TypeTrack = WorkshopTrackData.TypeTrackE.Dialog;
+		trackData.TypeSound = typeSound;
 		track.SetName(trackName);
 		track.SetLabel(trackName);
 		// A new track entry is registered, and the item takes the new id in place of its old one.
-		track.Id = TrackController.AddNewTrack(wstd);
+		track.Id = TrackController.AddNewTrack(trackData);
 		track.Clip.name = track.Id.ToString();
 		track.SetIsDialog(true);
 		UpdateTrackToNpc();
@@ -356,17 +356,17 @@ public class TrackCharacterWindow : WindowBase
 			return;
 		}
 		var newTrack = CreateNewTrack(name, ScrollTrackBase.StatusE.IsCommand);
-		var wstd = TrackController.ConvertToWorkshopTrackData(newTrack);
-		wstd.TypeTrack = WorkshopTrackData.TypeTrackE.Node;
+		var trackData = TrackController.ConvertToWorkshopTrackData(newTrack);
+		trackData.TypeTrack = WorkshopTrackData.TypeTrackE.Node;
 		// Nodes are looked up by name, so adding an existing node name reuses its id instead of
 		// creating a duplicate.
-		if (!TrackController.CheckExistNode(wstd.Name))
+		if (!TrackController.CheckExistNode(trackData.Name))
 		{
-			newTrack.Id = TrackController.AddNewTrack(wstd);
+			newTrack.Id = TrackController.AddNewTrack(trackData);
 		}
 		else
 		{
-			newTrack.Id = TrackController.GetNodeId(wstd.Name);
+			newTrack.Id = TrackController.GetNodeId(trackData.Name);
 		}
 		newTrack.Clip.name = newTrack.Id.ToString();
 		newTrack.SetIsNode(true);
@@ -376,18 +376,16 @@ public class TrackCharacterWindow : WindowBase
 
 	private ScrollTrackBase CreateNewTrack(string name, ScrollTrackBase.StatusE trackStatus)
 	{
-		var track = TrackCreatorWindow.CreateNewTrack(name, _scrollTracksList, _scrollGrid, _trackBaseGo, ScrollTrackBase.ScrollTrackE.CharacterTrack, null, trackStatus, false, false);
-
-		return track;
+		return TrackCreatorWindow.CreateNewTrack(name, _scrollTracksList, _scrollGrid, _trackBaseGo, ScrollTrackBase.ScrollTrackE.CharacterTrack, null, trackStatus, false, false);
 	}
 
 	private List<int> ConvertTrackToIdList(List<ScrollTrackBase> trackList)
 	{
 		var idList = new List<int>();
 
-		foreach (var t in trackList)
+		foreach (var track in trackList)
 		{
-			idList.Add(t.Id);
+			idList.Add(track.Id);
 		}
 
 		return idList;

@@ -44,8 +44,7 @@ public class TrackSelectorWindow : WindowBase {
         _scrollGrid.onReposition = OnReposition;
 
         // body
-        var loaded = LoadTrackBaseGo("Workshop/TrackItems/TrackSelector");
-        if (!loaded) { Debug.Log("________NULL=" + "Workshop/TrackItems/TrackSelector"); }
+        if (!LoadTrackBaseGo("Workshop/TrackItems/TrackSelector")) { Debug.Log("________NULL=" + "Workshop/TrackItems/TrackSelector"); }
         // If the prefab fails to load, the window still opens, but every later CreateNewTrack call
         // receives a null template.
         SetPosition(new Vector3(535, -100, -355));
@@ -84,14 +83,14 @@ public class TrackSelectorWindow : WindowBase {
         if (commandType == WorkshopTrackData.TypeTrackE.DialogCommand) {
             track.SetIsCommandDialog(true);
         }
-        var wtd = TrackController.ConvertToWorkshopTrackData(track);
+        var trackData = TrackController.ConvertToWorkshopTrackData(track);
         // The converted data holds the generic track fields, so the command type has to be written
         // over it before registering.
-        wtd.TypeTrack = commandType;
+        trackData.TypeTrack = commandType;
         // A dialog command is never registered with TrackController and keeps whatever Id
         // CreateNewTrack gave it.
         if (commandType != WorkshopTrackData.TypeTrackE.DialogCommand) {
-            track.Id = TrackController.AddNewTrack(wtd);
+            track.Id = TrackController.AddNewTrack(trackData);
         }
     }
 
@@ -107,8 +106,8 @@ public class TrackSelectorWindow : WindowBase {
     /// Comparison for List.Sort that puts items in descending y order (b compared against a).
     /// </summary>
     private int SortVerticalTrack(ScrollTrackBase a, ScrollTrackBase b) {
-        var aPos = b.Clip.transform.localPosition;
-        return aPos.y.CompareTo(a.Clip.transform.localPosition.y);
+        var bPos = b.Clip.transform.localPosition;
+        return bPos.y.CompareTo(a.Clip.transform.localPosition.y);
     }
 
     private bool LoadTrackBaseGo(string path) {
@@ -118,8 +117,7 @@ public class TrackSelectorWindow : WindowBase {
     }
 
     public ScrollTrackBase CreateTrack(string name, List<string> nodesList, ScrollTrackBase.StatusE status) {
-        var track = TrackCreatorWindow.CreateNewTrack(name, _scrollTracksList, _scrollGrid, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, nodesList, status, true, true);
-        return track;
+        return TrackCreatorWindow.CreateNewTrack(name, _scrollTracksList, _scrollGrid, _trackBaseGo, ScrollTrackBase.ScrollTrackE.Track, nodesList, status, true, true);
     }
 
     /// <summary>
