@@ -262,14 +262,14 @@ public class ContexMenuWindow : WindowBase
         try
         {
             // First() throws on an empty selection; the catch leaves the "-" label in place.
-            int firstQty = _editItemList.First().GetDepth();
-            bool areAllEqualsDepth = _editItemList.All(o => o.GetDepth() == firstQty);
+            int firstDepth = _editItemList.First().GetDepth();
+            bool areAllEqualsDepth = _editItemList.All(o => o.GetDepth() == firstDepth);
             if (areAllEqualsDepth)
             {
-                _depthLabel.SetText(Lang.Transl("Depth") + ": " + firstQty);
+                _depthLabel.SetText(Lang.Transl("Depth") + ": " + firstDepth);
             }
         }
-        catch (Exception e1)
+        catch (Exception)
         {
             Debug.Log("Item Problems");
         }

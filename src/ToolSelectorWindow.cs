@@ -20,8 +20,8 @@ public class ToolSelectorWindow : WindowBase
 
     private ButtonBase _hideButton;
     private ButtonBase _showButton;
-    private ButtonBase _backBatton;
-    private ButtonBase _nextBatton;
+    private ButtonBase _backButton;
+    private ButtonBase _nextButton;
 
     private ButtonBase _clearFilerButton;
     private ButtonBase _layersButton;
@@ -70,8 +70,8 @@ public class ToolSelectorWindow : WindowBase
         _trapsButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "TrapsButton").GetComponent<UIButton>(), TrapsButtonClick);
         _trapsButton.SetLabel(Lang.Transl("Traps").ToUpper());
 
-        _backBatton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "BackButton").GetComponent<UIButton>(), BackButtonClick);
-        _nextBatton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "NextButton").GetComponent<UIButton>(), NextButtonClick);
+        _backButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "BackButton").GetComponent<UIButton>(), BackButtonClick);
+        _nextButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "NextButton").GetComponent<UIButton>(), NextButtonClick);
 
         _hideButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "HidePanelButton").GetComponent<UIButton>(), HideWindow);
         _showButton = AddButton(GOManager.GetChildByName(DragContent.gameObject, "ShowPanelButton").GetComponent<UIButton>(), ShowWindow);
@@ -86,9 +86,9 @@ public class ToolSelectorWindow : WindowBase
         _searchFilterPanel = new SearchFilterPanel(GOManager.GetChildByName(DragContent.gameObject, "SearhInput"), this);
         _cacheContainer = GOManager.GetChildByName(DragContent.gameObject, "CacheContainer");
 
-        var vert = GOManager.GetChildByName(DragContent.gameObject, "Horizontal");
+        var horizontal = GOManager.GetChildByName(DragContent.gameObject, "Horizontal");
 
-        _scrollPanel = GOManager.GetChildByName(vert, "Scroll View").GetComponent<UIPanel>();
+        _scrollPanel = GOManager.GetChildByName(horizontal, "Scroll View").GetComponent<UIPanel>();
         _scrollBar = GOManager.GetChildByName(DragContent.gameObject, "ContentScroller").GetComponent<UIScrollBar>();
         _scrollGrid = _scrollPanel.gameObject.GetComponent<UIGrid>();
         _scrollViewComp = _scrollPanel.GetComponent<UIScrollView>();
@@ -140,9 +140,9 @@ public class ToolSelectorWindow : WindowBase
     {
         string file = "Workshop/Tools";
         GameObject[] objs = Resources.LoadAll<GameObject>(file);
-        var returneble = objs.ToList();
-        returneble.RemoveAll(e=>e.tag == "EditorOnly");
-        foreach (var go in returneble)
+        var tools = objs.ToList();
+        tools.RemoveAll(e=>e.tag == "EditorOnly");
+        foreach (var go in tools)
         {
             var obj = NGUITools.AddChild(_scrollGrid.gameObject, go);                
             _allItemsList.Add(new ScrollItemBase(obj));
@@ -332,26 +332,26 @@ public class ToolSelectorWindow : WindowBase
 	{
 		// The count is read from the scroll panel's transform children. Items moved to the cache
 		// container no longer count, so paging follows the currently shown set.
-		var t = _scrollPanel.gameObject.transform.childCount;
+		var childCount = _scrollPanel.gameObject.transform.childCount;
 		// Ten children is the smallest count that pages. Below ten the guard returns early, which
-		// also keeps the divisor t-9 from reaching zero or going negative.
-		if (t < 10)
+		// also keeps the divisor childCount - 9 from reaching zero or going negative.
+		if (childCount < 10)
 			return;
 
-		var minusStep = 1.0f / (t - 9);
+		var step = 1.0f / (childCount - 9);
 		var curValue = _scrollBar.value;
 
 		if (direction < 0)
 		{				
-			if ((curValue - minusStep) >= 0)
-				curValue += (minusStep * direction);
+			if ((curValue - step) >= 0)
+				curValue += (step * direction);
 			else
 				curValue = 0;
 		}
 		else
 		{
-			if ((curValue + minusStep) <= 1)
-				curValue += (minusStep * direction);
+			if ((curValue + step) <= 1)
+				curValue += (step * direction);
 			else
 				curValue = 1;				
 		}
