@@ -85,8 +85,7 @@ public class ScrollItemBase
     /// </summary>
     public ScrollItemBase GetCopy()
     {
-        ScrollItemBase copyItem = new ScrollItemBase(UnityEngine.Object.Instantiate(Clip) as GameObject);
-        return copyItem;
+        return new ScrollItemBase(UnityEngine.Object.Instantiate(Clip) as GameObject);
     }
 
     #region Increments
@@ -229,7 +228,7 @@ public class ScrollItemBase
     private void ConvertClipToItem(GameObject obj, ref List<WorkshopEditItem> list, bool setOffset = false)
     {
         SpawnerTarget targetSpawner = obj.GetComponent<SpawnerTarget>();
-        SpawnerObject uObject = obj.GetComponent<SpawnerObject>();
+        SpawnerObject objectSpawner = obj.GetComponent<SpawnerObject>();
         SpawnerNpc npcSpawner = obj.GetComponent<SpawnerNpc>();
         WallItemConstructor wall = obj.GetComponent<WallItemConstructor>();
         List<WorkshopEditItem> listItems = new List<WorkshopEditItem>();
@@ -249,8 +248,8 @@ public class ScrollItemBase
         {
             if (targetSpawner != null)
                 listItems.Add(TargetSpawnerToItem(targetSpawner));
-            if (uObject != null)
-                listItems.Add(UObjectSpawnerToItem(uObject));
+            if (objectSpawner != null)
+                listItems.Add(UObjectSpawnerToItem(objectSpawner));
             if (npcSpawner != null)
                 listItems.Add(NpcSpawnerToItem(npcSpawner));
         }
@@ -279,11 +278,11 @@ public class ScrollItemBase
 
     private WorkshopEditItem UObjectSpawnerToItem(SpawnerObject src)
     {
-        var item_uObect = src.ActivateSpawnCycle().FirstOrDefault();
+        var uObject = src.ActivateSpawnCycle().FirstOrDefault();
 
-        if (item_uObect == null || item_uObect.Clip == null)
+        if (uObject == null || uObject.Clip == null)
             return null;
-        var item = new WorkshopEditItem(item_uObect.Clip, this);
+        var item = new WorkshopEditItem(uObject.Clip, this);
         GameObjectManager.GOManager.SetParent(WorkshopController.Instance.ObjectRoot, item.Clip, false);
         GameObjectManager.GOManager.SetZ(item.Clip, 0, true);
         return item;
@@ -292,11 +291,11 @@ public class ScrollItemBase
     private WorkshopEditItem NpcSpawnerToItem(SpawnerNpc src)
     {
         var convertedData = SpawnerConverterController.ConvertSpawnerNpc(src);
-        var item_npcData = SpawnerController.CreateNpcSpawner(convertedData);
-        if (item_npcData == null)
+        var npcSpawner = SpawnerController.CreateNpcSpawner(convertedData);
+        if (npcSpawner == null)
             return null;
-        var item = new WorkshopEditItem(item_npcData.gameObject, this);
-        item_npcData.ShowWsLayer(true);
+        var item = new WorkshopEditItem(npcSpawner.gameObject, this);
+        npcSpawner.ShowWsLayer(true);
         GameObjectManager.GOManager.SetParent(WorkshopController.Instance.NpcRoot, item.Clip, false);
         GameObjectManager.GOManager.SetZ(item.Clip, 0, true);
         return item;

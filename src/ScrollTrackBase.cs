@@ -58,10 +58,10 @@ public class ScrollTrackBase
         UIButton buttonUp = null;
         UIButton buttonDown = null;
         UIButton buttonAdd = null;
-        GameObject buttonGo = GameObjectManager.GOManager.GetChildByName(clip, "RemoveButton");
-        if (buttonGo != null)
+        GameObject buttonRemoveGo = GameObjectManager.GOManager.GetChildByName(clip, "RemoveButton");
+        if (buttonRemoveGo != null)
         {
-            buttonRemove = buttonGo.GetComponent<UIButton>();
+            buttonRemove = buttonRemoveGo.GetComponent<UIButton>();
         }
 
         GameObject buttonUpGo = GameObjectManager.GOManager.GetChildByName(clip, "UpButton");
@@ -82,10 +82,10 @@ public class ScrollTrackBase
             buttonAdd = buttonAddGo.GetComponent<UIButton>();
         }
 
-        GameObject lbGo = GameObjectManager.GOManager.GetChildByName(clip, "Label");
-        if (lbGo != null)
+        GameObject labelGo = GameObjectManager.GOManager.GetChildByName(clip, "Label");
+        if (labelGo != null)
         {
-            _label = lbGo.GetComponent<UILabel>();
+            _label = labelGo.GetComponent<UILabel>();
         }
 
         _button.Init(buttonComponent, ClickAction);
