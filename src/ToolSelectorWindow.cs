@@ -256,12 +256,12 @@ public class ToolSelectorWindow : WindowBase
     /// <summary>
     /// The active tab's button is disabled, which marks it as selected and blocks a repeat click.
     /// </summary>
-    private void ApplyButtonsLock(CurrentPanelsE panels)
+    private void ApplyButtonsLock(CurrentPanelsE panel)
     {
-        _constructionButton.GetButtonComp().isEnabled = panels != CurrentPanelsE.ConstructionPanel;
-        _peopleButton.GetButtonComp().isEnabled = panels != CurrentPanelsE.PeoplePanel;
-        _furnitureButton.GetButtonComp().isEnabled = panels != CurrentPanelsE.FurniturePanel;
-        _trapsButton.GetButtonComp().isEnabled = panels != CurrentPanelsE.TrapsPanel;
+        _constructionButton.GetButtonComp().isEnabled = panel != CurrentPanelsE.ConstructionPanel;
+        _peopleButton.GetButtonComp().isEnabled = panel != CurrentPanelsE.PeoplePanel;
+        _furnitureButton.GetButtonComp().isEnabled = panel != CurrentPanelsE.FurniturePanel;
+        _trapsButton.GetButtonComp().isEnabled = panel != CurrentPanelsE.TrapsPanel;
     }
 
     /// <summary>

@@ -270,7 +270,7 @@ public class TrackCreatorWindow : WindowBase
 	/// treat null as a duplicate name. When up is true the new item goes 1 unit above the first
 	/// entry, otherwise 1 unit below the last, and the grid reposition then sorts it into place.
 	/// </summary>
-	public static ScrollTrackBase CreateNewTrack(string trackName, List<ScrollTrackBase> scrollTracksList, UIGrid scrollGridTracks, GameObject trackBaseGo, ScrollTrackBase.ScrollTrackE typeE, List<string> nodesList, ScrollTrackBase.StatusE statusE = ScrollTrackBase.StatusE.Normal, bool up = false, bool checkExist = true)
+	public static ScrollTrackBase CreateNewTrack(string trackName, List<ScrollTrackBase> scrollTracksList, UIGrid scrollGridTracks, GameObject trackBaseGo, ScrollTrackBase.ScrollTrackE type, List<string> nodesList, ScrollTrackBase.StatusE status = ScrollTrackBase.StatusE.Normal, bool up = false, bool checkExist = true)
 	{
 		// Name matching is exact and case-sensitive.
 		if (scrollTracksList.Exists((ScrollTrackBase e) => e.GetName() == trackName) && checkExist)
@@ -303,8 +303,8 @@ public class TrackCreatorWindow : WindowBase
 		ScrollTrackBase track = new ScrollTrackBase(clip);
 		track.SetName(trackName);
 		track.SetLabel(trackName);
-		track.SetStatus(statusE);
-		track.SetType(typeE);
+		track.SetStatus(status);
+		track.SetType(type);
 		if (nodesList != null)
 		{
 			track.SetNodeList(nodesList);
@@ -329,8 +329,8 @@ public class TrackCreatorWindow : WindowBase
 		}
 		foreach (ScrollTrackBase scrollTrack in WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList())
 		{
-			List<WorkshopNodeData> nodeDataList2 = scrollTrack.GetNodeDataList();
-			nodeDataList2.RemoveAll((WorkshopNodeData e) => e.Name == name);
+			List<WorkshopNodeData> nodeDataList = scrollTrack.GetNodeDataList();
+			nodeDataList.RemoveAll((WorkshopNodeData e) => e.Name == name);
 		}
 		foreach (WorkshopTrackData track in TrackController.GetTrackList())
 		{
@@ -632,31 +632,31 @@ public class TrackCreatorWindow : WindowBase
 	/// Normal tracks move in both windows, found by id, so the two orders stay in step. Command
 	/// tracks exist only in the selector. CharacterTrack items move inside the node list.
 	/// </summary>
-	public void MoveTrackItemAction(ScrollTrackBase.ScrollTrackE scrollTrackType, ScrollTrackBase moveble, bool up)
+	public void MoveTrackItemAction(ScrollTrackBase.ScrollTrackE scrollTrackType, ScrollTrackBase movable, bool up)
 	{
 		switch (scrollTrackType)
 		{
 		case ScrollTrackBase.ScrollTrackE.Nodes:
-			MoveTrackItem(moveble.Clip, _scrollNodesList, up);
+			MoveTrackItem(movable.Clip, _scrollNodesList, up);
 			break;
 		case ScrollTrackBase.ScrollTrackE.Track:
 		{
-			if (moveble.GetStatus() != ScrollTrackBase.StatusE.IsCommand)
+			if (movable.GetStatus() != ScrollTrackBase.StatusE.IsCommand)
 			{
 				List<ScrollTrackBase> scrollTrackList = WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList();
-				ScrollTrackBase creatorTrack = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
-				ScrollTrackBase selectorTrack = scrollTrackList.Find((ScrollTrackBase e) => e.Id == moveble.Id);
+				ScrollTrackBase creatorTrack = _scrollTracksList.Find((ScrollTrackBase e) => e.Id == movable.Id);
+				ScrollTrackBase selectorTrack = scrollTrackList.Find((ScrollTrackBase e) => e.Id == movable.Id);
 				MoveTrackItem(creatorTrack.Clip, _scrollTracksList, up);
 				MoveTrackItem(selectorTrack.Clip, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList(), up);
 			}
 			else
 			{
-				MoveTrackItem(moveble.Clip, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList(), up);
+				MoveTrackItem(movable.Clip, WindowsController.Instance.TrackSelectorWindow.GetScrollTrackList(), up);
 			}
 			break;
 		}
 		case ScrollTrackBase.ScrollTrackE.CharacterTrack:
-			MoveTrackItem(moveble.Clip, _scrollNodesList, up);
+			MoveTrackItem(movable.Clip, _scrollNodesList, up);
 			break;
 		}
 	}

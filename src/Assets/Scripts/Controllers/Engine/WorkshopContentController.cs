@@ -48,13 +48,13 @@ namespace Assets.Scripts.Controllers.Engine
             instance.workshopItemCreator.UpdateExistedItem(publishedFileId,path, tags, title, description);
         }
 
-        public static void LoadWorkshopUGC(Action OnComplete = null)
+        public static void LoadWorkshopUGC(Action onComplete = null)
         {
             if (!SteamManager.Initialized)
             {
                 return;
             }
-            instance.workshopUgc.Load(OnComplete);
+            instance.workshopUgc.Load(onComplete);
         }
         public static bool CheckLoadWorkshopUGC()
         {
