@@ -63,17 +63,17 @@ namespace Assets.Scripts.Controllers.Game
         }
 
         /// <summary>
-        /// Despite the name, true shows the timer and title and false hides them.
+        /// True shows the timer and title and false hides them.
         /// </summary>
-        private void ShowTimer(bool hide)
+        private void ShowTimer(bool show)
         {
             if (_timer != null)
             {
-                _timer.SetActive(hide);
+                _timer.SetActive(show);
             }
             if (_title != null)
             {
-                _title.SetActive(hide);
+                _title.SetActive(show);
             }
         }
 
