@@ -105,13 +105,13 @@ namespace Assets.Scripts.Controllers.Game
             _message.SetText(string.Empty, false, new Color());
             // One extra slot keeps the mesh large enough for the full string.
             _message.SetMaxChars(tweenString.Length + 1);
-            int minSimb = 2;
+            int charsPerStep = 2;
             // Text grows two characters per task; an odd length leaves the last character for the
             // final full-text task, e.g. 7 chars gives steps of 2, 4, 6 then 7.
-            int maxSimb = (tweenString.Length / minSimb);
-            for (int i = 1; i <= maxSimb; ++i)
+            int steps = (tweenString.Length / charsPerStep);
+            for (int i = 1; i <= steps; ++i)
             {
-                _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString.Substring(0, i * minSimb)));
+                _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString.Substring(0, i * charsPerStep)));
             }
             _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString));
         }
