@@ -83,11 +83,10 @@ namespace Assets.Scripts.Controllers.Game
             _objectiveText.maxChars = tweenString.Length + 1;
             // One step per whole block of three characters; a 10-character goal gives steps of 3,
             // 6 and 9, then the full string below covers the leftover character.
-            var counter = tweenString.Length / 3;
-            for (var i = 1; i <= counter; i++)
+            var steps = tweenString.Length / 3;
+            for (var i = 1; i <= steps; i++)
             {
-                var i1 = i;
-                _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString.Substring(0, i1*3)), false);
+                _taskExecutor.AddInstantTask(new TaskAction(SetDialogText, tweenString.Substring(0, i*3)), false);
             }
 
             // Always adds the full string as the last step, even when the text is shorter than
