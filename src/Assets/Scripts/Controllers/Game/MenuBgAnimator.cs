@@ -75,12 +75,12 @@ namespace Assets.Scripts.Controllers.Game
         {
             int frames = 5;
 
-            var rand = Random.Range(250, 500);
+            var delay = Random.Range(250, 500);
 
             if (_lights != null)
             {
                 _lights.SetActive(false);
-                AddTimer(rand, delegate
+                AddTimer(delay, delegate
                 {
                     if (CanPlay)
                         FadeIn(_lights, frames,0, HideLight);
