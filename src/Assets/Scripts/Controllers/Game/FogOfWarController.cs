@@ -185,8 +185,8 @@ namespace Assets.Scripts.Controllers.Game
             if (npc.Face == null)
                 return;
 
-            Color face = npc.Face.color;
-            HOTween.To(npc.Face, 0.5f, new Holoville.HOTween.TweenParms().Prop("color", new Color(face.r, face.g, face.b, 0f))); // Невидимый
+            Color faceColor = npc.Face.color;
+            HOTween.To(npc.Face, 0.5f, new Holoville.HOTween.TweenParms().Prop("color", new Color(faceColor.r, faceColor.g, faceColor.b, 0f))); // Невидимый
         }
         /// <summary>
         /// Makes the character visible, fading alpha to 1 over 0.5 s.
@@ -197,8 +197,8 @@ namespace Assets.Scripts.Controllers.Game
             if (npc.Face == null)
                 return;
 
-            Color face = npc.Face.color;
-            HOTween.To(npc.Face, 0.5f, new Holoville.HOTween.TweenParms().Prop("color", new Color(face.r, face.g, face.b, 1f))); // Видимый
+            Color faceColor = npc.Face.color;
+            HOTween.To(npc.Face, 0.5f, new Holoville.HOTween.TweenParms().Prop("color", new Color(faceColor.r, faceColor.g, faceColor.b, 1f))); // Видимый
         }
 
         public void Destruct()
