@@ -39,10 +39,9 @@ namespace Assets.Scripts.Controllers.Game
                 return Areas.Null;
             foreach (Transform zone in root.transform)
             {
-                Areas area;
                 if (!zone.gameObject.activeInHierarchy || !Enum.IsDefined(typeof(Areas), zone.name))
                     continue;
-                area = (Areas)Enum.Parse(typeof(Areas), zone.name);
+                var area = (Areas)Enum.Parse(typeof(Areas), zone.name);
                 foreach (var box in zone.GetComponents<BoxCollider>())
                 {
                     var bounds = box.bounds;
