@@ -136,8 +136,6 @@ namespace Assets.Scripts.Controllers.Game
             Application.LoadLevel(sceneName);
         }
 
-        // Called by the NPC, weapon, object and workshop code.
-
         public bool PlayerCanControll;
 
         public bool PlayerCanAttack;
