@@ -80,7 +80,7 @@ namespace Assets.Scripts.Controllers.Game.AchievementController
         }
 
         /// <summary>
-        /// A game event, to the store of the running build as uobjectscontroller.cs reports it:
+        /// A game event, to the store of the running build as UObjectsController.cs reports it:
         /// Steam's, or GOG's stat of the same name in the GOG build.
         /// </summary>
         public void ProcessGameEvent(SteamStatsAndAchievements.EClientGameState state)
