@@ -88,11 +88,9 @@ namespace Assets.Scripts.Controllers.UObjects
 			GOManager.SetPosition(uobj.Clip, new Vector3(position.x, position.y, 90));
 			GOManager.SetScale(uobj.Clip, Vector3.one);
 
-			var bc = uobj.Clip.GetComponent<BoxCollider>();
-            bool isPlaying = Application.isPlaying;
 		    // Outside play mode, objects are parented under a "TestRoot" object, which is created
 		    // if it is absent, so objects built in the editor are kept together.
-		    if (!isPlaying)
+		    if (!Application.isPlaying)
 		    {
                 GameObject goTestRoot = GameObject.Find("TestRoot");
                 if (goTestRoot == null)
@@ -455,7 +453,7 @@ namespace Assets.Scripts.Controllers.UObjects
 			return null;
 		}
 
-		private static List<TargetMono> _blockedNoders = new List<TargetMono>();
+		private static List<TargetMono> _blockedNodes = new List<TargetMono>();
 
 		public static void LockBlockedNodes(UObjectBase obj)
 		{
@@ -480,8 +478,8 @@ namespace Assets.Scripts.Controllers.UObjects
 					// empties the list with the level's objects.
 					if (c.bounds.Contains(n.transform.position))
 					{
-						if (!_blockedNoders.Contains(n))
-							_blockedNoders.Add(n);
+						if (!_blockedNodes.Contains(n))
+							_blockedNodes.Add(n);
 						n.Masked(true);
 						n.Locked = true;
 					}
@@ -495,24 +493,22 @@ namespace Assets.Scripts.Controllers.UObjects
 			ChangePathIfNodeBlocked();
 		}
 
-		private static List<TargetMono> GetNodesInRange(UObjectBase center, float radius)
+		private static List<TargetMono> GetNodesInRange(UObjectBase obj, float radius)
 		{
-			Vector3 cntr = center.GetRaycastPosition();
+			Vector3 center = obj.GetRaycastPosition();
 
-			List<TargetMono> nodesInRange = TargetController.GetAllTargets().Where(n =>
+			return TargetController.GetAllTargets().Where(n =>
 			{
 				// Distance is measured in 2D from the object's raycast position, so z depth is
 				// ignored.
-				return Vector2.Distance(cntr, n.transform.position) < radius;
+				return Vector2.Distance(center, n.transform.position) < radius;
 			}
 			).ToList();
-
-			return nodesInRange;
 		}
 
 		private static void ChangePathIfNodeBlocked()
 		{
-			foreach (var node in _blockedNoders)
+			foreach (var node in _blockedNodes)
 			{
 				if (node.CurrentNpc != null)
 				{
@@ -524,15 +520,15 @@ namespace Assets.Scripts.Controllers.UObjects
 			}
 		}
 
-		public static UObjectBase GetUObjFromObject(GameObject uObj)
+		public static UObjectBase GetUObjFromObject(GameObject clip)
 		{
-			foreach (var gameObj in _instance.UObjectsList)
+			foreach (var uObj in _instance.UObjectsList)
 			{
 				// Objects are matched by Unity instance id, and only the non-furniture list is
 				// searched.
-				if (uObj != null && gameObj.Clip != null && gameObj.Clip.GetInstanceID() == uObj.GetInstanceID())
+				if (clip != null && uObj.Clip != null && uObj.Clip.GetInstanceID() == clip.GetInstanceID())
 				{
-					return gameObj;
+					return uObj;
 				}
 			}
 
@@ -659,7 +655,7 @@ namespace Assets.Scripts.Controllers.UObjects
 			_instance._furnitureList.Clear();
 			_instance._teleportsToLockList.Clear();
 			_instance.HideBodyList.Clear();
-			_blockedNoders.Clear();
+			_blockedNodes.Clear();
 		}
 
 		public static void ShowAllTypeSign()
