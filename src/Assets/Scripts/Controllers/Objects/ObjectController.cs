@@ -46,22 +46,22 @@ namespace Assets.Scripts.Controllers.Objects
 		/// </summary>
 		private List<GameObject> GetAllObjects(GameObject container)
 		{
-			List<GameObject> obj = new List<GameObject>();
+			List<GameObject> objects = new List<GameObject>();
 			List<GameObject> childs = container.GetAllChilds();
 			foreach (var child in childs)
 			{
 				if (child.GetComponent<tk2dSprite>() != null)
 				{
-					obj.Add(child);
+					objects.Add(child);
 				}
 				else
 				{
-					List<GameObject> childs2 = child.GetAllChilds();
-					obj.AddRange(childs2.Where(it => it.GetComponent<tk2dSprite>() != null));
+					List<GameObject> grandchildren = child.GetAllChilds();
+					objects.AddRange(grandchildren.Where(it => it.GetComponent<tk2dSprite>() != null));
 				}
 			}
 			
-			return obj;
+			return objects;
 		}
 		
 		private void FixZindex(List<GameObject> objects)

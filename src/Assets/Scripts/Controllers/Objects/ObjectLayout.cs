@@ -39,10 +39,10 @@ namespace Assets.Scripts.Controllers.Objects
 			
 			if (sprite == null)
 			{
-				var sprite2 = OnWall.GetComponent<tk2dSlicedSprite>();
-				if (sprite2 != null)
+				var slicedSprite = OnWall.GetComponent<tk2dSlicedSprite>();
+				if (slicedSprite != null)
 				{
-				  	return sprite2.transform.position.z;
+				  	return slicedSprite.transform.position.z;
 				}
 				else
 				{
@@ -64,19 +64,19 @@ namespace Assets.Scripts.Controllers.Objects
 				return;
 			}
 			
-			GameObject parrentObject;
+			GameObject parentObject;
 			
 			// A name with a slash is treated as a path under Level; otherwise only a direct child
 			// of Level is searched.
 			if (BaseContainerName.Contains("/"))
 			{
-			  parrentObject = GameObject.Find("Level/" + BaseContainerName);
+			  parentObject = GameObject.Find("Level/" + BaseContainerName);
 			}else 
-			  parrentObject = GameObject.Find("Level").GetChildByName(BaseContainerName);
+			  parentObject = GameObject.Find("Level").GetChildByName(BaseContainerName);
 			
-			if (parrentObject != null)
+			if (parentObject != null)
 			{
-				var go = parrentObject.GetChildByName(BaseObjName);
+				var go = parentObject.GetChildByName(BaseObjName);
 				if (go != null)
 				{
 					OnWall = go;
@@ -100,11 +100,10 @@ namespace Assets.Scripts.Controllers.Objects
 			// is recomputed on every call.
 			if (Math.Abs(fixedZIndex) < 0.001f)
 			{
-				var g = gameObject;
-				var z = g.transform.FixZIndex();
+				var z = gameObject.transform.FixZIndex();
 				float deltaZ = 0;
 
-				var layout = g.GetComponent<ObjectLayout>();
+				var layout = gameObject.GetComponent<ObjectLayout>();
 				if (layout != null)
 				{
 					if (!_findBaseComplete || OnWall == null)
