@@ -44,27 +44,27 @@ namespace Assets.Scripts.Controllers.Objects.VegasDancefloor
 			_dancefloor = container.GetChildByName("StaticZ").GetChildByName("VegasDancefloor") ?? container.GetChildByName("DynamicZ").GetChildByName("VegasDancefloor");
 			if(_dancefloor == null) return; //либо их нет, либо ещё не добавили в DynamicA1F1
 			
-			var g = _dancefloor.GetComponent<Collider>();
-			if ( g != null)
+			var collider = _dancefloor.GetComponent<Collider>();
+			if ( collider != null)
 			{
 				// Colliders on the floor and its Normal child are switched off.
-				g.enabled = false;
+				collider.enabled = false;
             }
 			var child = _dancefloor.GetChildByName("Normal");
 			_animator =
 				child.GetComponent<tk2dSpriteAnimator>();
 			
-			g = child.GetComponent<Collider>();
-			if ( g != null)
+			collider = child.GetComponent<Collider>();
+			if ( collider != null)
 			{
-				g.enabled = false;
+				collider.enabled = false;
             }
 			
 			_animator.playAutomatically = true;
 			_animator.AnimationCompleted = HitCompleteDelegate;
 		}
 		
-		void HitCompleteDelegate(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+		void HitCompleteDelegate(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
         {
 			// Each finished clip adds a new timer; since completed timers are never removed, the
 			// list grows for as long as the floor plays.
@@ -79,10 +79,10 @@ namespace Assets.Scripts.Controllers.Objects.VegasDancefloor
 			_animator.Play(stateName);
         }
 		
-		private void AddTimer(int cnt, Action onComplete, bool nullAfterComplete = true)
+		private void AddTimer(int ticks, Action onComplete, bool nullAfterComplete = true)
 		{
-			var fallTimer = new TimerCustom();
-			fallTimer.InitTimer(cnt, () =>
+			var timer = new TimerCustom();
+			timer.InitTimer(ticks, () =>
 			{
 				if (onComplete != null)
 				{
@@ -91,7 +91,7 @@ namespace Assets.Scripts.Controllers.Objects.VegasDancefloor
 
 				_completed = true;
 			}, nullAfterComplete);
-			_timerList.Add(fallTimer);
+			_timerList.Add(timer);
 		}
 
 		public void FixedUpdate()

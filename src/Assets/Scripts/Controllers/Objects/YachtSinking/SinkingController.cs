@@ -40,7 +40,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
         private bool _secondStageActive;
 
         private static SinkingController _instance;
-        private bool _turnOffLights;
+        private bool _lightsTurnedOff;
 
         public static SinkingController Instance
         {
@@ -69,7 +69,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
             // Every kill by this trap's weapon adds 23 trap points with the translated text.
             SetScoreOnKill(23, "person is sinking".Transl());
 
-            _turnOffLights = false;
+            _lightsTurnedOff = false;
         }
 
         public void ShowStage(YachtStage stage)
@@ -90,12 +90,12 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
 
         void TurnOffLights()
         {
-            if (_turnOffLights)
+            if (_lightsTurnedOff)
             {
                 return;
             }
 
-            _turnOffLights = true;
+            _lightsTurnedOff = true;
             // Flag set before the lookup, so a missing lights object is not searched for again.
             var go = GameObject.Find("UObjectsContainer/StaticZ/YachtWindowLights");
             if (go != null)
@@ -122,18 +122,18 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
 
         static void FadeIn(GameObject go, GameObject goOff)
         {
-            var a = new Core.Effects.Alpha(go);
-            a.SetAlpha(0);
+            var alpha = new Core.Effects.Alpha(go);
+            alpha.SetAlpha(0);
 
             go.SetActive(true);
 
-            a.OnFadeIn = () => { goOff.SetActive(false); };
-            a.FadeIn(1, 20);
+            alpha.OnFadeIn = () => { goOff.SetActive(false); };
+            alpha.FadeIn(1, 20);
         }
 
-        static void WakeNpcInArea(params AreaManager.Areas[] area)
+        static void WakeNpcInArea(params AreaManager.Areas[] areas)
         {
-            var npcs = AreaManager.GetNpcsInAreas(area);
+            var npcs = AreaManager.GetNpcsInAreas(areas);
 
             npcs.ForEach(npc => { npc.WakeNpc(); });
         }
@@ -141,13 +141,13 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
         void AddDamageInArea()
         {
             // Repeating timer, not cleared after completion: it damages killable characters in
-            // every area collected in listArea every DAMAGE_REFRESH ticks until DeleteTimers.
+            // every area collected in _damageAreas every DAMAGE_REFRESH ticks until DeleteTimers.
             AddTimer(DAMAGE_REFRESH, () =>
             {
-                // listArea is read on each tick, so areas added later by the second stage join the
+                // _damageAreas is read on each tick, so areas added later by the second stage join the
                 // damage without a new timer.
                 var npcList =
-                    AreaManager.GetNpcsInDirectTargetAreas(listArea.ToArray())
+                    AreaManager.GetNpcsInDirectTargetAreas(_damageAreas.ToArray())
                         .Where(npc => npc.StatusData.IsKillable)
                         .ToList();
                 npcList.ForEach(e =>
@@ -181,7 +181,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
             AreaManager.AreaAction(AreaManager.AreaActions.CastOutAndMaskedArea, AreaManager.Areas.Yacht_Tailgate);
 
             // The tailgate area is added at once, but damage only starts DAMAGE_DELAY ticks later.
-            listArea.Add(AreaManager.Areas.Yacht_Tailgate);
+            _damageAreas.Add(AreaManager.Areas.Yacht_Tailgate);
             // Stage one starts the only damage loop; stage two only extends its area list.
             AddTimer(DAMAGE_DELAY, () =>
             {
@@ -218,8 +218,8 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
             // Stern and right side join the damage after DAMAGE_DELAY ticks.
             AddTimer(DAMAGE_DELAY, () =>
             {
-                listArea.Add(AreaManager.Areas.Yacht_Stern);
-                listArea.Add(AreaManager.Areas.Yacht_RightBort);
+                _damageAreas.Add(AreaManager.Areas.Yacht_Stern);
+                _damageAreas.Add(AreaManager.Areas.Yacht_RightBort);
             });
             NpcVehicleController.Instance.DestroyUObject(NpcVehicleBaseAi.VehicleAiTypeE.BoatHorizontal);
             _secondStageActive = true;
@@ -232,15 +232,15 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
             AddTimer(DELAY_AFTER_STAGE, SecondStage);
         }
 
-        private List<AreaManager.Areas> listArea = new List<AreaManager.Areas>();
+        private List<AreaManager.Areas> _damageAreas = new List<AreaManager.Areas>();
 	
         bool _completed = false;
         private List<TimerCustom> _timerList = new List<TimerCustom>();
 
-        private void AddTimer(int cnt, System.Action onComplete, bool nullAfterComplete = true)
+        private void AddTimer(int ticks, System.Action onComplete, bool nullAfterComplete = true)
         {
-            var fallTimer = new TimerCustom();
-            fallTimer.InitTimer(cnt, () =>
+            var timer = new TimerCustom();
+            timer.InitTimer(ticks, () =>
             {
                 if (onComplete != null)
                 {
@@ -249,7 +249,7 @@ namespace Assets.Scripts.Controllers.Objects.YachtSinking
 
                 _completed = true;
             }, nullAfterComplete);
-            _timerList.Add(fallTimer);
+            _timerList.Add(timer);
         }
 
         public void DeleteTimers()
