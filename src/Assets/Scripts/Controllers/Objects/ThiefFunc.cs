@@ -12,22 +12,22 @@ namespace Assets.Scripts.Controllers.Objects
 	/// </summary>
 	public static class ThiefFunc
 	{
-		private static bool _isActed = false;
-		private static bool _isActed2 = false;
+		private static bool _cashScattered = false;
+		private static bool _thiefGoneOut = false;
 		private static GameObject _cashA;
 		private static GameObject _cashB;
-		private static ZennerelEmitter _emmA;
-		private static ZennerelEmitter _emmB;
+		private static ZennerelEmitter _emitterA;
+		private static ZennerelEmitter _emitterB;
 		public static void CashScattered()
 		{
-			if (_isActed)
+			if (_cashScattered)
 			{
 				return;
 			}
-			_isActed = true;
+			_cashScattered = true;
 			// Clearing the second flag lets ThiefGoOut stop the emitters again after a new
 			// scatter.
-			_isActed2 = false;
+			_thiefGoneOut = false;
 			var go = GameObject.Find("Level/Objects/DynamicZ/Repository");
 			_cashA = go.GetChildByName("Cash_a");
 			_cashB = go.GetChildByName("Cash_b");
@@ -36,17 +36,17 @@ namespace Assets.Scripts.Controllers.Objects
 			var cashB = new tk2dSprite();
 			
 			cashA = _cashA.GetComponent<tk2dSprite>();
-			var emmA = _cashA.GetChildByName("CashEm");
-			if (emmA != null)
+			var cashEmA = _cashA.GetChildByName("CashEm");
+			if (cashEmA != null)
 			{
-				_emmA = emmA.GetComponent<ZennerelEmitter>();
+				_emitterA = cashEmA.GetComponent<ZennerelEmitter>();
 			}
 
 			cashB = _cashB.GetComponent<tk2dSprite>();
-			var emmB = _cashB.GetChildByName("CashEm");
-			if (emmB != null)
+			var cashEmB = _cashB.GetChildByName("CashEm");
+			if (cashEmB != null)
 			{
-				_emmB = emmB.GetComponent<ZennerelEmitter>();
+				_emitterB = cashEmB.GetComponent<ZennerelEmitter>();
 			}
 
 
@@ -56,14 +56,14 @@ namespace Assets.Scripts.Controllers.Objects
 			
 			// Emitters are cached in static fields and only overwritten when a CashEm child
 			// exists, so a missing child keeps the level's previous emitter.
-			if (_emmA != null)
+			if (_emitterA != null)
 			{
-				_emmA.PlayEmitter();	
+				_emitterA.PlayEmitter();	
 			}
 			
-			if (_emmB != null)
+			if (_emitterB != null)
 			{
-				_emmB.PlayEmitter();	
+				_emitterB.PlayEmitter();	
 			}
 
 		}
@@ -73,27 +73,27 @@ namespace Assets.Scripts.Controllers.Objects
 		/// </summary>
 		public static void Reset()
 		{
-			_isActed = false;
-			_isActed2 = false;
-			_emmA = null;
-			_emmB = null;
+			_cashScattered = false;
+			_thiefGoneOut = false;
+			_emitterA = null;
+			_emitterB = null;
 		}
 
 		public static void ThiefGoOut()
 		{
-			if (_isActed2)
+			if (_thiefGoneOut)
 			{
 				return;
 			}
-			_isActed2 = true;
-			_isActed = false;
-			if (_emmA != null)
+			_thiefGoneOut = true;
+			_cashScattered = false;
+			if (_emitterA != null)
 			{
-				_emmA.StopEmitter();
+				_emitterA.StopEmitter();
 			}
-			if (_emmB != null)
+			if (_emitterB != null)
 			{
-				_emmB.StopEmitter();
+				_emitterB.StopEmitter();
 			}
 		}
 	}
