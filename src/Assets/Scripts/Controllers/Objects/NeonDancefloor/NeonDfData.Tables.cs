@@ -32,7 +32,7 @@ namespace Assets.Scripts.Controllers.Objects.NeonDancefloor
         /// the enum's zero value; nothing shown here names which member that is. It is one shared
         /// instance: a write into Clear[0] stays for every later reader of Clear.
         /// </summary>
-        public static List<NeonDfBox.LightEn[,]> Clear  = new List<NeonDfBox.LightEn[,]>() { new NeonDfBox.LightEn[7, 7] };
+        public static List<NeonDfBox.LightEn[,]> Clear  = new List<NeonDfBox.LightEn[,]>() { new NeonDfBox.LightEn[NeonDancefloor.Size, NeonDancefloor.Size] };
         /// <summary>
         /// A blank column, 7 rows by 1 and all None. Text built from glyphs takes each glyph's
         /// width from GetLength(1): charA, then Space, then charB is 5 + 1 + 5 = 11 columns, more
