@@ -14,7 +14,7 @@ namespace Assets.Scripts.Controllers.Game
 		private float timer;
 		private GameObject _clip;
 		private TKText _message;
-		private string name = string.Empty;
+		private string userName = string.Empty;
 		private bool hasName;
 		private float requestPeriod = 15;
 
@@ -41,7 +41,7 @@ namespace Assets.Scripts.Controllers.Game
 
 		public void SetName (string text)
 		{
-			name = text;
+			userName = text;
 			_message.SetText(text.ToUpper());
 			_clip.SetActive(true);
 			hasName = true;
@@ -53,7 +53,7 @@ namespace Assets.Scripts.Controllers.Game
 			_message.SetText(string.Empty);
 			_clip.SetActive(false);
 			hasName = false;
-			name = string.Empty;
+			userName = string.Empty;
 			FrameCreator.RemoveNormal(AddPoints);
 		}
 
@@ -69,14 +69,14 @@ namespace Assets.Scripts.Controllers.Game
 			// this user and "+10pt" is shown over the character.
 			if(timer >= requestPeriod){
 				timer = 0;
-				ServerRequest.AddPointsToExistedUser(name);
+				ServerRequest.AddPointsToExistedUser(userName);
 				npc.GetDialogController().ShowDialogTextAndRemoveOnTimer("+10pt", 150);
 			}
 		}
 
 		public string GetTwitchUserName ()
 		{
-			return name;
+			return userName;
 		}
 	}
 }
