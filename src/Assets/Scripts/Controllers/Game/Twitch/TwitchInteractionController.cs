@@ -20,8 +20,8 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 		/// <summary>
 		/// These defaults apply only until Init replaces them from the options.
 		/// </summary>
-		private int ROUND_TIME = 3*60*60;
-		private int PAUSE_TIME = 3*60*60;
+		private int roundDuration = 3*60*60;
+		private int pauseDuration = 3*60*60;
 		private List<TwitchAction> activeList = new List<TwitchAction> ();
 		public List<TwitchAction> templateList = new List<TwitchAction> ();
 		private List<TwitchAction> usedList = new List<TwitchAction> ();
@@ -83,8 +83,8 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 				IsInit = true;
 				currentState = TwitchInteractionStateE.no;
 
-				ROUND_TIME = GameOptionsController.Instance.GetTwitchVoteDurationInt()*60;
-				PAUSE_TIME = GameOptionsController.Instance.GetTwitchPauseDurationInt()*60;
+				roundDuration = GameOptionsController.Instance.GetTwitchVoteDurationInt()*60;
+				pauseDuration = GameOptionsController.Instance.GetTwitchPauseDurationInt()*60;
 				StartNewRound ();
 
 				if(GameOptionsController.Instance.IsTwitchChatEnable()){
@@ -144,7 +144,7 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 			
 			twitchInteractionPanel.DisableActiveBg();
 			twitchInteractionPanel.RestoreProgressBar();
-			twitchInteractionPanel.AnimateProgressBar(ROUND_TIME);
+			twitchInteractionPanel.AnimateProgressBar(roundDuration);
 
 			// Each pick is removed from templateList before the next draw, so the three slots
 			// never repeat an action.
@@ -172,8 +172,8 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 			// Random.Range with int bounds excludes the upper bound, so the offline vote goes to
 			// option 1, 2 or 3.
 			if(offlineMode){
-				int x = UnityEngine.Random.Range(1,4);
-				AddCommand("default", x.ToString ());
+				int vote = UnityEngine.Random.Range(1,4);
+				AddCommand("default", vote.ToString ());
 			}
 		}
 		
@@ -181,7 +181,7 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 		{
 			// Round and pause lengths are counted in frames, not seconds; Init sets them to the
 			// option value times 60, so 2 gives 120 frames, two seconds at 60 fps.
-			if (Time.frameCount - newRoundTime >= ROUND_TIME) {
+			if (Time.frameCount - newRoundTime >= roundDuration) {
 				newRoundTime = Time.frameCount;
 				newActionTime = Time.frameCount;
 				CheckResults ();
@@ -190,7 +190,7 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 		
 		private void NewRoundController()
 		{
-			if (Time.frameCount - newActionTime >= PAUSE_TIME) {
+			if (Time.frameCount - newActionTime >= pauseDuration) {
 				newRoundTime = Time.frameCount;
 				newActionTime = Time.frameCount;
 
@@ -252,7 +252,7 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 
 				currentState = TwitchInteractionStateE.playResults;
 
-				twitchInteractionPanel.AnimateProgressBar(PAUSE_TIME);
+				twitchInteractionPanel.AnimateProgressBar(pauseDuration);
 
 				Debug.Log ("winner index second check = "+winnerIndex);
 				
@@ -303,8 +303,8 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 		
 		private bool IsUsedAction (string name, string triggerType, string triggerValue)
 		{
-			foreach (TwitchAction item1 in usedList) {
-				if (item1.GetName().Equals(name) && item1.GetTriggerType().Equals(triggerType) && item1.GetTriggerValue().Equals (triggerValue)) {
+			foreach (TwitchAction usedAction in usedList) {
+				if (usedAction.GetName().Equals(name) && usedAction.GetTriggerType().Equals(triggerType) && usedAction.GetTriggerValue().Equals (triggerValue)) {
 					return true;
 				}
 			}
@@ -333,10 +333,10 @@ namespace Assets.Scripts.Controllers.Game.Twitch
 				}
 			}
 
-			int id = 0;
+			int index = 0;
 			foreach (TwitchAction item in activeList) {
-				twitchInteractionPanel.UpdateProgress(id, item.GetVoteCount(), totalVotes);
-				id ++;
+				twitchInteractionPanel.UpdateProgress(index, item.GetVoteCount(), totalVotes);
+				index ++;
 			}			
 		}
 
