@@ -22,21 +22,21 @@ namespace Assets.Scripts.View.Menu
 
         protected override void CreateButtons()
         {
-            var button = new GestureButton(_menuButtonsGO[0], OnClickButton0, null, null, null, null);
-            button.SetLabel(Lang.Transl("Cancel").ToUpper());
-            button.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button.SetAnimation(InputButtonSignController.Instance.GetBackButton());
-            _backButton = button;
-            _menuButtons.Add(button);
+            var cancelButton = new GestureButton(_menuButtonsGO[0], OnClickButton0, null, null, null, null);
+            cancelButton.SetLabel(Lang.Transl("Cancel").ToUpper());
+            cancelButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            cancelButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            cancelButton.SetAnimation(InputButtonSignController.Instance.GetBackButton());
+            _backButton = cancelButton;
+            _menuButtons.Add(cancelButton);
 
-            var button2 = new GestureButton(_menuButtonsGO[1], OnClickButton1, null, null, null, null);
-            button2.SetLabel(Lang.Transl("Save").ToUpper());
-            button2.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
-            button2.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
-            _forvardButton = button2;
-            _menuButtons.Add(button2);
+            var saveButton = new GestureButton(_menuButtonsGO[1], OnClickButton1, null, null, null, null);
+            saveButton.SetLabel(Lang.Transl("Save").ToUpper());
+            saveButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            saveButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
+            saveButton.SetAnimation(InputButtonSignController.Instance.GetAdvanceButton());
+            _forvardButton = saveButton;
+            _menuButtons.Add(saveButton);
 
             buttonsCreated = true;
             SetHorisontalMenu();

@@ -38,18 +38,18 @@ namespace Assets.Scripts.View.Menu
 
             // The handler sits in the second callback slot, not the click slot, so the row reacts
             // through that gesture only.
-            var gestureButton = new GestureButton(_menuButtonsGO[0], null, OnClickTwitchVoteDuration, null, null, null);
-            gestureButton.SetLabel(Lang.Transl("vote duration").ToUpper());
-            gestureButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton);
+            var voteDurationButton = new GestureButton(_menuButtonsGO[0], null, OnClickTwitchVoteDuration, null, null, null);
+            voteDurationButton.SetLabel(Lang.Transl("vote duration").ToUpper());
+            voteDurationButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(voteDurationButton);
 
             pauseDuration = new TwitchPauseDurationSubmenu(_menuButtonsGO[1]);
             _submenuList.Add(pauseDuration);
 
-            var gestureButton2 = new GestureButton(_menuButtonsGO[1], null, OnClickTwitchPauseDuration, null, null, null);
-            gestureButton2.SetLabel(Lang.Transl("pause duration").ToUpper());
-            gestureButton2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(gestureButton2);
+            var pauseDurationButton = new GestureButton(_menuButtonsGO[1], null, OnClickTwitchPauseDuration, null, null, null);
+            pauseDurationButton.SetLabel(Lang.Transl("pause duration").ToUpper());
+            pauseDurationButton.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(pauseDurationButton);
 
             buttonsCreated = true;
             UpdateMenu(false);

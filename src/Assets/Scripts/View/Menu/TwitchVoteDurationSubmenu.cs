@@ -32,16 +32,16 @@ namespace Assets.Scripts.View.Menu
             // index unchanged.
             ReadCurrentValueFromGameOptions();
             SetNewLabel(currentValue.ToUpper());
-            var gestureButton = new GestureButton(_menuButtonsGO[0], delegate
+            var previousButton = new GestureButton(_menuButtonsGO[0], delegate
             {
                 PreviousValue();
             }, null, null, null, null);
-            _menuButtons.Add(gestureButton);
-            var gestureButton2 = new GestureButton(_menuButtonsGO[1], delegate
+            _menuButtons.Add(previousButton);
+            var nextButton = new GestureButton(_menuButtonsGO[1], delegate
             {
                 NextValue();
             }, null, null, null, null);
-            _menuButtons.Add(gestureButton2);
+            _menuButtons.Add(nextButton);
         }
 
         /// <summary>
@@ -55,17 +55,17 @@ namespace Assets.Scripts.View.Menu
 
         public void ReadCurrentValueFromGameOptions()
         {
-            var num = 0;
+            var index = 0;
             string twitchVoteDuration = GameOptionsController.Instance.GetTwitchVoteDuration();
-            foreach (string text in availableValueList)
+            foreach (string value in availableValueList)
             {
-                if (text.Equals(twitchVoteDuration))
+                if (value.Equals(twitchVoteDuration))
                 {
-                    currentIndex = num;
+                    currentIndex = index;
                     currentValue = availableValueList[currentIndex];
                     break;
                 }
-                num++;
+                index++;
             }
         }
 
