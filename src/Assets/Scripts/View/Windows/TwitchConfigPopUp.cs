@@ -37,7 +37,7 @@ namespace Assets.Scripts.View.Windows {
         private UIButton _connectButton;
         private UIButton _disconnectButton;
         private NGUITextLabel _twitchStatusLabel;
-        private TKText TextMesh;
+        private TKText helpText;
         /// <summary>
         /// The empty name and 50 are handed to ScreenComponent unchanged; the prefab itself is
         /// chosen later in PreInit.
@@ -52,34 +52,34 @@ namespace Assets.Scripts.View.Windows {
         protected override void InitChilds() {
             // Every lookup below goes by child name, so renaming a child object in the
             // PopUpWindowTwitch prefab breaks setup here.
-            GameObject _elementMessageTitle = GOManager.GetChildByName(_clip, "MessageContainer");
+            GameObject messageContainer = GOManager.GetChildByName(_clip, "MessageContainer");
 
-            GameObject _titleObject = GOManager.GetChildByName(_elementMessageTitle, "MessageTitleText");
-            titleText = new TKText(GOManager.GetChildByName(_titleObject, "Label"));
-            titleShadowText = new TKText(GOManager.GetChildByName(_titleObject, "LabelShadow"));
+            GameObject titleObject = GOManager.GetChildByName(messageContainer, "MessageTitleText");
+            titleText = new TKText(GOManager.GetChildByName(titleObject, "Label"));
+            titleShadowText = new TKText(GOManager.GetChildByName(titleObject, "LabelShadow"));
 
-            GameObject _messageTextObject = GOManager.GetChildByName(_elementMessageTitle, "MessageText");
-            messageText = new TKText(GOManager.GetChildByName(_messageTextObject, "Label"));
+            GameObject messageTextObject = GOManager.GetChildByName(messageContainer, "MessageText");
+            messageText = new TKText(GOManager.GetChildByName(messageTextObject, "Label"));
 
-            TextMesh = new TKText(GOManager.GetChildByName(_clip, "TextMesh"));
+            helpText = new TKText(GOManager.GetChildByName(_clip, "TextMesh"));
 
-            GameObject _elementMenuContainer = GOManager.GetChildByName(_clip, "MenuContainer");
+            GameObject menuContainer = GOManager.GetChildByName(_clip, "MenuContainer");
 
             menu = new TwitchConfigMenu();
             menu.Init();
-            menu.SetParent(_elementMenuContainer);
+            menu.SetParent(menuContainer);
 
             twitchEventDurationMenu = new TwitchEventDurationMenu();
             twitchEventDurationMenu.Init();
-            twitchEventDurationMenu.SetParent(_elementMenuContainer);
+            twitchEventDurationMenu.SetParent(menuContainer);
 
             // Moves the menu container 10 units down after both menus are parented to it, so both
             // menus shift together; the offset is in world position units because it reads
             // transform.position.y.
-            GOManager.SetY(_elementMenuContainer, _elementMenuContainer.transform.position.y - 10);
+            GOManager.SetY(menuContainer, menuContainer.transform.position.y - 10);
 
             SetTitleText();
-            SetHelpTest();
+            SetHelpText();
             InitTwitchSettingsChild();
         }
 
@@ -116,14 +116,14 @@ namespace Assets.Scripts.View.Windows {
         }
 
         private void SetTitleText() {
-            string _msg = Lang.Transl("Twitch config").ToUpper();
-            titleText.SetText(_msg);
-            titleShadowText.SetText(_msg);
+            string title = Lang.Transl("Twitch config").ToUpper();
+            titleText.SetText(title);
+            titleShadowText.SetText(title);
         }
 
         private void SetMessageText() {
-            string _msg = Lang.Transl("Do You Really Want To Quit Game? Current Progress Will Be Lost").ToUpper();
-            messageText.SetText(_msg);
+            string message = Lang.Transl("Do You Really Want To Quit Game? Current Progress Will Be Lost").ToUpper();
+            messageText.SetText(message);
         }
 
         public void HideAndReturnToTitleScreen() {
@@ -143,33 +143,33 @@ namespace Assets.Scripts.View.Windows {
             _announceEventsToggle.value = TwitchConfigInputField.TwitchChatEnable = GameOptionsController.Instance.IsTwitchChatEnable();
         }
 
-        public void SetHelpTest() {
-            TextMesh.SetText(Lang.Transl("TwitchIntegration").ToUpper());
+        public void SetHelpText() {
+            helpText.SetText(Lang.Transl("TwitchIntegration").ToUpper());
         }
 
         private void InitTwitchSettingsChild() {
             _twitchSettingsScreen = GOManager.GetChildByName(_clip, "TwitchSettingsScreen");
 
-            GameObject _camera = GOManager.GetChildByName(_twitchSettingsScreen, "Camera");
+            GameObject cameraObject = GOManager.GetChildByName(_twitchSettingsScreen, "Camera");
             
-            GameObject _board = GOManager.GetChildByName(_camera, "BoardPanel");
+            GameObject board = GOManager.GetChildByName(cameraObject, "BoardPanel");
 
-            GameObject _statusPanel = GOManager.GetChildByName(_board, "StatusPanel");
+            GameObject statusPanel = GOManager.GetChildByName(board, "StatusPanel");
             
-            GameObject _itemPanel = GOManager.GetChildByName(_board, "ObjectPanel");
+            GameObject itemPanel = GOManager.GetChildByName(board, "ObjectPanel");
 
             // GetComponent is called straight on the lookup result, so a missing child or a child
             // without the expected NGUI component fails while the window is being built.
-            _enableTwitchToggle = GOManager.GetChildByName(_itemPanel, "EnableToggle").GetComponent<UIToggle>();
-            _enableOfflineModeToggle = GOManager.GetChildByName(_itemPanel, "OfflineModeToggle").GetComponent<UIToggle>();
-            _enableServerModeToggle = GOManager.GetChildByName(_itemPanel, "ServerModeToggle").GetComponent<UIToggle>();
+            _enableTwitchToggle = GOManager.GetChildByName(itemPanel, "EnableToggle").GetComponent<UIToggle>();
+            _enableOfflineModeToggle = GOManager.GetChildByName(itemPanel, "OfflineModeToggle").GetComponent<UIToggle>();
+            _enableServerModeToggle = GOManager.GetChildByName(itemPanel, "ServerModeToggle").GetComponent<UIToggle>();
 
-            _oAuthInput = GOManager.GetChildByName(_itemPanel, "OAuthInput").GetComponent<UIInput>();
-            _oAuthButton = GOManager.GetChildByName(_itemPanel, "OAuthButton").GetComponent<UIButton>();
+            _oAuthInput = GOManager.GetChildByName(itemPanel, "OAuthInput").GetComponent<UIInput>();
+            _oAuthButton = GOManager.GetChildByName(itemPanel, "OAuthButton").GetComponent<UIButton>();
 
-            _twitchNameInput = GOManager.GetChildByName(_itemPanel, "TwitchNameInput").GetComponent<UIInput>();
-            _twitchOnTopToggle = GOManager.GetChildByName(_itemPanel, "TwitchOnTopToggle").GetComponent<UIToggle>();
-            _announceEventsToggle = GOManager.GetChildByName(_itemPanel, "AnnounceEventsToggle").GetComponent<UIToggle>();
+            _twitchNameInput = GOManager.GetChildByName(itemPanel, "TwitchNameInput").GetComponent<UIInput>();
+            _twitchOnTopToggle = GOManager.GetChildByName(itemPanel, "TwitchOnTopToggle").GetComponent<UIToggle>();
+            _announceEventsToggle = GOManager.GetChildByName(itemPanel, "AnnounceEventsToggle").GetComponent<UIToggle>();
 
             // Labels are fetched from inside the control objects, so each toggle and input is
             // expected to have its own child named "Label".
@@ -179,7 +179,7 @@ namespace Assets.Scripts.View.Windows {
             _offlineToggleLabel = new NGUITextLabel(GOManager.GetChildByName(_enableOfflineModeToggle.gameObject, "Label"));
             _offlineToggleLabel.SetText(Lang.Transl("offline mode").ToUpper());
 
-            _oAuthLabel = new NGUITextLabel(GOManager.GetChildByName(_itemPanel, "OAuthLabel"));
+            _oAuthLabel = new NGUITextLabel(GOManager.GetChildByName(itemPanel, "OAuthLabel"));
             _oAuthLabel.SetText(Lang.Transl("oauth").ToUpper());
 
             _oAuthInputLabel = new NGUITextLabel(GOManager.GetChildByName(_oAuthInput.gameObject, "Label"));
@@ -193,13 +193,13 @@ namespace Assets.Scripts.View.Windows {
             _twitchNameInputLabel = new NGUITextLabel(GOManager.GetChildByName(_twitchNameInput.gameObject, "Label"));
             _twitchNameInputLabel.SetText(Lang.Transl("enter text here...").ToUpper());
 
-            _twitchNameLabel = new NGUITextLabel(GOManager.GetChildByName(_itemPanel, "TwitchNameLabel"));
+            _twitchNameLabel = new NGUITextLabel(GOManager.GetChildByName(itemPanel, "TwitchNameLabel"));
             _twitchNameLabel.SetText(Lang.Transl("twitch user name").ToUpper());
 
             _twitchOnTopLabel = new NGUITextLabel(GOManager.GetChildByName(_twitchOnTopToggle.gameObject, "Label"));
             _twitchOnTopLabel.SetText(Lang.Transl("twitch on top").ToUpper());
 
-            _writeInChatLabel = new NGUITextLabel(GOManager.GetChildByName(_itemPanel, "WriteInChatLabel"));
+            _writeInChatLabel = new NGUITextLabel(GOManager.GetChildByName(itemPanel, "WriteInChatLabel"));
             _writeInChatLabel.SetText(Lang.Transl("write in chat").ToUpper());
 
             _announceLabel = new NGUITextLabel(GOManager.GetChildByName(_announceEventsToggle.gameObject, "Label"));
