@@ -65,8 +65,7 @@ public class TwitchPointCoinController
 			// On a clash with any coin, the position moves by (5, 15) and the search starts over,
 			// so a coin always ends up more than 30 units from every existing one.
 			if(!item.IsNewPositionSuitable(pos)){
-				Vector3 position = pos+new Vector3(5, 15, 0);
-				PickSuitablePositionAndCreate(position);
+				PickSuitablePositionAndCreate(pos+new Vector3(5, 15, 0));
 				return;
 			}else{
 				count --;
@@ -75,12 +74,12 @@ public class TwitchPointCoinController
 			
 		// count reaches zero only when every coin passed the check.
 		if (count == 0) {
-			TwitchPointCoin info = new TwitchPointCoin();
+			TwitchPointCoin coin = new TwitchPointCoin();
 			// The id is random in 100..9999 and is not checked against existing coins;
 			// UpdatePointCoin updates every coin with a matching id.
 			int id = UnityEngine.Random.Range(100, 10000);
-			info.Init(id, pos);
-			this.list.Add (info);
+			coin.Init(id, pos);
+			this.list.Add (coin);
 			ServerRequest.GeneratePointCoin(id);
 		}
 	}
@@ -131,8 +130,7 @@ public class TwitchPointCoinController
 
 		public bool IsNewPositionSuitable (Vector3 pos)
 		{
-			float dist = Vector3.Distance(pos, position);
-			return dist > 30;
+			return Vector3.Distance(pos, position) > 30;
 		}
 	}
 }
