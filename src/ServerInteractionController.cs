@@ -156,9 +156,9 @@ public class ServerInteractionController
 		RunActionsOnChangeState();
 	}
 
-	public static void ChangeConnectionAction(ServerConnectionActionE newaction)
+	public static void ChangeConnectionAction(ServerConnectionActionE newAction)
 	{
-		Instance.connectionAction = newaction;
+		Instance.connectionAction = newAction;
 	}
 
 	public static void SetOnConnectAction(Action act)

@@ -223,9 +223,9 @@ namespace App.Server
             // {"0": 12, "1": 7}, and an empty list sends an empty object.
             var skillsDict = new Dictionary<string, object>();
             int pos = 0;
-            foreach (var key in skillIds)
+            foreach (var skillId in skillIds)
             {
-                skillsDict.Add(pos.ToString(),key);
+                skillsDict.Add(pos.ToString(),skillId);
                 pos++;
             }
             req.AddData("character_guid", characterId);
@@ -244,11 +244,11 @@ namespace App.Server
             Instance.SendRequest(req);
 	    }
 
-	    public static void FinishMissionCombat(int pointId, bool isVictory, int time,
+	    public static void FinishMissionCombat(int missionId, bool isVictory, int time,
 	        Dictionary<string, string> damage, Dictionary<string, string> health)
 	    {
 	        var req = new Request("finishNPCCombat", UniversalResponse);
-	        req.AddData("mission_id", pointId);
+	        req.AddData("mission_id", missionId);
 	        // Victory is sent as the number 1 or 0, not as a JSON boolean.
 	        req.AddData("victory", isVictory ? 1 : 0);
             req.AddData("combat_time", time);
@@ -256,12 +256,12 @@ namespace App.Server
             req.AddData("character_health_array", health);
             Instance.SendRequest(req);
         }
-        public static void StartBossCombat(int missionId, Dictionary<string, string> charcterArray,Dictionary<int, object> charcterHealth, Dictionary<string, string> friends)
+        public static void StartBossCombat(int missionId, Dictionary<string, string> characterArray,Dictionary<int, object> characterHealth, Dictionary<string, string> friends)
         {
             var req = new Request("startBossCombat", UniversalResponse);
             req.AddData("mission_id", missionId);
-            req.AddData("current_character_array", charcterArray);
-            req.AddData("user_character_info", charcterHealth);
+            req.AddData("current_character_array", characterArray);
+            req.AddData("user_character_info", characterHealth);
             req.AddData("friends", friends);
             Instance.SendRequest(req);
         }
@@ -274,14 +274,14 @@ namespace App.Server
         }
 
 
-        public static void JoinBossCombat(int missionId, int combatId, Dictionary<string, string> charcterArray,
-            Dictionary<int, object> charcterHealth, Dictionary<string, string> friends)
+        public static void JoinBossCombat(int missionId, int combatId, Dictionary<string, string> characterArray,
+            Dictionary<int, object> characterHealth, Dictionary<string, string> friends)
         {
             var req = new Request("joinBossCombat", UniversalResponse);
             req.AddData("mission_id", missionId);
             req.AddData("combat_id", combatId);
-            req.AddData("current_character_array", charcterArray);
-            req.AddData("user_character_info", charcterHealth);
+            req.AddData("current_character_array", characterArray);
+            req.AddData("user_character_info", characterHealth);
             req.AddData("friends", friends);
             Instance.SendRequest(req);
         }
