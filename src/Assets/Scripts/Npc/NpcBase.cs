@@ -73,11 +73,11 @@ namespace Assets.Scripts.Npc
         /// character controller, the box collider and the sprite animator. A null prefab leaves
         /// the clip null.
         /// </summary>
-        public void Init(GameObject npObj)
+        public void Init(GameObject prefab)
         {
-            if (npObj == null)
+            if (prefab == null)
                 return;
-            var clip = UnityEngine.Object.Instantiate(npObj) as GameObject;
+            var clip = UnityEngine.Object.Instantiate(prefab) as GameObject;
             _comps.Clip = clip;
             _comps.Face = clip.GetComponentInChildren<tk2dSprite>(true);
             _comps.CharController = clip.GetComponent<CharacterController>();

@@ -123,10 +123,10 @@ namespace Assets.Scripts.Controllers.Npc
             {
                 if (!NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.CanUseUObject))
                     continue;
-                var col = npc.GetReyCastPosition();
+                var playerPos = npc.GetReyCastPosition();
                 // Only colliders on the layer selected by mask 256 are checked, and only players
                 // whose status allows using objects get this far.
-                var hitColliders = Physics.OverlapSphere(col, npc.ParamsData.SearchUseObjectRadius, 256);
+                var hitColliders = Physics.OverlapSphere(playerPos, npc.ParamsData.SearchUseObjectRadius, 256);
                 UObjectBase targetUObj = null;
                 for (int i = 0; i < hitColliders.Length; i++)
                 {
@@ -134,14 +134,14 @@ namespace Assets.Scripts.Controllers.Npc
                     if (uObj == null)
                         continue;
                     var dist = Vector2.Distance(uObj.GetReyCastPosition(), npc.GetReyCastPosition());
-                    var col1 = RaycastHelper.RaycastPingOneObject(col, uObj.GetReyCastPosition(),
+                    var rayTarget = RaycastHelper.RaycastPingOneObject(playerPos, uObj.GetReyCastPosition(),
                         hitColliders[i].transform,
                         2304);
                     if (uObj.CanBeUsed())
                     {
                         // Objects closer than 10 units count even when the ray does not reach
                         // them; farther ones need the raycast to reach their collider.
-                        if (dist < 10f || col1)
+                        if (dist < 10f || rayTarget)
                         {
                             targetUObj = uObj;
                             // Item pickups end the search at once; any other usable object keeps
@@ -256,7 +256,6 @@ namespace Assets.Scripts.Controllers.Npc
 
                             // For example, a body 17.9 units away gets a pick prompt, while one 18
                             // units away does not.
-                            var pickRadius = PICK_UP_BODY_RANGE;
                             if (
                                 player.StatusData.PlayerType != NpcStatusData.PlayerTypeE.Woodman
                                 &&
@@ -264,7 +263,7 @@ namespace Assets.Scripts.Controllers.Npc
                                     NpcStatusDataController.StatusE.CanBePickedByPlayer)
                                 && NpcStatusDataController.CompareToStatus(player,
                                     NpcStatusDataController.StatusE.PlayerCanPickBody)
-                                && distPlayer < pickRadius
+                                && distPlayer < PICK_UP_BODY_RANGE
                                 && player.BaseAiComp.BodyToPick == null)
                             {
                                 npc.StatusData.ShowPickSign = true;
@@ -460,44 +459,44 @@ namespace Assets.Scripts.Controllers.Npc
         }
 
         /// <summary>
-        /// Returns null and destroys the template if the prefab gives no clip; the total count has
+        /// Returns null and destroys the NPC if the prefab gives no clip; the total count has
         /// already gone up, so that ID is not reused.
         /// </summary>
-        public static NpcBase CreateNpc(Vector2 position, GameObject npObj, NpcAiController.NpcAiTypeE npcAiType, ExternalBehavior startBeh, ExternalBehavior defaultBeh)
+        public static NpcBase CreateNpc(Vector2 position, GameObject prefab, NpcAiController.NpcAiTypeE npcAiType, ExternalBehavior startBeh, ExternalBehavior defaultBeh)
         {
             _instance.npcTotalCount++;
-            var npcTemplate = new NpcBase();
-            npcTemplate.Init(npObj);
+            var npc = new NpcBase();
+            npc.Init(prefab);
             // npcId comes from a counter that only grows, and cached tasks are matched against it
             // in CheckForCachedTasks.
-            npcTemplate.npcId = _instance.npcTotalCount;
-            if (npcTemplate.GetNpcCompsData().Clip == null)
+            npc.npcId = _instance.npcTotalCount;
+            if (npc.GetNpcCompsData().Clip == null)
             {
-                npcTemplate.Destruct();
+                npc.Destruct();
                 return null;
             }
 
-            GameObjectManager.GOManager.SetParent(_instance._npcContainer, npcTemplate.GetNpcCompsData().Clip, false);
+            GameObjectManager.GOManager.SetParent(_instance._npcContainer, npc.GetNpcCompsData().Clip, false);
 
-            npcTemplate.GetNpcCompsData().Clip.transform.localScale = Vector3.one;
-            npcTemplate.SetPostion(new Vector3(position.x, position.y, 90));
-            NpcAiController.UpdateAiToType(npcTemplate, npcAiType);
+            npc.GetNpcCompsData().Clip.transform.localScale = Vector3.one;
+            npc.SetPostion(new Vector3(position.x, position.y, 90));
+            NpcAiController.UpdateAiToType(npc, npcAiType);
 
-            npcTemplate.BaseAiComp.Init(npcTemplate);
-            npcTemplate.BaseAiComp.SetupBehaviours(startBeh, defaultBeh);
-            npcTemplate.ActivateBodySearch();
+            npc.BaseAiComp.Init(npc);
+            npc.BaseAiComp.SetupBehaviours(startBeh, defaultBeh);
+            npc.ActivateBodySearch();
             // Only ordinary killable civilians count toward the remaining-NPC counter that ends
             // the level; players, creatures and special NPCs never do.
-            if (npcTemplate.StatusData.IsKillable && !npcTemplate.StatusData.IsPlayer &&
-                !npcTemplate.StatusData.IsCreature && !npcTemplate.StatusData.IsSpecial)
+            if (npc.StatusData.IsKillable && !npc.StatusData.IsPlayer &&
+                !npc.StatusData.IsCreature && !npc.StatusData.IsSpecial)
             {
                 // Range(0, 2) with ints yields 0 or 1, which gives an even chance.
-                npcTemplate.StatusData.AggressiveToDance = UnityEngine.Random.Range(0, 2) > 0;
+                npc.StatusData.AggressiveToDance = UnityEngine.Random.Range(0, 2) > 0;
                 NpcController.ChangeNpcCounter(1);
-                npcTemplate.ParamsData.SetAffectedOnCounter(true);
+                npc.ParamsData.SetAffectedOnCounter(true);
             }
 
-            NpcController.Instance.AddToNpcTodict(npcTemplate);
+            NpcController.Instance.AddToNpcDict(npc);
 
             // update list in Fog Of War
             if (FogOfWarController.IsInited)
@@ -507,12 +506,12 @@ namespace Assets.Scripts.Controllers.Npc
 
             // Runs last, after the AI and behaviours are set up, because a cached chase task
             // overwrites the AI's chase data and target.
-            CheckForCachedTasks(npcTemplate, _instance.npcTotalCount);
+            CheckForCachedTasks(npc, _instance.npcTotalCount);
             
-            return npcTemplate;
+            return npc;
         }
 
-        private void AddToNpcTodict(NpcBase newNpc)
+        private void AddToNpcDict(NpcBase newNpc)
         {
             if (newNpc != null && newNpc.GetNpcCompsData().Clip != null)
             {
@@ -597,9 +596,9 @@ namespace Assets.Scripts.Controllers.Npc
         {
             if (NpcStatusDataController.CompareToStatus(target, NpcStatusDataController.StatusE.CanAddSuspicion))
             {
-                var nVal = target.StatusData.SuspVal;
+                var oldVal = target.StatusData.SuspVal;
                 target.StatusData.SuspVal += value;
-                if (nVal < 80 && target.StatusData.SuspVal > 80)
+                if (oldVal < 80 && target.StatusData.SuspVal > 80)
                     target.StatusData.SuspVal = 80;
                 if (target.StatusData.SuspVal >= 100)
                 {
@@ -607,7 +606,7 @@ namespace Assets.Scripts.Controllers.Npc
                     target.StatusData.IsPanic = true;
                     // The panic effect and behaviour start only on the change into 100, not on
                     // each call while already at 100.
-                    if (nVal < 100)
+                    if (oldVal < 100)
                     {
                         StatusEffectController.AddUnique(target,
                             StatusEffectData.EffectTidE.MaxSuspicious);
@@ -739,13 +738,12 @@ namespace Assets.Scripts.Controllers.Npc
 
         public static bool IsSomeoneCallingCops()
         {
-            var res = false;
             foreach (var npc in _instance._npcDictionary.Values)
             {
                 if (NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.IsCallingCops))
                     return true;
             }
-            return res;
+            return false;
         }
 
         /// <summary>
@@ -768,22 +766,22 @@ namespace Assets.Scripts.Controllers.Npc
             TargetController.SetTargetNpc(target, npc);
         }
 
-        public static void SetNpcTarget(NpcBase npc, Vector2 postion)
+        public static void SetNpcTarget(NpcBase npc, Vector2 position)
         {
             var target = TargetController.CreateTarget(new TargetSpawnerData
             {
-                Position = postion
+                Position = position
             }, false);
 
             TargetController.SetTargetNpc(target, npc);
         }
 
-        public static void SetNpcPrivateTarget(NpcBase npc, Vector2 postion)
+        public static void SetNpcPrivateTarget(NpcBase npc, Vector2 position)
         {
             var target = TargetController.CreateTarget(new TargetSpawnerData
             {
                 Locked = true,
-                Position = postion
+                Position = position
             }, false);
 
             TargetController.SetTargetNpc(target, npc);
@@ -1194,50 +1192,50 @@ namespace Assets.Scripts.Controllers.Npc
 
         public static List<NpcBase> GetRandomNpcList(int max = 0)
         {
-            var lista = new List<NpcBase>();
+            var npcs = new List<NpcBase>();
             foreach (var npc in _instance._npcDictionary.Values)
             {
                 if (NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.CanSeeOtherNpc))
                 {
                     // This takes the first max eligible NPCs in dictionary order, not a random
                     // pick; max 0 means no limit.
-                    if ((max > 0 && lista.Count < max) || max == 0)
-                        lista.Add(npc);
+                    if ((max > 0 && npcs.Count < max) || max == 0)
+                        npcs.Add(npc);
                 }
             }
 
-            return lista;
+            return npcs;
         }
         
         public static List<NpcBase> GetNpcListByNamePart(string namePart)
         {
-            var lista = new List<NpcBase>();
+            var npcs = new List<NpcBase>();
             foreach (var npc in _instance._npcDictionary.Values)
             {
                 var canSeeOtherNpc = NpcStatusDataController.CompareToStatus(npc, NpcStatusDataController.StatusE.CanSeeOtherNpc);
                 if (canSeeOtherNpc && npc.ClipNameStartsWith(namePart))
                 {
-                    lista.Add(npc);
+                    npcs.Add(npc);
                 }
             }
 
-            return lista;
+            return npcs;
         }
 
         public static void TeleportNpc(NpcBaseAi ai)
         {
-            var goTp1 = TargetController.GetTargetByLabel("Teleport1");
-            var goTp2 = TargetController.GetTargetByLabel("Teleport2");
+            var teleport1 = TargetController.GetTargetByLabel("Teleport1");
+            var teleport2 = TargetController.GetTargetByLabel("Teleport2");
             var dist1 = Vector2.Distance(
                 ai.Npc.GetNpcCompsData().Clip.transform.position,
-                goTp1.transform.position);
+                teleport1.transform.position);
             var dist2 = Vector2.Distance(ai.Npc.GetNpcCompsData().Clip.transform.position,
-                goTp2.transform.position);
+                teleport2.transform.position);
             // The NPC moves to the farther of the two teleport points.
             if (dist2 > dist1)
-                ai.Npc.GetNpcCompsData().Clip.transform.position = goTp2.transform.position;
+                ai.Npc.GetNpcCompsData().Clip.transform.position = teleport2.transform.position;
             else
-                ai.Npc.GetNpcCompsData().Clip.transform.position = goTp1.transform.position;
+                ai.Npc.GetNpcCompsData().Clip.transform.position = teleport1.transform.position;
         }
 
         public static void GiveName(string name)
@@ -1417,9 +1415,7 @@ namespace Assets.Scripts.Controllers.Npc
 
         public static List<NpcBase> GetNpcListFromLocation(Areas area)
         {
-            var forWorkList =
-                _instance._npcDictionary.Values.Where(e => e.StatusData.IsPlayer == false).Where(e => e.GetArea() == area).ToList();
-            return forWorkList;
+            return _instance._npcDictionary.Values.Where(e => e.StatusData.IsPlayer == false).Where(e => e.GetArea() == area).ToList();
         }
 
         private static void ShowHiddenPlayers()
