@@ -33,21 +33,21 @@ namespace Assets.Scripts.Weapons
         /// the same position with the weapon's mask, so a weapon can both hit and leave a grenade
         /// or trap.
         /// </summary>
-        public static void PlayDamageInPosition(Vector3 position, Weapon damage, NpcBase npc)
+        public static void PlayDamageInPosition(Vector3 position, Weapon weapon, NpcBase npc)
         {
             if (npc != null)
             {
                 npc.AddLog("Attack");
             }
 
-            if (damage.ReachType == Weapon.ReachTypeE.Melee)
+            if (weapon.ReachType == Weapon.ReachTypeE.Melee)
             {
-                MeleeAttack(damage, position, npc); //Melee           
+                MeleeAttack(weapon, position, npc); //Melee           
             }
 
-            foreach (var inst in damage.InstList)
+            foreach (var inst in weapon.InstList)
             {
-                CreatePrefabInstance(inst, position, damage.MaskId, npc);
+                CreatePrefabInstance(inst, position, weapon.MaskId, npc);
             }
         }
 
@@ -92,15 +92,15 @@ namespace Assets.Scripts.Weapons
             var dist = Vector2.Distance(attackerPos, victimNpc.GetReyCastPosition());
             if (dist <= weapon.Radius)
             {
-                var usersInteraction = false;
+                var isSelf = false;
                 if (attacker != null)
                 {
                     // Compares the clips so an attacker standing inside its own range is never
                     // reported as reachable.
-                    usersInteraction = Equals(attacker.GetNpcCompsData().Clip, victimNpc.GetNpcCompsData().Clip);
+                    isSelf = Equals(attacker.GetNpcCompsData().Clip, victimNpc.GetNpcCompsData().Clip);
                 }
 
-                if (!IsInMask(victimNpc, weapon.MaskId) && !usersInteraction)
+                if (!IsInMask(victimNpc, weapon.MaskId) && !isSelf)
                 {
                     if (weapon.CheckRaytrace)
                     {
@@ -159,12 +159,12 @@ namespace Assets.Scripts.Weapons
             // killed afterwards.
             if (weapon.WeaponType == Weapon.WeaponTypeE.Shotgun)
             {
-                var emmitter = (ZennerelEmitter) GameObject.Instantiate(NpcCompsFarm.Instance.BulltetCollisionEmmiter);
+                var emitter = (ZennerelEmitter) GameObject.Instantiate(NpcCompsFarm.Instance.BulltetCollisionEmmiter);
                 npc.StartBloodSmashEmmiter();
-                emmitter.gameObject.SetActive(true);
-                emmitter.transform.position = npc.GetReyCastPosition();
-                GOManager.SetZ(emmitter.gameObject, -0.001f);
-                emmitter.PlayEmitter();
+                emitter.gameObject.SetActive(true);
+                emitter.transform.position = npc.GetReyCastPosition();
+                GOManager.SetZ(emitter.gameObject, -0.001f);
+                emitter.PlayEmitter();
             }
 
             if (damageType == Weapon.DamageTypeE.Damage)
@@ -318,23 +318,23 @@ namespace Assets.Scripts.Weapons
         /// Sets body-hiding and reporting flags according to the weapon type, then may hide the
         /// body at random with PercentToHideBody.
         /// </summary>
-        private static void CheckHideBody(NpcBase npc, Weapon damageType)
+        private static void CheckHideBody(NpcBase npc, Weapon weapon)
         {
-            if (damageType.WeaponType.Equals(Weapon.WeaponTypeE.KillAndHideBodyAfterFallAndCarriedBody) ||
-                damageType.WeaponType.Equals(Weapon.WeaponTypeE.FireInRooms))
+            if (weapon.WeaponType.Equals(Weapon.WeaponTypeE.KillAndHideBodyAfterFallAndCarriedBody) ||
+                weapon.WeaponType.Equals(Weapon.WeaponTypeE.FireInRooms))
             {
                 npc.BaseAiComp.FallAndHideBody();
                 npc.StatusData.IsReportedToCops = true;
                 npc.StatusData.IsCovered = true;
             }
 
-            if (damageType.WeaponType.Equals(Weapon.WeaponTypeE.KillAndHideBody))
+            if (weapon.WeaponType.Equals(Weapon.WeaponTypeE.KillAndHideBody))
             {
                 npc.BaseAiComp.HideBody();
                 npc.StatusData.IsReportedToCops = true;
                 npc.StatusData.IsCovered = true;
             }
-            if (damageType.WeaponType.Equals(Weapon.WeaponTypeE.InflictDamageAccidentReportedCovered))
+            if (weapon.WeaponType.Equals(Weapon.WeaponTypeE.InflictDamageAccidentReportedCovered))
             {
                 npc.StatusData.IsReportedToCops = true;
                 npc.StatusData.IsCovered = true;
@@ -342,7 +342,7 @@ namespace Assets.Scripts.Weapons
 
             // Inclusive check on 0 to 99: a value of 10 passes on 11 of 100 rolls, and a value of
             // 100 or more always passes.
-            if (damageType.PercentToHideBody > 0 && Random.Range(0, 100) <= damageType.PercentToHideBody)
+            if (weapon.PercentToHideBody > 0 && Random.Range(0, 100) <= weapon.PercentToHideBody)
             {
                 npc.StatusData.KilledWithAccident = true;
                 npc.StatusData.IsReportedToCops = true;
@@ -421,20 +421,20 @@ namespace Assets.Scripts.Weapons
         /// A knife counts as a single kill only on its first kill, and a sword on every kill. Any
         /// other weapon counts as a multiple kill once it has more than one victim.
         /// </summary>
-        private static void UpdateCombo(Weapon damageType)
+        private static void UpdateCombo(Weapon weapon)
         {
-            if (damageType.KilledCount == 1 && damageType.WeaponType.Equals(Weapon.WeaponTypeE.Knife))
+            if (weapon.KilledCount == 1 && weapon.WeaponType.Equals(Weapon.WeaponTypeE.Knife))
             {
                 GameController.Instance.GetComboController()
                     .UpdateCombo(Combo.ComboBase.ComboTypeE.SingleKill, string.Empty);
             }       
-            if (damageType.KilledCount >= 1 && damageType.WeaponType.Equals(Weapon.WeaponTypeE.Sword))
+            if (weapon.KilledCount >= 1 && weapon.WeaponType.Equals(Weapon.WeaponTypeE.Sword))
             {
                 GameController.Instance.GetComboController()
                     .UpdateCombo(Combo.ComboBase.ComboTypeE.SingleKill, string.Empty);
             }
-            if (damageType.VictimsCount > 1 && !damageType.WeaponType.Equals(Weapon.WeaponTypeE.Knife) &&
-                !damageType.WeaponType.Equals(Weapon.WeaponTypeE.Sword))
+            if (weapon.VictimsCount > 1 && !weapon.WeaponType.Equals(Weapon.WeaponTypeE.Knife) &&
+                !weapon.WeaponType.Equals(Weapon.WeaponTypeE.Sword))
             {
                 GameController.Instance.GetComboController()
                     .UpdateCombo(Combo.ComboBase.ComboTypeE.MultipleKill, string.Empty);
@@ -456,21 +456,21 @@ namespace Assets.Scripts.Weapons
             {
                 var npc = NpcController.GetNpcFromObject(cols[i].gameObject);
 
-                var canReatch = false;
+                var canReach = false;
 
                 if (attackerNpc != null)
                 {
-                    canReatch = CanReachNpc(attackerNpc, npc);                    
+                    canReach = CanReachNpc(attackerNpc, npc);                    
                 }
                 else
                 {
-                    canReatch = CanReachNpc(npc, weapon, attackerPos);
+                    canReach = CanReachNpc(npc, weapon, attackerPos);
                 }
                 // KilledCount is reset for every collider, so it counts only kills from the
                 // current hit when UpdateCombo reads it.
                 weapon.KilledCount = 0;
                 
-                if (canReatch)
+                if (canReach)
                 {
                     if (AddDamageToNpc(npc, weapon))
                     {
@@ -545,8 +545,7 @@ namespace Assets.Scripts.Weapons
 
                 if (isReachable && victimNpc != null)
                 {
-                    bool prop = NpcController.PropperDirection(victimNpc, attackerPos);
-                    if (prop)
+                    if (NpcController.PropperDirection(victimNpc, attackerPos))
                     {
                         if (victimNpc.StatusData.IsFlipped)
                         {
