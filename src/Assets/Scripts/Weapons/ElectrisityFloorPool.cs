@@ -16,7 +16,7 @@ namespace Assets.Scripts.Weapons
         private tk2dSpriteAnimator electricity;
         private tk2dSpriteAnimator flashAnim;
         private float locaX, locaY;
-        private bool isAudio;
+        private bool audioStarted;
 
         public override void Create(NpcBase npc, WeaponInstDescriptior inst)
         {
@@ -63,11 +63,11 @@ namespace Assets.Scripts.Weapons
         private void LaunchAudio()
         {
             // The flag makes the electricity loop start only once for each trap.
-            if (isAudio)
+            if (audioStarted)
             {
                 return;
             }
-            isAudio = true;         
+            audioStarted = true;         
             var npc = NpcController.GetPlayer(GetUserId());
             // The sound is played only when the owning player is within 100 units of the trap.
             if (npc != null && npc.GetNpcCompsData().Clip != null &&

@@ -38,10 +38,10 @@ namespace Assets.Scripts.Weapons
             _explosionEmmiter = GOManager.GetChildByName(Clip, "ParticlesEmitter").GetComponent<ZennerelEmitter>();
             // Each axis is random in -1 to 1 and the force is 300 to 749, so both direction and
             // strength vary.
-            var rndV = new Vector2(UnityEngine.Random.Range(-1.0f, 1.0f), UnityEngine.Random.Range(-1.0f, 1.0f));
-            var rndF = UnityEngine.Random.Range(300, 750);
+            var direction = new Vector2(UnityEngine.Random.Range(-1.0f, 1.0f), UnityEngine.Random.Range(-1.0f, 1.0f));
+            var force = UnityEngine.Random.Range(300, 750);
 
-            _rigidComp.AddForce(rndV * rndF);
+            _rigidComp.AddForce(direction * force);
             CollisionListenerComp.Init(this);
 
             AddTimer(100, LaunchDamage, true);      
@@ -53,8 +53,8 @@ namespace Assets.Scripts.Weapons
             // The grenade is stopped so the blast happens where the timer fired.
             _rigidComp.velocity = Vector3.zero;
             LaunchAudio();
-            var snd = new Weapon(Weapon.WeaponTypeE.ExplosionBoss, new Vector2());
-            DamageController.PlayDamageInPosition(Clip.transform.position, snd, null);
+            var weapon = new Weapon(Weapon.WeaponTypeE.ExplosionBoss, new Vector2());
+            DamageController.PlayDamageInPosition(Clip.transform.position, weapon, null);
             _explosionEmmiter.PlayEmitter();
             _explosionEmmiter.OnStopAllAction = () =>
             {

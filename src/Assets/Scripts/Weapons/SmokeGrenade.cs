@@ -66,8 +66,8 @@ namespace Assets.Scripts.Weapons
 
         private void ApplyEffectDecreaseRadius()
         {
-            var snd = new Weapon(Weapon.WeaponTypeE.BlindingSmoke, new Vector2());
-            DamageController.PlayDamageInPosition(Clip.transform.position, snd, null);
+            var weapon = new Weapon(Weapon.WeaponTypeE.BlindingSmoke, new Vector2());
+            DamageController.PlayDamageInPosition(Clip.transform.position, weapon, null);
         }
 
         public override void CollisionImpulse(Collision collision)

@@ -49,10 +49,10 @@ namespace Assets.Scripts.Weapons
       RemoveTrap();
       LaunchAudio();
       _explosionEmmiter.PlayEmitter();
-      var colider = Clip.gameObject.GetComponent<Renderer>();
+      var renderer = Clip.gameObject.GetComponent<Renderer>();
       // Hides the mesh while the explosion particles play; the object itself is destroyed only
       // when they clear.
-      colider.enabled = false;
+      renderer.enabled = false;
       _explosionEmmiter.OnClearParticlesAction = Destruct;
     }
 
@@ -62,13 +62,13 @@ namespace Assets.Scripts.Weapons
     /// </summary>
     public override void CollisionImpulse(Collision collision)
     {
-      foreach (var cont in collision.contacts)
+      foreach (var contact in collision.contacts)
       {
-        if (cont.otherCollider.gameObject.layer == 9)
+        if (contact.otherCollider.gameObject.layer == 9)
         {
           if (_rigidComp.velocity.magnitude > 18f)
           {
-            var npc = NpcController.GetNpcFromObject(cont.otherCollider.gameObject);
+            var npc = NpcController.GetNpcFromObject(contact.otherCollider.gameObject);
             if (npc != null)
             {
               DamageController.PlayDamageInPosition(npc.GetReyCastPosition(), new Weapon(Weapon.WeaponTypeE.Fist, Vector2.zero), npc);

@@ -86,18 +86,18 @@ namespace Assets.Scripts.Weapons
 
       if (_updateZindex)
       {
-        float indx = GameObjectManager.GOManager.FixZIndex(Clip.transform);
-        GameObjectManager.GOManager.SetZ(Clip, indx, false);
+        float zIndex = GameObjectManager.GOManager.FixZIndex(Clip.transform);
+        GameObjectManager.GOManager.SetZ(Clip, zIndex, false);
       }
     }
 
     /// <summary>
-    /// cnt is measured in fixed-update ticks, not in seconds.
+    /// ticks are fixed-update ticks, not seconds.
     /// </summary>
-    public void AddTimer(int cnt, Action onComplete, bool nullAfterComplete = true)
+    public void AddTimer(int ticks, Action onComplete, bool nullAfterComplete = true)
     {
       var timer = new TimerCustom();
-      timer.InitTimer(cnt, onComplete, nullAfterComplete);
+      timer.InitTimer(ticks, onComplete, nullAfterComplete);
       _timerList.Add(timer);
     }
 

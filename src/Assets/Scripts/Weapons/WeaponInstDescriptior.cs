@@ -22,41 +22,41 @@ namespace Assets.Scripts.Weapons
     /// </summary>
     public static WeaponInstDescriptior ConstructInst(Weapon.WeaponInstPathE instType)
     {
-      var isnt = new WeaponInstDescriptior();
+      var descriptor = new WeaponInstDescriptior();
       switch (instType)
       {
         case Weapon.WeaponInstPathE.ElectricitySlickInst:
-          isnt.Path = instType;
+          descriptor.Path = instType;
           // Only the electricity slick gets a position offset, of -20 horizontally and -15
           // vertically.
-          isnt.InstPostitionOffset = new Vector2(-20,-15);
-          isnt.DamageType = Weapon.WeaponTypeE.KillingSlick;
-          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.WaterSlickWithElectricity;
+          descriptor.InstPostitionOffset = new Vector2(-20,-15);
+          descriptor.DamageType = Weapon.WeaponTypeE.KillingSlick;
+          descriptor.InstBehaviour = Weapon.WeaponInstBehaviourE.WaterSlickWithElectricity;
           break;
         case Weapon.WeaponInstPathE.WaterSlickInst:
-          isnt.Path = instType;
+          descriptor.Path = instType;
           // The water slick keeps the default Classic behaviour.
-          isnt.DamageType = Weapon.WeaponTypeE.StunningSlick;
+          descriptor.DamageType = Weapon.WeaponTypeE.StunningSlick;
           break;
         case Weapon.WeaponInstPathE.SmokeGrenadeInst:
-          isnt.Path = instType;
-          isnt.DamageType = Weapon.WeaponTypeE.BlindingSmoke;
-          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.NinjaSmokeGrenade;
+          descriptor.Path = instType;
+          descriptor.DamageType = Weapon.WeaponTypeE.BlindingSmoke;
+          descriptor.InstBehaviour = Weapon.WeaponInstBehaviourE.NinjaSmokeGrenade;
           break;
         case Weapon.WeaponInstPathE.ExplosionGreandeInst:
-          isnt.Path = instType;
-          isnt.DamageType = Weapon.WeaponTypeE.BombExplosion;
-          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.BossGrenade;
+          descriptor.Path = instType;
+          descriptor.DamageType = Weapon.WeaponTypeE.BombExplosion;
+          descriptor.InstBehaviour = Weapon.WeaponInstBehaviourE.BossGrenade;
           break;
         case Weapon.WeaponInstPathE.HollyWaterInst:
-          isnt.Path = instType;
-          isnt.DamageType = Weapon.WeaponTypeE.HollyWaterDamage;
-          isnt.InstBehaviour = Weapon.WeaponInstBehaviourE.SplashDamageWithEmmiter;
+          descriptor.Path = instType;
+          descriptor.DamageType = Weapon.WeaponTypeE.HollyWaterDamage;
+          descriptor.InstBehaviour = Weapon.WeaponInstBehaviourE.SplashDamageWithEmmiter;
           break;
         default:
           break;
       }
-      return isnt;
+      return descriptor;
     }
   }
 }
