@@ -108,11 +108,11 @@ public class AIPath : MonoBehaviour {
 
             if (_teleportTarget != null)
             {
-                var _targetArea = AreaManager.GetObjectArea(Target.transform.position);
-                var _sellfArea = AreaManager.GetObjectArea(_npc.GetReyCastPosition());
+                var targetArea = AreaManager.GetObjectArea(Target.transform.position);
+                var ownArea = AreaManager.GetObjectArea(_npc.GetReyCastPosition());
                 // Once both share an area, the teleport node is dropped so the next plan goes
                 // straight to Target.
-                if (_targetArea.ToString() == _sellfArea.ToString())
+                if (targetArea.ToString() == ownArea.ToString())
                 {
                     _teleportTarget = null;
                 }
@@ -151,15 +151,15 @@ public class AIPath : MonoBehaviour {
             }
             else
             {
-                var _targetPos = Path.vectorPath[_currentNodeIndex];
-                var _distance = Vector2.Distance(transform.position, _targetPos);
+                var targetPos = Path.vectorPath[_currentNodeIndex];
+                var distance = Vector2.Distance(transform.position, targetPos);
 
 
                 _chaseRebuildCount = 0;
                 // _speedVar is the step taken per physics tick, so this is about the number of
                 // ticks needed to reach the current node before re-planning; e.g. 30 units at 3
                 // per tick gives a filter of 10.
-                _chaseRebuildFilter = _distance / _speedVar;
+                _chaseRebuildFilter = distance / _speedVar;
             }
         }
         
@@ -167,20 +167,20 @@ public class AIPath : MonoBehaviour {
 
     private void CalculateTeleportTarget()
     {
-        var _targetArea = AreaManager.GetObjectArea(Target.transform.position);
-        var _sellfArea = AreaManager.GetObjectArea(_npc.GetReyCastPosition());
-        if (_targetArea.ToString() != _sellfArea.ToString())
+        var targetArea = AreaManager.GetObjectArea(Target.transform.position);
+        var ownArea = AreaManager.GetObjectArea(_npc.GetReyCastPosition());
+        if (targetArea.ToString() != ownArea.ToString())
         {
             // A locked target area is entered through its teleport node; a locked own area is left
             // through one.
-            if (AreaManager.IsAreaLocked(_targetArea))
+            if (AreaManager.IsAreaLocked(targetArea))
             {
-                _teleportTarget= TargetController.GetTeleportNodetoArea(_targetArea);
+                _teleportTarget= TargetController.GetTeleportNodetoArea(targetArea);
             }
-            else if(AreaManager.IsAreaLocked(_sellfArea) && !AreaManager.IsAreaLocked(_targetArea))
+            else if(AreaManager.IsAreaLocked(ownArea) && !AreaManager.IsAreaLocked(targetArea))
             {
 
-                _teleportTarget = TargetController.GetTeleportFromThisArea(_sellfArea);
+                _teleportTarget = TargetController.GetTeleportFromThisArea(ownArea);
             }
         }
       
@@ -251,9 +251,9 @@ public class AIPath : MonoBehaviour {
        
         if (_currentNodeIndex < Path.vectorPath.Count) {
 
-            var _targetPos = Path.vectorPath[_currentNodeIndex];
+            var targetPos = Path.vectorPath[_currentNodeIndex];
             _speedVar = Speed;
-            var distance = Vector2.Distance(transform.position, _targetPos);
+            var distance = Vector2.Distance(transform.position, targetPos);
             CheckStuck(distance);
             // Slows only on the last node; e.g. Speed 3, SlowdownDistance 50 and 25 units left
             // give 1.5 per tick.
@@ -263,7 +263,7 @@ public class AIPath : MonoBehaviour {
             }
 
 
-            RotateTowards(_targetPos);
+            RotateTowards(targetPos);
 
             // Nodes count as reached within 2 units.
             if (distance <= 2f)
@@ -302,7 +302,7 @@ public class AIPath : MonoBehaviour {
             }
             else
             {
-                RotateTowards(_targetPos);
+                RotateTowards(targetPos);
                 TranslateObject();
 
             }
@@ -404,44 +404,42 @@ public class AIPath : MonoBehaviour {
     }
 
     /** Rotate towards a given point */
-    public void RotateTowards(Vector3 dir)
+    public void RotateTowards(Vector3 targetPoint)
     {
-        var _nodeIndex = _currentNodeIndex;
         // On the first two nodes the agent snaps to face the node; after that it turns gradually.
-        bool point = _nodeIndex <= 1;
-        if (point)
+        if (_currentNodeIndex <= 1)
         {
-            Quaternion q = GOManager.FaceObject(new Vector2(transform.position.x, transform.position.y), dir, GOManager.FacingDirection.RIGHT);
-            if (IsNaN(q) == false)
+            Quaternion rotation = GOManager.FaceObject(new Vector2(transform.position.x, transform.position.y), targetPoint, GOManager.FacingDirection.RIGHT);
+            if (IsNaN(rotation) == false)
             {
-                transform.rotation = q;
+                transform.rotation = rotation;
             }
             return;
         }
 
         if (Speed <= 0f) return;
 
-        Quaternion q1 = transform.rotation;
-        Quaternion q2;
+        Quaternion startRotation = transform.rotation;
+        Quaternion wantedRotation;
 
         if (!float.IsNaN(transform.position.x))
         {
             if (!float.IsNaN(transform.position.y))
-                if (!float.IsNaN(dir.x) && !float.IsNaN(dir.y) && !float.IsNaN(dir.z))
-                    transform.rotation = GOManager.FaceObject(new Vector2(transform.position.x, transform.position.y), dir, GOManager.FacingDirection.RIGHT);
+                if (!float.IsNaN(targetPoint.x) && !float.IsNaN(targetPoint.y) && !float.IsNaN(targetPoint.z))
+                    transform.rotation = GOManager.FaceObject(new Vector2(transform.position.x, transform.position.y), targetPoint, GOManager.FacingDirection.RIGHT);
         }
 
         // The wanted rotation is applied only to read it back, then the old one is restored for
         // Slerp.
-        q2 = transform.rotation;
-        transform.rotation = q1;
-        var _distance = Vector2.Distance(transform.position, dir);
-        var _speed = (_turningSpeed * Speed * Speed);
+        wantedRotation = transform.rotation;
+        transform.rotation = startRotation;
+        var distance = Vector2.Distance(transform.position, targetPoint);
+        var turnSpeed = (_turningSpeed * Speed * Speed);
         // Nearer nodes turn faster; e.g. 400 * 3 * 3 / 100 units = 36, times a 0.02 s step gives
         // 0.72 of the turn this tick.
-        float z = _speed / _distance;
+        float turnRate = turnSpeed / distance;
 
-        transform.rotation = Quaternion.Slerp(q1, q2, z * Time.deltaTime);
+        transform.rotation = Quaternion.Slerp(startRotation, wantedRotation, turnRate * Time.deltaTime);
     }
 
 
