@@ -57,16 +57,16 @@ public class NpcAiController
     /// Each call adds a new AI component to the clip object. Types with an empty case keep their
     /// default StatusData. A null npcBase does nothing.
     /// </summary>
-    public static void UpdateAiToType(NpcBase npcBase, NpcAiTypeE typeE)
+    public static void UpdateAiToType(NpcBase npcBase, NpcAiTypeE type)
     {
         if (npcBase == null)
         {
             return;
         }
 
-        npcBase.StatusData.NpcAiType = typeE;
+        npcBase.StatusData.NpcAiType = type;
 
-        if (typeE == NpcAiTypeE.Player)
+        if (type == NpcAiTypeE.Player)
         {
             // Only the player gets CharLogic. Every other type, including Partner and
             // PlayerBodyguard, gets the generic NpcBaseAi.
@@ -77,18 +77,17 @@ public class NpcAiController
             npcBase.BaseAiComp = npcBase.GetNpcCompsData().Clip.AddComponent<NpcBaseAi>();
         }
 
-        switch (typeE)
+        switch (type)
         {
             case NpcAiTypeE.Player:
-                var player = npcBase;
                 NpcController.SetPlayer(npcBase);
                 npcBase.SetPlayer();
                 AudioController.Instance.SetFixedListenerParent(
                 npcBase.GetNpcCompsData().Clip.gameObject);
-                UpdatePlayerToType(player);
+                UpdatePlayerToType(npcBase);
                 // The workshop's play mode may run with no save.
                 if (SaveGameController.Instance.GetSaveGameData() != null)
-                    UpdatePlayerEffectsToLevel(player, SaveGameController.Instance.GetSaveGameData().CurrentLevelNum);
+                    UpdatePlayerEffectsToLevel(npcBase, SaveGameController.Instance.GetSaveGameData().CurrentLevelNum);
                 
 
                 if (SaveGameController.Instance.GetSaveGameData() != null
@@ -324,9 +323,9 @@ public class NpcAiController
 
         // The score labels are translated once, before the switch, and captured by the OnKillList
         // closures. The label shown on a kill is the translation from setup time.
-        string _quickStabString = Lang.Transl("quick stab");
-        string _slashString = Lang.Transl("slash");
-        string _butcheredString = Lang.Transl("butchered");
+        string quickStabString = Lang.Transl("quick stab");
+        string slashString = Lang.Transl("slash");
+        string butcheredString = Lang.Transl("butchered");
 
         switch (type)
         {
@@ -334,7 +333,7 @@ public class NpcAiController
                 npc.StatusData.PlayerType = NpcStatusData.PlayerTypeE.Common;
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Knife);
                 npc.CurrWeapon.PlayerOwner = true;
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, _quickStabString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, quickStabString, npc));
                 // The player's own clip instance ID goes into the weapon mask. This is set for
                 // every class that creates a weapon, so each one adds it after creating the
                 // Weapon.
@@ -354,7 +353,7 @@ public class NpcAiController
                 // PlayerId. This relies on SetPlayer having already run in UpdateAiToType.
                 NpcController.GetPlayer(npc.PlayerId).GetNpcCompsData().AnimatorComp.Library = animLib;
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Knife);
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, _quickStabString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, quickStabString, npc));
                 npc.CurrWeapon.PlayerOwner = true;
                 npc.CurrWeapon.MaskId.Add(npc.GetNpcCompsData().Clip.GetInstanceID());
                 break;
@@ -366,7 +365,7 @@ public class NpcAiController
                 NpcController.GetPlayer(npc.PlayerId).GetNpcCompsData().AnimatorComp.Library = animLib;
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Knife);
                 npc.CurrWeapon.PlayerOwner = true;
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, _quickStabString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(40, quickStabString, npc));
                 npc.CurrWeapon.MaskId.Add(npc.GetNpcCompsData().Clip.GetInstanceID());
                 break;
             case NpcStatusData.PlayerTypeE.Ninja:
@@ -380,7 +379,7 @@ public class NpcAiController
                 NpcController.GetPlayer(npc.PlayerId).GetNpcCompsData().AnimatorComp.Library = animLib;
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Sword);
                 npc.CurrWeapon.PlayerOwner = true;
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(50, _slashString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(50, slashString, npc));
                 npc.CurrWeapon.MaskId.Add(npc.GetNpcCompsData().Clip.GetInstanceID());
                 break;
             case NpcStatusData.PlayerTypeE.Woodman:
@@ -393,7 +392,7 @@ public class NpcAiController
                 NpcController.GetPlayer(npc.PlayerId).GetNpcCompsData().AnimatorComp.Library = animLib;
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Saw);
                 npc.CurrWeapon.PlayerOwner = true;
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(20, _butcheredString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(20, butcheredString, npc));
                 npc.CurrWeapon.MaskId.Add(npc.GetNpcCompsData().Clip.GetInstanceID());
                 break;
             case NpcStatusData.PlayerTypeE.Hellsing:
@@ -428,7 +427,7 @@ public class NpcAiController
 
                 npc.CurrWeapon = new Weapon(Weapon.WeaponTypeE.Saw);
                 npc.CurrWeapon.PlayerOwner = true;
-                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(20, _butcheredString, npc));
+                npc.CurrWeapon.OnKillList.Add(() => GameController.Instance.AddScore(20, butcheredString, npc));
                 npc.CurrWeapon.MaskId.Add(npc.GetNpcCompsData().Clip.GetInstanceID());
                 // The StatemanTimer is initialised only for the AdrenalinKiller class.
                 GameController.InitStatemanTimer();
