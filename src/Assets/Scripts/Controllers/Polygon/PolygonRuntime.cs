@@ -84,8 +84,7 @@ namespace Assets.Scripts.Controllers.Polygon
             int tricounter = 1;
 
             // picoef sets the sweep: 2 gives a full circle, 1 a half.
-            float PIPI = Mathf.PI*_speakerComp.picoef;
-            Vector3 tempDir=Vector3.zero;
+            float sweep = Mathf.PI*_speakerComp.picoef;
             for (int i = 1; i <= _speakerComp.Density; i++)
             {
                 if (_speakerComp.DirectionType == UObjectRayConstructor.DirectionE.Down)
@@ -93,35 +92,35 @@ namespace Assets.Scripts.Controllers.Polygon
                     // Ray length varies with angle. Example: Radius 180, ShapeMod 50: cos 0 gives
                     // 130, at half the sweep of a full circle cos is -1, giving 230.
                     distance = _speakerComp.Radius -
-                               Mathf.Cos((float) i/_speakerComp.Density*PIPI)*
+                               Mathf.Cos((float) i/_speakerComp.Density*sweep)*
                                _speakerComp.ShapeMod;
                     direction = new Vector3(
-                        Mathf.Sin((((float) i/_speakerComp.Density)+_speakerComp.offset)*PIPI)*distance,
-                        Mathf.Cos((((float) i/_speakerComp.Density)+_speakerComp.offset)*PIPI)*distance);
+                        Mathf.Sin((((float) i/_speakerComp.Density)+_speakerComp.offset)*sweep)*distance,
+                        Mathf.Cos((((float) i/_speakerComp.Density)+_speakerComp.offset)*sweep)*distance);
                     }
                 else if (_speakerComp.DirectionType == UObjectRayConstructor.DirectionE.Up)
                 {
                     distance = _speakerComp.Radius -
-                               Mathf.Cos((float) i/_speakerComp.Density*PIPI)*
+                               Mathf.Cos((float) i/_speakerComp.Density*sweep)*
                                -_speakerComp.ShapeMod;
                     direction = new Vector3(
-                        Mathf.Sin((((float) i/_speakerComp.Density)+_speakerComp.offset)*PIPI)*distance,
-                        Mathf.Cos((((float)i / _speakerComp.Density) + _speakerComp.offset) * PIPI) * distance);
+                        Mathf.Sin((((float) i/_speakerComp.Density)+_speakerComp.offset)*sweep)*distance,
+                        Mathf.Cos((((float)i / _speakerComp.Density) + _speakerComp.offset) * sweep) * distance);
                 }
                 else if (_speakerComp.DirectionType == UObjectRayConstructor.DirectionE.Right)
                 {
                     distance = _speakerComp.Radius -
-                               Mathf.Cos((float)i / _speakerComp.Density * PIPI) * -_speakerComp.ShapeMod;
-                    direction = new Vector3(Mathf.Cos((((float)i / _speakerComp.Density) + _speakerComp.offset) * PIPI) * distance,
-                        Mathf.Sin((((float) i/_speakerComp.Density) + _speakerComp.offset)*PIPI)*distance);
+                               Mathf.Cos((float)i / _speakerComp.Density * sweep) * -_speakerComp.ShapeMod;
+                    direction = new Vector3(Mathf.Cos((((float)i / _speakerComp.Density) + _speakerComp.offset) * sweep) * distance,
+                        Mathf.Sin((((float) i/_speakerComp.Density) + _speakerComp.offset)*sweep)*distance);
                 }
                 else if (_speakerComp.DirectionType == UObjectRayConstructor.DirectionE.Left)
                 {
                     distance = _speakerComp.Radius -
-                               Mathf.Cos((float) i/_speakerComp.Density*PIPI)*
+                               Mathf.Cos((float) i/_speakerComp.Density*sweep)*
                                _speakerComp.ShapeMod;
-                    direction = new Vector3(Mathf.Cos((((float) i/_speakerComp.Density) + _speakerComp.offset)*PIPI)*distance,
-                        Mathf.Sin((((float) i/_speakerComp.Density) + _speakerComp.offset)*PIPI)*distance);
+                    direction = new Vector3(Mathf.Cos((((float) i/_speakerComp.Density) + _speakerComp.offset)*sweep)*distance,
+                        Mathf.Sin((((float) i/_speakerComp.Density) + _speakerComp.offset)*sweep)*distance);
                 }
                 
                 Ray ray = new Ray(gameObject.transform.position, direction);
@@ -191,15 +190,15 @@ namespace Assets.Scripts.Controllers.Polygon
 
                 for (int i = 0; i < hits.Length; i++)
                 {
-                    var e = NpcController.GetNpcFromObject(hits[i].transform.gameObject);
-                    if(e == null)
+                    var npc = NpcController.GetNpcFromObject(hits[i].transform.gameObject);
+                    if(npc == null)
                         continue;
 
                     // A character hit by several rays is listed once; the returned list is reused
                     // and cleared on the next call.
-                    if (!_npcInZone.Contains(e))
+                    if (!_npcInZone.Contains(npc))
                     {
-                        _npcInZone.Add(e);
+                        _npcInZone.Add(npc);
                     }
                 }
             }
