@@ -48,10 +48,10 @@ namespace Assets.Scripts.View.Menu
             mainCampaign.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
             _menuButtons.Add(mainCampaign);
 
-            var dlc2Campaign = new GestureButton(_menuButtonsGO[7], OnClickDLC2, null, null, null, null);
-            dlc2Campaign.SetLabel(Lang.Transl("High crimes (DLC)").ToUpper());
-            dlc2Campaign.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
-            _menuButtons.Add(dlc2Campaign);
+            var DLC2 = new GestureButton(_menuButtonsGO[7], OnClickDLC2, null, null, null, null);
+            DLC2.SetLabel(Lang.Transl("High crimes (DLC)").ToUpper());
+            DLC2.SetLabelColors(Gui.GuiTextGreen, Gui.GuiTextBlue);
+            _menuButtons.Add(DLC2);
 
             var newGameButton = new GestureButton(_menuButtonsGO[1], OnClickStart, null, null, null, null);
             newGameButton.SetLabel(Lang.Transl("New game").ToUpper());
