@@ -22,7 +22,7 @@ namespace Assets.Scripts.View.Menu
 
         protected override void CreateButtons()
         {
-            var cancelButton = new GestureButton(_menuButtonsGO[0], OnClickButton0, null, null, null, null);
+            var cancelButton = new GestureButton(_menuButtonsGO[0], OnClickCancel, null, null, null, null);
             cancelButton.SetLabel(Lang.Transl("Cancel").ToUpper());
             cancelButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
             cancelButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
@@ -30,7 +30,7 @@ namespace Assets.Scripts.View.Menu
             _backButton = cancelButton;
             _menuButtons.Add(cancelButton);
 
-            var saveButton = new GestureButton(_menuButtonsGO[1], OnClickButton1, null, null, null, null);
+            var saveButton = new GestureButton(_menuButtonsGO[1], OnClickSave, null, null, null, null);
             saveButton.SetLabel(Lang.Transl("Save").ToUpper());
             saveButton.SetLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
             saveButton.SetActiveLabelColors(Color.white, Gui.GuiPupUpUltramarineShadow);
@@ -60,7 +60,7 @@ namespace Assets.Scripts.View.Menu
             MenuInputManager.Instance.SetMenuContext(Gui.TitleScrn.optionsMenu);
         }
 
-        private void OnClickButton0()
+        private void OnClickCancel()
         {
             Hide();
             Gui.TitleScrn.twitchConfigPopup.Hide();
@@ -70,7 +70,7 @@ namespace Assets.Scripts.View.Menu
         /// Save stores the entered fields and closes the popup; this context is not hidden here the
         /// way Cancel hides it.
         /// </summary>
-        private void OnClickButton1()
+        private void OnClickSave()
         {
             TwitchConfigInputField.Save();
             Gui.TitleScrn.twitchConfigPopup.Hide();
