@@ -263,9 +263,9 @@ public class HintWindow : WindowBase
         base.ShowInWindow(onShow);
     }
 
-    public override void HideOutWindow(Action onShow = null)
+    public override void HideOutWindow(Action onHide = null)
     {
-        base.HideOutWindow(onShow);
+        base.HideOutWindow(onHide);
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ public class TrackCharacterWindow : WindowBase
 		SwitchVisibleAddButton(true);
 	}
 
-	public override void HideOutWindow(Action onShow = null)
+	public override void HideOutWindow(Action onHide = null)
 	{
 		// Saves before the selection is cleared and before the base hide changes the view phase;
 		// either change first would skip the save.
@@ -72,7 +72,7 @@ public class TrackCharacterWindow : WindowBase
 		_charactersList.Clear();
 		SwitchVisibleAddButton(false);
 
-		base.HideOutWindow(onShow);
+		base.HideOutWindow(onHide);
 	}
 
 	private void SwitchVisibleAddButton(bool state)

@@ -159,11 +159,11 @@ namespace Assets.Scripts.Workshop.Windows
         /// <summary>
         /// скрывает окно на экране, плавно
         /// </summary>
-        /// <param name="onShow">колбэк</param>
-        public virtual void HideOutWindow(Action onShow = null)
+        /// <param name="onHide">колбэк</param>
+        public virtual void HideOutWindow(Action onHide = null)
         {
             // Fades out over several frames; the callback fires once alpha reaches 0.
-            SetPhase(ShowPhaseE.HideOut, onShow);
+            SetPhase(ShowPhaseE.HideOut, onHide);
         }
 
         /// <summary>
@@ -179,10 +179,10 @@ namespace Assets.Scripts.Workshop.Windows
         /// <summary>
         ///  скрывает окно, мгновенное
         /// </summary>
-        /// <param name="onShow">колбэк</param>
-        public virtual void HideWindow(Action onShow)
+        /// <param name="onHide">колбэк</param>
+        public virtual void HideWindow(Action onHide)
         {
-            SetPhase(ShowPhaseE.Hided, onShow, true);
+            SetPhase(ShowPhaseE.Hided, onHide, true);
         }
 
         /// <summary>
