@@ -51,106 +51,106 @@ namespace Assets.Scripts.View.Menu
         protected override void CreateButtons()
         {
 
-            GestureButton lanB = new GestureButton(this._menuButtonsGO[0], () =>
+            GestureButton enButton = new GestureButton(this._menuButtonsGO[0], () =>
             {
                 this.SelectLanguage("en");
             });
 
-            lanB.SetLabel(Lang.Transl("en").ToUpper());
-            lanB.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB);
+            enButton.SetLabel(Lang.Transl("en").ToUpper());
+            enButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(enButton);
 
-            GestureButton lanB2 = new GestureButton(this._menuButtonsGO[1], () =>
+            GestureButton ruButton = new GestureButton(this._menuButtonsGO[1], () =>
             {
                 SelectLanguage("ru");
             });
 
-            lanB2.SetLabel(Lang.Transl("ru").ToUpper());
-            lanB2.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB2);
+            ruButton.SetLabel(Lang.Transl("ru").ToUpper());
+            ruButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(ruButton);
 
-            GestureButton lanB3 = new GestureButton(this._menuButtonsGO[2], () =>
+            GestureButton deButton = new GestureButton(this._menuButtonsGO[2], () =>
             {
                 SelectLanguage("de");
             });
 
-            lanB3.SetLabel(Lang.Transl("de").ToUpper());
-            lanB3.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB3);
+            deButton.SetLabel(Lang.Transl("de").ToUpper());
+            deButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(deButton);
 
-            GestureButton lanB4 = new GestureButton(this._menuButtonsGO[3], () =>
+            GestureButton roButton = new GestureButton(this._menuButtonsGO[3], () =>
             {
                 SelectLanguage("ro");
             });
 
-            lanB4.SetLabel(Lang.Transl("ro").ToUpper());
-            lanB4.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB4);
+            roButton.SetLabel(Lang.Transl("ro").ToUpper());
+            roButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(roButton);
 
-            GestureButton lanB5 = new GestureButton(this._menuButtonsGO[4], () =>
+            GestureButton esButton = new GestureButton(this._menuButtonsGO[4], () =>
             {
                 SelectLanguage("es");
             });
 
-            lanB5.SetLabel(Lang.Transl("es").ToUpper());
-            lanB5.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB5);
+            esButton.SetLabel(Lang.Transl("es").ToUpper());
+            esButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(esButton);
 
-            GestureButton lanB6 = new GestureButton(this._menuButtonsGO[5], () =>
+            GestureButton frButton = new GestureButton(this._menuButtonsGO[5], () =>
             {
                 SelectLanguage("fr");
             });
 
-            lanB6.SetLabel(Lang.Transl("fr").ToUpper());
-            lanB6.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB6);
+            frButton.SetLabel(Lang.Transl("fr").ToUpper());
+            frButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(frButton);
 
-            GestureButton lanB7 = new GestureButton(this._menuButtonsGO[6], () =>
+            GestureButton uaButton = new GestureButton(this._menuButtonsGO[6], () =>
             {
                 SelectLanguage("ua");
             });
 
-            lanB7.SetLabel(Lang.Transl("ua").ToUpper());
-            lanB7.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB7);
+            uaButton.SetLabel(Lang.Transl("ua").ToUpper());
+            uaButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(uaButton);
 
-            GestureButton lanB8 = new GestureButton(this._menuButtonsGO[7], () =>
+            GestureButton jpButton = new GestureButton(this._menuButtonsGO[7], () =>
             {
                 SelectLanguage("jp");
             });
 
-            lanB8.SetLabel(Lang.Transl("jp").ToUpper());
-            lanB8.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB8);
+            jpButton.SetLabel(Lang.Transl("jp").ToUpper());
+            jpButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(jpButton);
 
-            GestureButton lanB9 = new GestureButton(this._menuButtonsGO[8], () =>
+            GestureButton ptBrButton = new GestureButton(this._menuButtonsGO[8], () =>
             {
                 // The stored code and the label key differ here and for the next two buttons, so
                 // the label text is not what is saved.
                 SelectLanguage("ptbr");
             });
 
-            lanB9.SetLabel(Lang.Transl("Pt-Br").ToUpper());
-            lanB9.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB9);
+            ptBrButton.SetLabel(Lang.Transl("Pt-Br").ToUpper());
+            ptBrButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(ptBrButton);
 
-            GestureButton lanB10 = new GestureButton(this._menuButtonsGO[9], () =>
+            GestureButton smChButton = new GestureButton(this._menuButtonsGO[9], () =>
             {
                 SelectLanguage("smch");
             });
 
-            lanB10.SetLabel(Lang.Transl("Sm-Ch").ToUpper());
-            lanB10.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB10);
+            smChButton.SetLabel(Lang.Transl("Sm-Ch").ToUpper());
+            smChButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(smChButton);
 
-            GestureButton lanB11 = new GestureButton(this._menuButtonsGO[10], () =>
+            GestureButton trButton = new GestureButton(this._menuButtonsGO[10], () =>
             {
                 SelectLanguage("tr");
             });
 
-            lanB11.SetLabel(Lang.Transl("Tr").ToUpper());
-            lanB11.SetLabelColors(GuiTextGreen, GuiTextBlue);
-            this._menuButtons.Add(lanB11);
+            trButton.SetLabel(Lang.Transl("Tr").ToUpper());
+            trButton.SetLabelColors(GuiTextGreen, GuiTextBlue);
+            this._menuButtons.Add(trButton);
 
             // Back is kept in _backButton so callers can reach it through GetBackButton.
             GestureButton backButton = new GestureButton(_menuButtonsGO[11], OnClickBack);
