@@ -685,43 +685,43 @@ namespace Assets.Scripts.Controllers.Audio
 			// follows the music option, and Cutscene follows the voiceover option.
 			if (audioChannel == ChannelTypeE.Music || audioChannel == ChannelTypeE.Menu)
 			{
-				value.AudioSourceCom.volume = MusicVolume * (float)GameOptionsController.Instance.GetMusicVolume() / 100f;
+				value.AudioSourceCom.volume = MusicVolume * GameOptionsController.Instance.GetMusicVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Volume1)
 			{
-				value.AudioSourceCom.volume = Volume1 * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = Volume1 * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Cutscene)
 			{
-				value.AudioSourceCom.volume = CutsceneVolume * (float)GameOptionsController.Instance.GetVoiceoverVolume() / 100f;
+				value.AudioSourceCom.volume = CutsceneVolume * GameOptionsController.Instance.GetVoiceoverVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.CutsceneSfx)
 			{
-				value.AudioSourceCom.volume = CutsceneSfxVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = CutsceneSfxVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.CutsceneAmbient)
 			{
-				value.AudioSourceCom.volume = CutsceneAmbientVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = CutsceneAmbientVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Effects)
 			{
-				value.AudioSourceCom.volume = SoundVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = SoundVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.SpecVehicle)
 			{
-				value.AudioSourceCom.volume = SpecVehicleVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = SpecVehicleVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Chatter)
 			{
-				value.AudioSourceCom.volume = ChatterVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = ChatterVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Ambients)
 			{
-				value.AudioSourceCom.volume = AmbientVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = AmbientVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			else if (audioChannel == ChannelTypeE.Weapons)
 			{
-				value.AudioSourceCom.volume = WeaponVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+				value.AudioSourceCom.volume = WeaponVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 			}
 			value.AudioSourceCom.spatialBlend = 0f;
 			// Starts from silence and lets the AudioFadeIn component raise the volume by the given
@@ -964,31 +964,31 @@ namespace Assets.Scripts.Controllers.Audio
 			{
 				if (value.ChannelType == ChannelTypeE.Music || value.ChannelType == ChannelTypeE.Menu)
 				{
-					value.AudioSourceCom.volume = MusicVolume * (float)GameOptionsController.Instance.GetMusicVolume() / 100f;
+					value.AudioSourceCom.volume = MusicVolume * GameOptionsController.Instance.GetMusicVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.Cutscene)
 				{
-					value.AudioSourceCom.volume = CutsceneVolume * (float)GameOptionsController.Instance.GetVoiceoverVolume() / 100f;
+					value.AudioSourceCom.volume = CutsceneVolume * GameOptionsController.Instance.GetVoiceoverVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.Effects)
 				{
-					value.AudioSourceCom.volume = SoundVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+					value.AudioSourceCom.volume = SoundVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.SpecVehicle)
 				{
-					value.AudioSourceCom.volume = SpecVehicleVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+					value.AudioSourceCom.volume = SpecVehicleVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.Chatter)
 				{
-					value.AudioSourceCom.volume = ChatterVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+					value.AudioSourceCom.volume = ChatterVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.Ambients)
 				{
-					value.AudioSourceCom.volume = AmbientVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+					value.AudioSourceCom.volume = AmbientVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 				}
 				else if (value.ChannelType == ChannelTypeE.Weapons)
 				{
-					value.AudioSourceCom.volume = WeaponVolume * (float)GameOptionsController.Instance.GetSoundVolume() / 100f;
+					value.AudioSourceCom.volume = WeaponVolume * GameOptionsController.Instance.GetSoundVolume() / 100f;
 				}
 			}
 		}
