@@ -278,10 +278,10 @@ public class HintWindow : WindowBase
     }
 
 
-    public void AddTimer(int cnt, Action onComplete, bool nullAfterComplete = true)
+    public void AddTimer(int ticks, Action onComplete, bool nullAfterComplete = true)
     {
         TimerCustom timer = new TimerCustom();
-        timer.InitTimer(cnt, onComplete, nullAfterComplete);
+        timer.InitTimer(ticks, onComplete, nullAfterComplete);
         _timerList.Add(timer);
     }
 
