@@ -235,7 +235,7 @@ public class TrackCreatorWindow : WindowBase
 		List<WorkshopEditItem> selectedNodes = WorkshopController.GetItemsList().Where((WorkshopEditItem e) => e.GetData().ItemType == ScrollItemBase.ItemTypeE.NodeItem && e.GetData().IsSelected).ToList();
 		foreach (WorkshopEditItem item in selectedNodes)
 		{
-			if (!(item == null))
+			if (item != null)
 			{
 				list.Add(item.GetData().TargetMonoRef.name);
 			}
